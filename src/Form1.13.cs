@@ -1,0 +1,404 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.IO;
+
+namespace WELTEZA
+{
+    public partial class Form1 : Form
+    {
+        private int igvrighthorizontaloffset;
+        private EFFECTPARAMPOSITION fxsspacialcopy;
+        private EFFECTTYPEIMAGE fxsimagecopy;
+        private EFFECTTYPETEXT fxstextcopy;
+        private EFFECTTYPERECTANGLE fxsrectanglecopy;
+        private EFFECTTYPEELLIPSE fxsellipsecopy;
+        private EFFECTTYPETRIANGLE fxstrianglecopy;
+        private int iyFrameUnderPopupMwnu;
+        private int ixFrameUnderPopupMwnu;
+        private DataGridView gvRight;
+        private Timer timerUpdateViewportAfterSizeChange;
+        private Timer timerMoveGVRightHorizontalOffset;
+        private Timer timerRenableGVRightFrameMovingLimitCalculation;
+        private bool bforbidgvrighthorizontaloffsetcalculation;
+        private LinkedList<FXSNode> List_FXS_Nodes;
+        private int i_frame_to_draw;
+
+        private void fXSToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            // Grid rows sit one index ahead of the node list, so grid row n+1 belongs to node n.
+            // Both lookups throw if the stored menu row is out of range.
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            // Pasting is allowed only when the menu was opened over a key frame; on any other
+            // frame the click does nothing.
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            if (fbkeyframefxs == false)
+            {
+                return;
+            }
+
+            switch (node.m_type)
+            {
+                case (int)GlobalTypes.FXS_TYPE_TEXT:
+                    {
+                        EFFECTTYPETEXT TEXTMOD = Return_FXS_Text_By_Frame(node, i_frame_to_draw);
+                        if (TEXTMOD == null)
+                        {
+                            break;
+                        }
+
+                        // Only text content and font styling are copied, while position, size and
+                        // rotation stay unchanged.
+                        TEXTMOD.sText = fxstextcopy.sText;
+                        TEXTMOD.sFontFamily = fxstextcopy.sFontFamily;
+                        TEXTMOD.m_rgbFace = fxstextcopy.m_rgbFace;
+                        TEXTMOD.m_bBold = fxstextcopy.m_bBold;
+                        TEXTMOD.m_bItalic = fxstextcopy.m_bItalic;
+                        TEXTMOD.m_bUnderline = fxstextcopy.m_bUnderline;
+                        TEXTMOD.m_bStrikeout = fxstextcopy.m_bStrikeout;
+                        TEXTMOD.m_alignment = fxstextcopy.m_alignment;
+                    }
+                    break;
+                case (int)GlobalTypes.FXS_TYPE_RECTANGLE:
+                    {
+                        EFFECTTYPERECTANGLE RECTMOD = Return_FXS_Rectangle_By_Frame(node, i_frame_to_draw);
+                        if (RECTMOD == null)
+                        {
+                            break;
+                        }
+
+                        // Shape pastes copy border colour, border size and background settings,
+                        // but never geometry.
+                        RECTMOD.m_rgbBorder = fxsrectanglecopy.m_rgbBorder;
+                        RECTMOD.m_bShowBackground = fxsrectanglecopy.m_bShowBackground;
+                        RECTMOD.m_rgbBackground = fxsrectanglecopy.m_rgbBackground;
+                        RECTMOD.m_iBorderSize = fxsrectanglecopy.m_iBorderSize;
+                    }
+                    break;
+                case (int)GlobalTypes.FXS_TYPE_ELLIPSE:
+                    {
+                        EFFECTTYPEELLIPSE ELLIPSEMOD = Return_FXS_Ellipse_By_Frame(node, i_frame_to_draw);
+                        if (ELLIPSEMOD == null)
+                        {
+                            break;
+                        }
+
+                        ELLIPSEMOD.m_rgbBorder = fxsellipsecopy.m_rgbBorder;
+                        ELLIPSEMOD.m_bShowBackground = fxsellipsecopy.m_bShowBackground;
+                        ELLIPSEMOD.m_rgbBackground = fxsellipsecopy.m_rgbBackground;
+                        ELLIPSEMOD.m_iBorderSize = fxsellipsecopy.m_iBorderSize;
+                    }
+                    break;
+                case (int)GlobalTypes.FXS_TYPE_TRIANGLE:
+                    {
+                        EFFECTTYPETRIANGLE TRIANGLEMOD = Return_FXS_Triangle_By_Frame(node, i_frame_to_draw);
+                        if (TRIANGLEMOD != null)
+                        {
+                            TRIANGLEMOD.m_rgbBorder = fxstrianglecopy.m_rgbBorder;
+                            TRIANGLEMOD.m_bShowBackground = fxstrianglecopy.m_bShowBackground;
+                            TRIANGLEMOD.m_rgbBackground = fxstrianglecopy.m_rgbBackground;
+                            TRIANGLEMOD.m_iBorderSize = fxstrianglecopy.m_iBorderSize;
+                        }
+                    }
+                    break;
+                case (int)GlobalTypes.FXS_TYPE_IMAGE:
+                    {
+                        EFFECTTYPEIMAGE IMAGEMOD = Return_FXS_Image_By_Frame(node, i_frame_to_draw);
+                        if (IMAGEMOD == null)
+                        {
+                            break;
+                        }
+
+                        // For images, only the file path is pasted.
+                        IMAGEMOD.sPathToImage = fxsimagecopy.sPathToImage;
+                    }
+                    break;
+            }
+
+            // This runs even when the frame's effect was not found and nothing changed, because
+            // the null checks above only leave the switch.
+            timerUpdateViewportAfterSizeChange.Enabled = true;
+        }
+        private void xToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            if (fbkeyframefxs == false)
+            {
+                return;
+            }
+
+            // Each position paste handler changes only the named fields and redraws only if the
+            // frame has a position record.
+            EFFECTPARAMPOSITION POSITION = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
+            if (POSITION != null)
+            {
+                POSITION.m_X = fxsspacialcopy.m_X;
+
+                timerUpdateViewportAfterSizeChange.Enabled = true;
+            }
+        }
+        private void yToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            if (fbkeyframefxs == false)
+            {
+                return;
+            }
+
+            EFFECTPARAMPOSITION POSITION = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
+            if (POSITION != null)
+            {
+                POSITION.m_Y = fxsspacialcopy.m_Y;
+
+                timerUpdateViewportAfterSizeChange.Enabled = true;
+            }
+        }
+        private void xAndYToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            if (fbkeyframefxs == false)
+            {
+                return;
+            }
+
+            EFFECTPARAMPOSITION POSITION = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
+            if (POSITION != null)
+            {
+                POSITION.m_X = fxsspacialcopy.m_X;
+                POSITION.m_Y = fxsspacialcopy.m_Y;
+
+                timerUpdateViewportAfterSizeChange.Enabled = true;
+            }
+        }
+        private void wToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            if (fbkeyframefxs == false)
+            {
+                return;
+            }
+
+            EFFECTPARAMPOSITION POSITION = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
+            if (POSITION != null)
+            {
+                POSITION.m_W = fxsspacialcopy.m_W;
+
+                timerUpdateViewportAfterSizeChange.Enabled = true;
+            }
+        }
+        private void hToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            if (fbkeyframefxs == false)
+            {
+                return;
+            }
+
+            EFFECTPARAMPOSITION POSITION = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
+            if (POSITION != null)
+            {
+                POSITION.m_H = fxsspacialcopy.m_H;
+
+                timerUpdateViewportAfterSizeChange.Enabled = true;
+            }
+        }
+        private void wAndHToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            if (fbkeyframefxs == false)
+            {
+                return;
+            }
+
+            EFFECTPARAMPOSITION POSITION = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
+            if (POSITION != null)
+            {
+                POSITION.m_W = fxsspacialcopy.m_W;
+                POSITION.m_H = fxsspacialcopy.m_H;
+
+                timerUpdateViewportAfterSizeChange.Enabled = true;
+            }
+        }
+        private void xYWHToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            if (fbkeyframefxs == false)
+            {
+                return;
+            }
+
+            EFFECTPARAMPOSITION POSITION = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
+            if (POSITION != null)
+            {
+                POSITION.m_X = fxsspacialcopy.m_X;
+                POSITION.m_Y = fxsspacialcopy.m_Y;
+                POSITION.m_W = fxsspacialcopy.m_W;
+                POSITION.m_H = fxsspacialcopy.m_H;
+
+                timerUpdateViewportAfterSizeChange.Enabled = true;
+            }
+        }
+        private void rotationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            if (fbkeyframefxs == false)
+            {
+                return;
+            }
+
+            EFFECTPARAMPOSITION POSITION = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
+            if (POSITION != null)
+            {
+                // The angle is copied as stored, in radians, with no conversion.
+                POSITION.m_Rotation_Angle_In_Radians = fxsspacialcopy.m_Rotation_Angle_In_Radians;
+
+                timerUpdateViewportAfterSizeChange.Enabled = true;
+            }
+        }
+
+        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+
+            int i_frame = -1;
+            int i_frame_distance = -1;
+            int i_smallest_frame_distance = 100000;
+            int i = -1;
+            // Key frames strictly before the frame under the menu are considered; one at that
+            // exact frame (distance 0) is skipped. With ties, the first in list order wins because
+            // the comparison is strict. Key frames 100000 or more frames away are never picked.
+            for (int j = 0; j < node.List_Key_Frame_Positions.Count(); j++)
+            {
+                int i_kf = node.List_Key_Frame_Positions.ElementAt(j);
+                i_frame_distance = ixFrameUnderPopupMwnu - i_kf;
+                if (i_frame_distance > 0)
+                {
+                    if (i_frame_distance < i_smallest_frame_distance)
+                    {
+                        i_smallest_frame_distance = i_frame_distance;
+                        i = j;
+                        i_frame = i_kf;
+                    }
+                }
+            }
+
+            // An empty key frame list, or no earlier key frame, leaves i at -1, so the grid is not
+            // scrolled.
+            if (i >= 0)
+            {
+                // The scroll offset is 12 times the key frame index. For example, with the menu
+                // over frame 10 and key frames at 3, 8 and 15, this scrolls to frame 8, an offset
+                // of 96.
+                gvRight.HorizontalScrollingOffset = 12 * i_frame;
+            }
+        }
+        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        {
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+
+            int i_frame = -1;
+            int i_frame_distance = -1;
+            int i_smallest_frame_distance = 100000;
+            int i = -1;
+            // Mirror of the search above, for key frames strictly after the frame under the menu.
+            // Distances are made positive so the same "smaller wins" test applies.
+            for (int j = 0; j < node.List_Key_Frame_Positions.Count(); j++)
+            {
+                int i_kf = node.List_Key_Frame_Positions.ElementAt(j);
+                i_frame_distance = ixFrameUnderPopupMwnu - i_kf;
+                if (i_frame_distance < 0)
+                {
+                    if ((i_frame_distance * -1) < i_smallest_frame_distance)
+                    {
+                        i_smallest_frame_distance = (i_frame_distance * -1);
+                        i = j;
+                        i_frame = i_kf;
+                    }
+                }
+            }
+
+            if (i >= 0)
+            {
+                // With the same example (menu over frame 10, key frames at 3, 8 and 15), this
+                // scrolls to frame 15, an offset of 180. If no key frame lies after the frame, i
+                // stays -1 and nothing moves.
+                gvRight.HorizontalScrollingOffset = 12 * i_frame;
+            }
+        }
+        private void timerMoveGVRightHorizontalOffset_Tick(object sender, EventArgs e)
+        {
+            // Disabling the timer first makes this a one-shot tick.
+            timerMoveGVRightHorizontalOffset.Enabled = false;
+
+            gvRight.HorizontalScrollingOffset = igvrighthorizontaloffset;
+
+            // The offset calculation stays forbidden until the second timer fires, so this
+            // programmatic scroll completes before the calculation is allowed again.
+            timerRenableGVRightFrameMovingLimitCalculation.Enabled = true;
+        }
+
+        private void timerRenableGVRightFrameMovingLimitCalculation_Tick(object sender, EventArgs e)
+        {
+            timerRenableGVRightFrameMovingLimitCalculation.Enabled = false;
+            // Clearing the flag here is what lets the offset calculation run again.
+            bforbidgvrighthorizontaloffsetcalculation = false;
+        }
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+        private void contentsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Help files are looked up in the process's current working directory.
+            string sTrainingHelpPath = Directory.GetCurrentDirectory();
+
+            switch (Properties.Settings.Default.sLanguage)
+            {
+                case "english":
+                    sTrainingHelpPath += "\\Help.CHM";
+                    break;
+                case "portuguese":
+                    sTrainingHelpPath += "\\Help-pt.CHM";
+                    break;
+                case "italian":
+                    sTrainingHelpPath += "\\Help-it.CHM";
+                    break;
+                case "french":
+                    sTrainingHelpPath += "\\Help-fr.CHM";
+                    break;
+                case "spanish":
+                    sTrainingHelpPath += "\\Help-sp.CHM";
+                    break;
+                case "german":
+                    sTrainingHelpPath += "\\Help-de.CHM";
+                    break;
+                // Any unrecognised language setting falls back to the English help file.
+                default:
+                    sTrainingHelpPath += "\\Help.CHM";
+                    break;
+
+            }
+            Help.ShowHelp(this, sTrainingHelpPath);
+        }
+    }
+}

@@ -1,0 +1,734 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Timers;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using WELTEZA.Properties;
+
+namespace WELTEZA
+{
+    public partial class Form1 : Form
+    {
+        private void gvRight_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            // While a keyframe is being dragged, any further presses are ignored, so the drag
+            // state set below cannot be overwritten partway through a drag.
+            if (this.bMovingKeyframe)
+                return;
+            
+            this.bgvrightmousedown = true;
+            int i = e.RowIndex;
+            
+            // Row 0 and row or column headers carry no node. Grid row i maps to List_FXS_Nodes[i -
+            // 1], and the column index is the frame number.
+            if (i <= 0 || e.ColumnIndex < 0) return;
+            
+            int i2 = e.ColumnIndex;
+
+            FXSNode fxsnodeaux = this.List_FXS_Nodes.ElementAt<FXSNode>(i - 1);
+            DataGridViewRow datagridviewrow = this.gvRight.Rows[i];
+            if (e.Button == MouseButtons.Right)
+            {
+                // Stores the clicked node and frame so the context-menu handlers can act on them
+                // after the menu closes.
+                this.iyFrameUnderPopupMwnu = i - 1;
+                this.ixFrameUnderPopupMwnu = i2;
+                
+                bool flag = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+                // Copy, paste and their separators only make sense on an existing keyframe, so
+                // they are hidden on plain frames and the menu item switches between insert and
+                // remove.
+                if (!flag)
+                {
+                    this.menuitemInsertOrRemoveKeyFrame.Text = this.sinsertkeyframe;
+                    this.menuitemInsertOrRemoveKeyFrame.Image = Resources.keyframeon;
+                    this.copyToolStripMenuItem.Visible = false;
+                    this.pasteToolStripMenuItem.Visible = false;
+                    this.toolStripMenuItem2.Visible = false;
+                    this.toolStripMenuItem3.Visible = false;
+                    this.toolStripSeparator9.Visible = false;
+                    this.toolStripSeparator10.Visible = false;
+                    this.toolStripSeparator11.Visible = false;
+                    this.toolStripSeparator12.Visible = false;
+                }
+                else
+                {
+                    this.menuitemInsertOrRemoveKeyFrame.Text = this.sremovekeyframe;
+                    this.menuitemInsertOrRemoveKeyFrame.Image = Resources.delete24;
+                    this.toolStripMenuItem2.Visible = true;
+                    this.toolStripMenuItem3.Visible = true;
+                    this.copyToolStripMenuItem.Visible = true;
+                    this.pasteToolStripMenuItem.Visible = true;
+                    this.toolStripSeparator9.Visible = true;
+                    this.toolStripSeparator10.Visible = true;
+                    this.toolStripSeparator11.Visible = true;
+                    this.toolStripSeparator12.Visible = true;
+                }
+                this.popupmenuRightClickOnFrame.Show(this, this.PointToClient(Cursor.Position));
+                
+                return;
+            }
+            else
+            {
+                this.iyFrameUnderPopupMwnu = i - 1;
+                this.ixFrameUnderPopupMwnu = i2;
+                
+                bool flag2 = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+                
+                if (flag2)
+                {
+                    // Drag and Drop keyframe in the Right Side DataGridView
+                    this.bMovingKeyframe = true;
+                    this.irowunderkeyframemoving = i - 1;
+                    this.iframeunderkeyframemoving = this.ixFrameUnderPopupMwnu;
+                    this.iframepreviousframemoving = -1;
+                    // Records the nearest keyframes on either side of the grabbed one, measured by
+                    // frame distance. These are probably the limits for the drag. Either value
+                    // stays -1 when no keyframe exists on that side. 100000 is used as "no
+                    // candidate yet", so it assumes the frame gaps are smaller than that.
+                    int num = 100000;
+                    int num2 = -1;
+                    int num3 = -1;
+                    for (int j = 0; j < fxsnodeaux.List_Key_Frame_Positions.Count; j++)
+                    {
+                        int num4 = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(j);
+                        if (num4 < this.ixFrameUnderPopupMwnu)
+                        {
+                            num3 = this.ixFrameUnderPopupMwnu - num4;
+                            if (num3 < num)
+                            {
+                                num = num3;
+                                num2 = num4;
+                            }
+                        }
+                    }
+                    num = 100000;
+                    num3 = -1;
+                    this.iframenextframemoving = -1;
+                    for (int k = 0; k < fxsnodeaux.List_Key_Frame_Positions.Count; k++)
+                    {
+                        int num5 = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(k);
+                        if (this.ixFrameUnderPopupMwnu < num5)
+                        {
+                            num3 = num5 - this.ixFrameUnderPopupMwnu;
+                            if (num3 < num)
+                            {
+                                num = num3;
+                                this.iframenextframemoving = num5;
+                            }
+                        }
+                    }
+                    this.iframepreviousframemoving = num2;
+                }
+                return;
+            }
+        }
+
+        private void Add_New_FXS_Image_to_FXS_Node(FXSNode fxsnodeaux)
+        {
+            EFFECTTYPEIMAGE effecttypeimage = new EFFECTTYPEIMAGE();
+            this.btnAllFXSVisibleState.Visible = true;
+            // The placeholder image is chosen by UI language and is loaded from the executable's
+            // folder. Any value not in the list falls back to the English file.
+            effecttypeimage.sPathToImage = Path.GetDirectoryName(Application.ExecutablePath);
+            switch (Settings.Default.sLanguage)
+            {
+                case "english":
+                    effecttypeimage.sPathToImage += "\\SelectImage.png";
+                    break;
+                case "portuguese":
+                    effecttypeimage.sPathToImage += "\\SelectImage-pt.png";
+                    break;
+                case "italian":
+                    effecttypeimage.sPathToImage += "\\SelectImage-it.png";
+                    break;
+                case "french":
+                    effecttypeimage.sPathToImage += "\\SelectImage-fr.png";
+                    break;
+                case "spanish":
+                    effecttypeimage.sPathToImage += "\\SelectImage-sp.png";
+                    break;
+                case "german":
+                    effecttypeimage.sPathToImage += "\\SelectImage-de.png";
+                    break;
+                default:
+                    effecttypeimage.sPathToImage += "\\SelectImage.png";
+                    break;
+            }
+            fxsnodeaux.List_Image.AddLast(effecttypeimage);
+            // The first keyframe of a new node is always placed at frame 0.
+            fxsnodeaux.List_Key_Frame_Positions.AddLast(0);
+            this.Add_New_FXS_Transparency_Spacial(fxsnodeaux);
+            // Image.FromFile throws if the placeholder file is missing from the executable's
+            // folder. The node lists have already been updated before this line runs.
+            this.pbImageImage.Image = Image.FromFile(effecttypeimage.sPathToImage);
+        }
+
+        /// <summary>
+        /// Appends the default transparency and spacial settings that go with a new keyframe. Every
+        /// Add_New_FXS_* method calls this after adding its type entry and position, which keeps
+        /// all the per-keyframe lists the same length.
+        /// </summary>
+        private void Add_New_FXS_Transparency_Spacial(FXSNode fxsnodeaux)
+        {
+            EFFECTPARAMTRANSPARENCY effectparamtransparency = new EFFECTPARAMTRANSPARENCY();
+            effectparamtransparency.m_transparency = 0;
+            fxsnodeaux.List_Transparency.AddLast(effectparamtransparency);
+            EFFECTPARAMPOSITION effectparamposition = new EFFECTPARAMPOSITION();
+            EFFECTCOORDINATEPOINT effectcoordinatepoint = new EFFECTCOORDINATEPOINT();
+            effectcoordinatepoint.m_x = (float)50;
+            effectcoordinatepoint.m_y = (float)50;
+            effectparamposition.m_pt_Center = effectcoordinatepoint;
+            effectparamposition.m_X = (float)50;
+            effectparamposition.m_Y = (float)50;
+            effectparamposition.m_W = (float)50;
+            effectparamposition.m_H = (float)50;
+            effectparamposition.m_Rotation_Angle_In_Radians = (float)0;
+            effectparamposition.bKeepAspectRatio = false;
+            fxsnodeaux.List_Spacial.AddLast(effectparamposition);
+        }
+
+        private void Add_New_FXS_Text_to_FXS_Node(FXSNode fxsnodeaux)
+        {
+            EFFECTTYPETEXT effecttypetext = new EFFECTTYPETEXT();
+            this.btnAllFXSVisibleState.Visible = true;
+            effecttypetext.sText = this.stext;
+            effecttypetext.sFontFamily = "Verdana";
+            effecttypetext.m_rgbFace = Color.Black;
+            fxsnodeaux.List_Text.AddLast(effecttypetext);
+            fxsnodeaux.List_Key_Frame_Positions.AddLast(0);
+            this.Add_New_FXS_Transparency_Spacial(fxsnodeaux);
+        }
+
+        private void Add_New_FXS_Rectangle_to_FXS_Node(FXSNode fxsnodeaux)
+        {
+            EFFECTTYPERECTANGLE effecttyperectangle = new EFFECTTYPERECTANGLE();
+            this.btnAllFXSVisibleState.Visible = true;
+            effecttyperectangle.m_rgbBorder = Color.Yellow;
+            effecttyperectangle.m_bShowBackground = true;
+            effecttyperectangle.m_rgbBackground = Color.LightBlue;
+            effecttyperectangle.m_iBorderSize = 1;
+            fxsnodeaux.List_Rectangle.AddLast(effecttyperectangle);
+            fxsnodeaux.List_Key_Frame_Positions.AddLast(0);
+            this.Add_New_FXS_Transparency_Spacial(fxsnodeaux);
+        }
+
+        private void Add_New_FXS_Ellipse_to_FXS_Node(FXSNode fxsnodeaux)
+        {
+            EFFECTTYPEELLIPSE effecttypeellipse = new EFFECTTYPEELLIPSE();
+            this.btnAllFXSVisibleState.Visible = true;
+            effecttypeellipse.m_rgbBorder = Color.Yellow;
+            effecttypeellipse.m_bShowBackground = true;
+            effecttypeellipse.m_rgbBackground = Color.LightGreen;
+            effecttypeellipse.m_iBorderSize = 1;
+            fxsnodeaux.List_Ellipse.AddLast(effecttypeellipse);
+            fxsnodeaux.List_Key_Frame_Positions.AddLast(0);
+            this.Add_New_FXS_Transparency_Spacial(fxsnodeaux);
+        }
+
+        private void Add_New_FXS_Triangle_to_FXS_Node(FXSNode fxsnodeaux)
+        {
+            EFFECTTYPETRIANGLE effecttypetriangle = new EFFECTTYPETRIANGLE();
+            this.btnAllFXSVisibleState.Visible = true;
+            effecttypetriangle.m_rgbBorder = Color.Yellow;
+            effecttypetriangle.m_bShowBackground = true;
+            effecttypetriangle.m_rgbBackground = Color.PeachPuff;
+            effecttypetriangle.m_iBorderSize = 1;
+            effecttypetriangle.m_index_of_vertex_position = 1;
+            fxsnodeaux.List_Triangles.AddLast(effecttypetriangle);
+            fxsnodeaux.List_Key_Frame_Positions.AddLast(0);
+            this.Add_New_FXS_Transparency_Spacial(fxsnodeaux);
+        }
+
+        /// <summary>
+        /// Appends copies of the transparency and spacial settings found at the given keyframe
+        /// index, so the new keyframe starts from the same look and position. bKeepAspectRatio is
+        /// not copied and stays at its default value.
+        /// </summary>
+        private void Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(FXSNode fxsnodeaux, int iindexwithinlistofkeyframepositionpreviousfxsnode)
+        {
+            EFFECTPARAMTRANSPARENCY effectparamtransparencyprevious = fxsnodeaux.List_Transparency.ElementAt<EFFECTPARAMTRANSPARENCY>(iindexwithinlistofkeyframepositionpreviousfxsnode);
+            EFFECTPARAMTRANSPARENCY effectparamtransparency = new EFFECTPARAMTRANSPARENCY();
+            effectparamtransparency.m_transparency = effectparamtransparencyprevious.m_transparency;
+            fxsnodeaux.List_Transparency.AddLast(effectparamtransparency);
+            EFFECTPARAMPOSITION effectparampositionprevious = fxsnodeaux.List_Spacial.ElementAt<EFFECTPARAMPOSITION>(iindexwithinlistofkeyframepositionpreviousfxsnode);
+            EFFECTPARAMPOSITION effectparamposition = new EFFECTPARAMPOSITION();
+            // m_pt_Center is assigned directly, not copied field by field.
+            effectparamposition.m_pt_Center = effectparampositionprevious.m_pt_Center;
+            effectparamposition.m_X = effectparampositionprevious.m_X;
+            effectparamposition.m_Y = effectparampositionprevious.m_Y;
+            effectparamposition.m_W = effectparampositionprevious.m_W;
+            effectparamposition.m_H = effectparampositionprevious.m_H;
+            effectparamposition.m_Rotation_Angle_In_Radians = effectparampositionprevious.m_Rotation_Angle_In_Radians;
+            fxsnodeaux.List_Spacial.AddLast(effectparamposition);
+        }
+
+        private void insertOrRemoveKeyframeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The grid row is one more than the node index, because grid row 0 is not a node. This
+            // matches the i - 1 mapping used in gvRight_CellMouseDown.
+            DataGridViewRow datagridviewrow = this.gvRight.Rows[this.iyFrameUnderPopupMwnu + 1];
+            FXSNode fxsnodeaux = this.List_FXS_Nodes.ElementAt<FXSNode>(this.iyFrameUnderPopupMwnu);
+            bool flag = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+            int num = -1;
+            int num2 = 100000;
+            int num3 = -1;
+
+            // Finds the index of the nearest keyframe strictly before the clicked frame. Its
+            // settings are the ones that get copied into a newly inserted keyframe. If no keyframe
+            // lies before the frame, num3 stays -1.
+            for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
+            {
+                int j = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                num = this.ixFrameUnderPopupMwnu - j;
+                if (num > 0 && num < num2)
+                {
+                    num2 = num;
+                        num3 = i;
+                }
+            }
+            // Fallback source used when the clicked frame comes before every existing keyframe:
+            // the new keyframe copies the first keyframe instead. With no keyframes at all, both
+            // indexes are -1 and fresh default settings are used.
+            int num4 = -1;
+            if (fxsnodeaux.List_Key_Frame_Positions.Count<int>() > 0)
+            {
+                num4 = this.Return_First_Key_List_Index_in_FXS(fxsnodeaux);
+            }
+            if (!flag)
+            {
+                // The position is appended, not inserted in order. The per-type list,
+                // List_Transparency and List_Spacial are then each appended once, so index i in
+                // every list still refers to the same keyframe. Keep every branch below appending
+                // exactly one entry to each list.
+                fxsnodeaux.List_Key_Frame_Positions.AddLast(this.ixFrameUnderPopupMwnu);
+                datagridviewrow.Cells[this.ixFrameUnderPopupMwnu].Value = Resources.keyframeon;
+                switch (fxsnodeaux.m_type)
+                {
+                    case 0:
+                        if (num3 >= 0)
+                        {
+                            EFFECTTYPEIMAGE effecttypeimageprevious = fxsnodeaux.List_Image.ElementAt<EFFECTTYPEIMAGE>(num3);
+                            EFFECTTYPEIMAGE effecttypeimage = new EFFECTTYPEIMAGE();
+                            effecttypeimage.sPathToImage = effecttypeimageprevious.sPathToImage;
+                            fxsnodeaux.List_Image.AddLast(effecttypeimage);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num3);
+                            break;
+                        }
+                        if (num4 >= 0)
+                        {
+                            EFFECTTYPEIMAGE effecttypeimage2 = fxsnodeaux.List_Image.ElementAt<EFFECTTYPEIMAGE>(num4);
+                            EFFECTTYPEIMAGE effecttypeimage3 = new EFFECTTYPEIMAGE();
+                            effecttypeimage3.sPathToImage = effecttypeimage2.sPathToImage;
+                            fxsnodeaux.List_Image.AddLast(effecttypeimage3);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num4);
+                            break;
+                        }
+                        // Fallback path. This only runs when no keyframe exists at all.
+                        this.Add_New_FXS_Image_to_FXS_Node(fxsnodeaux);
+                        break;
+                    case 1:
+                        if (num3 >= 0)
+                        {
+                            EFFECTTYPETEXT effecttypetextprevious = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num3);
+                            EFFECTTYPETEXT effecttypetext = new EFFECTTYPETEXT();
+                            effecttypetext.sText = effecttypetextprevious.sText;
+                            effecttypetext.sFontFamily = effecttypetextprevious.sFontFamily;
+                            effecttypetext.m_rgbFace = effecttypetextprevious.m_rgbFace;
+                            effecttypetext.m_bBold = effecttypetextprevious.m_bBold;
+                            effecttypetext.m_bItalic = effecttypetextprevious.m_bItalic;
+                            effecttypetext.m_bUnderline = effecttypetextprevious.m_bUnderline;
+                            effecttypetext.m_bStrikeout = effecttypetextprevious.m_bStrikeout;
+                            effecttypetext.m_alignment = effecttypetextprevious.m_alignment;
+                            fxsnodeaux.List_Text.AddLast(effecttypetext);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num3);
+                            break;
+                        }
+                        if (num4 >= 0)
+                        {
+                            EFFECTTYPETEXT effecttypetext2 = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num4);
+                            EFFECTTYPETEXT effecttypetext3 = new EFFECTTYPETEXT();
+                            effecttypetext3.sText = effecttypetext2.sText;
+                            effecttypetext3.sFontFamily = effecttypetext2.sFontFamily;
+                            effecttypetext3.m_rgbFace = effecttypetext2.m_rgbFace;
+                            effecttypetext3.m_bBold = effecttypetext2.m_bBold;
+                            effecttypetext3.m_bItalic = effecttypetext2.m_bItalic;
+                            effecttypetext3.m_bUnderline = effecttypetext2.m_bUnderline;
+                            effecttypetext3.m_bStrikeout = effecttypetext2.m_bStrikeout;
+                            effecttypetext3.m_alignment = effecttypetext2.m_alignment;
+                            fxsnodeaux.List_Text.AddLast(effecttypetext3);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num4);
+                            break;
+                        }
+                        this.Add_New_FXS_Text_to_FXS_Node(fxsnodeaux);
+                        break;
+                    case 2:
+                        if (num3 >= 0)
+                        {
+                            EFFECTTYPERECTANGLE effecttyperectangleprevious = fxsnodeaux.List_Rectangle.ElementAt<EFFECTTYPERECTANGLE>(num3);
+                            EFFECTTYPERECTANGLE effecttyperectangle = new EFFECTTYPERECTANGLE();
+                            effecttyperectangle.m_rgbBorder = effecttyperectangleprevious.m_rgbBorder;
+                            effecttyperectangle.m_bShowBackground = effecttyperectangleprevious.m_bShowBackground;
+                            effecttyperectangle.m_rgbBackground = effecttyperectangleprevious.m_rgbBackground;
+                            effecttyperectangle.m_iBorderSize = effecttyperectangleprevious.m_iBorderSize;
+                            fxsnodeaux.List_Rectangle.AddLast(effecttyperectangle);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num3);
+                            break;
+                        }
+                        if (num4 >= 0)
+                        {
+                            EFFECTTYPERECTANGLE effecttyperectangleprevious2 = fxsnodeaux.List_Rectangle.ElementAt<EFFECTTYPERECTANGLE>(num4);
+                            EFFECTTYPERECTANGLE effecttyperectangle2 = new EFFECTTYPERECTANGLE();
+                            effecttyperectangle2.m_rgbBorder = effecttyperectangleprevious2.m_rgbBorder;
+                            effecttyperectangle2.m_bShowBackground = effecttyperectangleprevious2.m_bShowBackground;
+                            effecttyperectangle2.m_rgbBackground = effecttyperectangleprevious2.m_rgbBackground;
+                            effecttyperectangle2.m_iBorderSize = effecttyperectangleprevious2.m_iBorderSize;
+                            fxsnodeaux.List_Rectangle.AddLast(effecttyperectangle2);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num4);
+                            break;
+                        }
+                        this.Add_New_FXS_Rectangle_to_FXS_Node(fxsnodeaux);
+                        break;
+                    case 3:
+                        if (num3 >= 0)
+                        {
+                            EFFECTTYPEELLIPSE effecttypeellipseprevious = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(num3);
+                            EFFECTTYPEELLIPSE effecttypeellipse = new EFFECTTYPEELLIPSE();
+                            effecttypeellipse.m_rgbBorder = effecttypeellipseprevious.m_rgbBorder;
+                            effecttypeellipse.m_bShowBackground = effecttypeellipseprevious.m_bShowBackground;
+                            effecttypeellipse.m_rgbBackground = effecttypeellipseprevious.m_rgbBackground;
+                            effecttypeellipse.m_iBorderSize = effecttypeellipseprevious.m_iBorderSize;
+                            fxsnodeaux.List_Ellipse.AddLast(effecttypeellipse);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num3);
+                            break;
+                        }
+                        if (num4 >= 0)
+                        {
+                            EFFECTTYPEELLIPSE effecttypeellipseprevious2 = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(num4);
+                            EFFECTTYPEELLIPSE effecttypeellipse2 = new EFFECTTYPEELLIPSE();
+                            effecttypeellipse2.m_rgbBorder = effecttypeellipseprevious2.m_rgbBorder;
+                            effecttypeellipse2.m_bShowBackground = effecttypeellipseprevious2.m_bShowBackground;
+                            effecttypeellipse2.m_rgbBackground = effecttypeellipseprevious2.m_rgbBackground;
+                            effecttypeellipse2.m_iBorderSize = effecttypeellipseprevious2.m_iBorderSize;
+                            fxsnodeaux.List_Ellipse.AddLast(effecttypeellipse2);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num4);
+                            break;
+                        }
+                        this.Add_New_FXS_Ellipse_to_FXS_Node(fxsnodeaux);
+                        break;
+                    case 4:
+                        if (num3 >= 0)
+                        {
+                            EFFECTTYPETRIANGLE effecttypetriangleprevious = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(num3);
+                            EFFECTTYPETRIANGLE effecttypetriangle = new EFFECTTYPETRIANGLE();
+                            effecttypetriangle.m_rgbBorder = effecttypetriangleprevious.m_rgbBorder;
+                            effecttypetriangle.m_bShowBackground = effecttypetriangleprevious.m_bShowBackground;
+                            effecttypetriangle.m_rgbBackground = effecttypetriangleprevious.m_rgbBackground;
+                            effecttypetriangle.m_iBorderSize = effecttypetriangleprevious.m_iBorderSize;
+                            effecttypetriangle.m_index_of_vertex_position = effecttypetriangleprevious.m_index_of_vertex_position;
+                            fxsnodeaux.List_Triangles.AddLast(effecttypetriangle);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num3);
+                            break;
+                        }
+                        if (num4 >= 0)
+                        {
+                            EFFECTTYPETRIANGLE effecttypetriangleprevious2 = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(num4);
+                            EFFECTTYPETRIANGLE effecttypetriangle2 = new EFFECTTYPETRIANGLE();
+                            effecttypetriangle2.m_rgbBorder = effecttypetriangleprevious2.m_rgbBorder;
+                            effecttypetriangle2.m_bShowBackground = effecttypetriangleprevious2.m_bShowBackground;
+                            effecttypetriangle2.m_rgbBackground = effecttypetriangleprevious2.m_rgbBackground;
+                            effecttypetriangle2.m_iBorderSize = effecttypetriangleprevious2.m_iBorderSize;
+                            effecttypetriangle2.m_index_of_vertex_position = effecttypetriangleprevious2.m_index_of_vertex_position;
+                            fxsnodeaux.List_Triangles.AddLast(effecttypetriangle2);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num4);
+                            break;
+                        }
+                        this.Add_New_FXS_Triangle_to_FXS_Node(fxsnodeaux);
+                        break;
+                }
+            }
+            else
+            {
+                // The last remaining keyframe cannot be removed. Every node keeps at least one
+                // keyframe, and the copy logic above relies on that.
+                if (fxsnodeaux.List_Key_Frame_Positions.Count <= 1)
+                {
+                    MessageBox.Show(this.smsgbox002);
+                    return;
+                }
+                datagridviewrow.Cells[this.ixFrameUnderPopupMwnu].Value = Resources.keyframeoff;
+                // Deletion is done by frame position. Both grids are then redrawn from the model,
+                // so the cell image set just above is rebuilt anyway.
+                this.Delete_FXS_Keyframe_By_Position(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+                this.RefreshTablegvLeft();
+                this.RefreshTablegvRight();
+            }
+        }
+
+        private void timerDrawFXS_Tick(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Returns the list index of the keyframe at the given frame, or -1 if there is none. That
+        /// index also selects the matching entry in the per-type, transparency and spacial lists.
+        /// </summary>
+        private int Index_Of_FXS_Key_Frame(FXSNode fxsnodeaux, int iframenumber)
+        {
+            bool flag = false;
+
+            int num = -1;
+            int result = -1;
+            for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
+            {
+                num = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                if (num == iframenumber)
+                {
+                    flag = true;
+                    result = i;
+                    break;
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Reports whether the given frame holds the earliest keyframe. With no keyframes, num3
+        /// stays -1 and ElementAt throws, so callers must make sure at least one keyframe exists.
+        /// </summary>
+        private bool Is_Key_Frame_First(FXSNode fxsnodeaux, int iframenumber)
+        {
+            bool flag = false;
+            int num = -1;
+            int num2 = 100000;
+            int num3 = -1;
+            for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
+            {
+                num = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                if (num < num2)
+                {
+                    num2 = num;
+                    num3 = i;
+                }
+            }
+            num = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(num3);
+            if (num == iframenumber)
+            {
+                flag = true;
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Linear scan. A frame counts as a keyframe if any stored position equals it.
+        /// </summary>
+        private bool Is_FXS_Key_Frame(FXSNode fxsnodeaux, int iframenumber)
+        {
+            bool result = false;
+            int num = -1;
+            for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
+            {
+                num = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                if (num == iframenumber)
+                {
+                    result = true;
+                    break;
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Returns the text settings that apply at a frame. An exact keyframe returns its own
+        /// entry. A frame between two keyframes returns a new object whose face colour is blended.
+        /// The result depends on List_Text being kept index-aligned with List_Key_Frame_Positions.
+        /// </summary>
+        private EFFECTTYPETEXT Return_FXS_Text_By_Frame(FXSNode fxsnodeaux, int iframenumber)
+        {
+            EFFECTTYPETEXT effecttypetext = null;
+            EFFECTTYPETEXT effecttypetext2 = null;
+            EFFECTTYPETEXT result = null;
+            bool flag = false;
+
+            int num = -1;
+            int num2 = -1;
+            for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
+            {
+                num = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                if (num == iframenumber)
+                {
+                    flag = true;
+                    num2 = i;
+                    break;
+                }
+            }
+            int num3 = this.Return_First_Key_Frame_Index_in_FXS(fxsnodeaux);
+            // A frame that comes before the first keyframe has no text, and the caller receives
+            // null.
+            if (num2 == -1 && num3 > iframenumber)
+            {
+                return null;
+            }
+            // An exact keyframe returns the stored object itself and not a copy, so any change the
+            // caller makes edits the keyframe.
+            if (flag && num2 >= 0)
+            {
+                return fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num2);
+            }
+            int num4 = -1;
+            int num5 = -1;
+            num = -1;
+            int num6 = 100000;
+            int num7 = -1;
+            // Searches for the nearest keyframe strictly before the frame. The distance must be
+            // greater than zero, so a keyframe at the same frame is excluded here because it was
+            // already handled above.
+            for (int j = 0; j < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); j++)
+            {
+                int num8 = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(j);
+                num = iframenumber - num8;
+                if (num > 0 && num < num6)
+                {
+                    num6 = num;
+                    num7 = j;
+                    num4 = num8;
+                }
+            }
+            if (num7 >= 0)
+            {
+                effecttypetext = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num7);
+            }
+            num = -1;
+            num6 = 100000;
+            num7 = -1;
+            // Searches for the nearest keyframe strictly after the frame. The negated distance is
+            // compared against the same 100000 cap that is used for the earlier search.
+            for (int k = 0; k < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); k++)
+            {
+                int num9 = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(k);
+                num = iframenumber - num9;
+                if (num < 0 && num * -1 < num6)
+                {
+                    num6 = num * -1;
+                    num7 = k;
+                    num5 = num9;
+                }
+            }
+            if (num7 >= 0)
+            {
+                effecttypetext2 = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num7);
+            }
+            // If no keyframe exists later in time, the text of the nearest earlier keyframe is
+            // held unchanged with no blending. If no earlier keyframe exists either, this returns
+            // null.
+            if (effecttypetext2 == null)
+            {
+                return effecttypetext;
+            }
+            // Only the face colour is blended. Text, font, alignment and style flags are copied
+            // from the earlier keyframe, so they change suddenly when the next keyframe is
+            // reached.
+            if (result == null)
+            {
+                result = new EFFECTTYPETEXT();
+                // num10 is the gap between the keyframes on each side and num11 is how far into
+                // that gap the frame lies. Example: keyframes at 10 and 20 and frame 13 give 30
+                // percent. num10 is not zero here, because both neighbours are strictly on either
+                // side of the frame.
+                int num10 = num5 - num4;
+                int num11 = iframenumber - num4;
+                float num12 = (float)num11 * 100;
+                float num13 = (float)num10;
+                float num14 = num12 / num13;
+                int num15 = (int)num14;
+                // The blend intermediates are stored in form fields, not locals, so each call
+                // overwrites the values from the previous call.
+                this.irprevious = effecttypetext.m_rgbFace.R;
+                this.igprevious = effecttypetext.m_rgbFace.G;
+                this.ibprevious = effecttypetext.m_rgbFace.B;
+                this.irnext = effecttypetext2.m_rgbFace.R;
+                this.ignext = effecttypetext2.m_rgbFace.G;
+                this.ibnext = effecttypetext2.m_rgbFace.B;
+                this.idifR = 0;
+                this.idifG = 0;
+                this.idifB = 0;
+                // The absolute difference is taken first and the sign is applied later by adding
+                // or subtracting. This keeps each channel between the two endpoint values, so
+                // Color.FromArgb always receives 0..255.
+                if (this.irprevious <= this.irnext)
+                {
+                    this.idifR = this.irnext - this.irprevious;
+                }
+                else
+                {
+                    this.idifR = this.irprevious - this.irnext;
+                }
+                if (this.igprevious <= this.ignext)
+                {
+                    this.idifG = this.ignext - this.igprevious;
+                }
+                else
+                {
+                    this.idifG = this.igprevious - this.ignext;
+                }
+                if (this.ibprevious <= this.ibnext)
+                {
+                    this.idifB = this.ibnext - this.ibprevious;
+                }
+                else
+                {
+                    this.idifB = this.ibprevious - this.ibnext;
+                }
+                
+                // Linear colour blend between the two neighbouring keyframes, done per channel
+                // with integers. Example: previous R 0, next R 200, keyframes at frames 10 and 20,
+                // current frame 15 gives 50 percent, offset 50 * 200 / 100 = 100, so R is 100.
+                // Both the percentage and the offset are truncated, so the blend lands on or short
+                // of the exact value and never passes the next colour.
+                this.ioffsetRbypercentage = num15 * this.idifR / 100;
+                this.ioffsetGbypercentage = num15 * this.idifG / 100;
+                this.ioffsetBbypercentage = num15 * this.idifB / 100;
+                if (this.irprevious <= this.irnext)
+                {
+                    this.irfinal = this.irprevious + this.ioffsetRbypercentage;
+                }
+                else
+                {
+                    this.irfinal = this.irprevious - this.ioffsetRbypercentage;
+                }
+                if (this.igprevious <= this.ignext)
+                {
+                    this.igfinal = this.igprevious + this.ioffsetGbypercentage;
+                }
+                else
+                {
+                    this.igfinal = this.igprevious - this.ioffsetGbypercentage;
+                }
+                if (this.ibprevious <= this.ibnext)
+                {
+                    this.ibfinal = this.ibprevious + this.ioffsetBbypercentage;
+                }
+                else
+                {
+                    this.ibfinal = this.ibprevious - this.ioffsetBbypercentage;
+                }
+                this.colorfinal = Color.FromArgb(255, this.irfinal, this.igfinal, this.ibfinal);
+                result.m_rgbFace = this.colorfinal;
+                result.sText = effecttypetext.sText;
+                result.sFontFamily = effecttypetext.sFontFamily;
+                result.m_alignment = effecttypetext.m_alignment;
+                result.m_bBold = effecttypetext.m_bBold;
+                result.m_bItalic = effecttypetext.m_bItalic;
+                result.m_bUnderline = effecttypetext.m_bUnderline;
+                result.m_bStrikeout = effecttypetext.m_bStrikeout;
+                result.m_alignment = effecttypetext.m_alignment;
+                result.m_bShowBackground = effecttypetext.m_bShowBackground;
+            }
+            return result;
+        }
+    }
+}
