@@ -39,7 +39,7 @@ namespace WELTEZA
                     case Eno_fxsmousemanipulation.enoMovimentoTrans:
                         switch (m_fxs.m_type)
                         {
-                            case (int)Enums.EFXSType.Image:
+                            case (int)EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 // With no position at this frame, the inner break leaves the layer
                                 // untouched. The timer at the end of the mouse-down branch is
@@ -79,7 +79,7 @@ namespace WELTEZA
                                 eFxSC_Image.m_Y = f_y;
                                 break;
 
-                            case (int)Enums.EFXSType.Text:
+                            case (int)EFFECTTYPES.EFFECT_TEXT:
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Text == null) { break; }
 
@@ -104,7 +104,7 @@ namespace WELTEZA
                                 eFxSC_Text.m_Y = f_y;
                                 break;
 
-                            case (int)Enums.EFXSType.Rectangle:
+                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Rectangle == null) { break; }
 
@@ -127,7 +127,7 @@ namespace WELTEZA
                                 eFxSC_Rectangle.m_Y = f_y;
                                 break;
 
-                            case (int)Enums.EFXSType.Ellipse:
+                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Ellipse == null) { break; }
 
@@ -150,7 +150,7 @@ namespace WELTEZA
                                 eFxSC_Ellipse.m_Y = f_y;
                                 break;
 
-                            case (int)Enums.EFXSType.Triangle:
+                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Triangle == null) { break; }
 
@@ -178,7 +178,7 @@ namespace WELTEZA
                     case Eno_fxsmousemanipulation.enoSIZEOestelesteTrans:
                         switch (m_fxs.m_type)
                         {
-                            case (int)Enums.EFXSType.Image:
+                            case (int)EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Image == null) { break; }
 
@@ -234,7 +234,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Text:
+                            case (int)EFFECTTYPES.EFFECT_TEXT:
                                 // The Text case resizes exactly as the Image case above: a right
                                 // drag shrinks the width and a down drag shrinks the height.
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
@@ -276,7 +276,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Rectangle:
+                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
                                 // The Rectangle case follows the same rules as the Image case in
                                 // this mode.
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
@@ -319,7 +319,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Ellipse:
+                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
                                 // The Ellipse case follows the same rules as the Image case in
                                 // this mode.
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
@@ -363,7 +363,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Triangle:
+                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
                                 // The Triangle case follows the same rules as the Image case in
                                 // this mode.
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
@@ -411,7 +411,7 @@ namespace WELTEZA
                     case Eno_fxsmousemanipulation.enoSIZEVstesteTrans:
                         switch (m_fxs.m_type)
                         {
-                            case (int)Enums.EFXSType.Image:
+                            case (int)EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Image == null) { break; }
 
@@ -448,7 +448,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Text:
+                            case (int)EFFECTTYPES.EFFECT_TEXT:
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Text == null) { break; }
 
@@ -484,7 +484,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Rectangle:
+                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Rectangle == null) { break; }
 
@@ -521,7 +521,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)Enums.EFXSType.Ellipse:
+                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Ellipse == null) { break; }
 
@@ -558,7 +558,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)Enums.EFXSType.Triangle:
+                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Triangle == null) { break; }
 
@@ -597,7 +597,7 @@ namespace WELTEZA
                     case Eno_fxsmousemanipulation.enoSIZENORTESUL:
                         switch (m_fxs.m_type)
                         {
-                            case (int)Enums.EFXSType.Image:
+                            case (int)EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Image == null) { break; }
 
@@ -636,7 +636,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Text:
+                            case (int)EFFECTTYPES.EFFECT_TEXT:
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Text == null) { break; }
 
@@ -671,7 +671,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Rectangle:
+                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Rectangle == null) { break; }
 
@@ -706,7 +706,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Ellipse:
+                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Ellipse == null) { break; }
 
@@ -741,7 +741,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)Enums.EFXSType.Triangle:
+                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Triangle == null) { break; }
 
@@ -779,7 +779,7 @@ namespace WELTEZA
                     case Eno_fxsmousemanipulation.enoSIZENORDESTESUL:
                         switch (m_fxs.m_type)
                         {
-                            case (int)Enums.EFXSType.Image:
+                            case (int)EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Image == null) { break; }
 
@@ -816,7 +816,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Text:
+                            case (int)EFFECTTYPES.EFFECT_TEXT:
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Text == null) { break; }
 
@@ -852,7 +852,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Rectangle:
+                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Rectangle == null) { break; }
 
@@ -887,7 +887,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)Enums.EFXSType.Ellipse:
+                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Ellipse == null) { break; }
 
@@ -922,7 +922,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)Enums.EFXSType.Triangle:
+                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Triangle == null) { break; }
 
@@ -960,7 +960,7 @@ namespace WELTEZA
                     case Eno_fxsmousemanipulation.enoROTACAOTrans:
                         switch (m_fxs.m_type)
                         {
-                            case (int)Enums.EFXSType.Image:
+                            case (int)EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Image == null) { break; }
 
@@ -993,7 +993,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)Enums.EFXSType.Text:
+                            case (int)EFFECTTYPES.EFFECT_TEXT:
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Text == null) { break; }
 
@@ -1019,7 +1019,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)Enums.EFXSType.Rectangle:
+                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Rectangle == null) { break; }
 
@@ -1045,7 +1045,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)Enums.EFXSType.Ellipse:
+                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Ellipse == null) { break; }
 
@@ -1071,7 +1071,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)Enums.EFXSType.Triangle:
+                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Triangle == null) { break; }
 
@@ -1120,7 +1120,7 @@ namespace WELTEZA
 
                 switch (m_fxs.m_type)
                 {
-                    case (int)Enums.EFXSType.Image:
+                    case (int)EFFECTTYPES.EFFECT_IMAGE:
                         EFFECTTYPEIMAGE EFX_Image = Return_FXS_Image_By_Frame(m_fxs, i_frame_to_draw);
                         // With no image data at this frame, the cursor keeps whatever it showed
                         // before.
@@ -1202,7 +1202,7 @@ namespace WELTEZA
                         { this.Cursor = Cursors.Default; }
                         break;
 
-                    case (int)Enums.EFXSType.Text:
+                    case (int)EFFECTTYPES.EFFECT_TEXT:
                         EFFECTTYPETEXT EFX_Text = Return_FXS_Text_By_Frame(m_fxs, i_frame_to_draw);
                         // With no text data at this frame, the case ends before any font is
                         // measured or any size is written back.
@@ -1392,7 +1392,7 @@ namespace WELTEZA
                         drawBrush_.Dispose();
                         break;
 
-                    case (int)Enums.EFXSType.Rectangle:
+                    case (int)EFFECTTYPES.EFFECT_RECTANGLE:
                         EFFECTTYPERECTANGLE EFX_Rectangle = Return_FXS_Rectangle_By_Frame(m_fxs, i_frame_to_draw);
                         // With no rectangle data at this frame, the cursor keeps its previous
                         // shape.
@@ -1449,7 +1449,7 @@ namespace WELTEZA
 
                         break;
 
-                    case (int)Enums.EFXSType.Ellipse:
+                    case (int)EFFECTTYPES.EFFECT_ELLIPSE:
                         EFFECTTYPEELLIPSE EFX_Ellipse = Return_FXS_Ellipse_By_Frame(m_fxs, i_frame_to_draw);
                         // With no ellipse data at this frame, the cursor keeps its previous shape.
                         if (EFX_Ellipse == null) { break; }
@@ -1501,7 +1501,7 @@ namespace WELTEZA
 
                         break;
 
-                    case (int)Enums.EFXSType.Triangle:
+                    case (int)EFFECTTYPES.EFFECT_TRIANGLE:
                         EFFECTTYPETRIANGLE EFX_Triangle = Return_FXS_Triangle_By_Frame(m_fxs, i_frame_to_draw);
                         // With no triangle data at this frame, the cursor keeps its previous
                         // shape.

@@ -30,7 +30,7 @@ namespace WELTEZA
 
             switch (FXS_node.m_type)
             {
-                case (int)ETypeOfFXSnode.IMAGE:
+                case (int)EFFECTTYPES.EFFECT_IMAGE:
 
 
 
@@ -202,7 +202,7 @@ namespace WELTEZA
 
                     break;
 
-                case (int)ETypeOfFXSnode.TEXT:
+                case (int)EFFECTTYPES.EFFECT_TEXT:
 
                  
                     // A text layer with no text element for this frame skips both the fitting step
@@ -481,7 +481,7 @@ namespace WELTEZA
 
                     break;
 
-                case (int)ETypeOfFXSnode.RECTANGLE:
+                case (int)EFFECTTYPES.EFFECT_RECTANGLE:
 
 
                     // A rectangle layer with no element for this frame is skipped.
@@ -619,7 +619,7 @@ namespace WELTEZA
 
                     break;
 
-                case (int)ETypeOfFXSnode.ELLIPSE:
+                case (int)EFFECTTYPES.EFFECT_ELLIPSE:
 
 
                     // An ellipse is hit-tested against its bounding box, so clicks in the box
@@ -753,7 +753,7 @@ namespace WELTEZA
 
                     break;
 
-                case (int)ETypeOfFXSnode.TRIANGLE:
+                case (int)EFFECTTYPES.EFFECT_TRIANGLE:
 
                     // A triangle is also tested against its bounding box rather than its outline.
                     EFFECTTYPETRIANGLE elem_triangle = Return_FXS_Triangle_By_Frame(FXS_node, i_frame_to_draw);

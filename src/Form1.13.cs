@@ -24,6 +24,120 @@ namespace WELTEZA
         private bool bforbidgvrighthorizontaloffsetcalculation;
         private LinkedList<FXSNode> List_FXS_Nodes;
         private int i_frame_to_draw;
+        private LinkedList<FXSNode> List_FXS_Nodes_Copy_While_FXS_Selected;
+        private EFFECTPARAMTRANSPARENCY fxstransparencycopy;
+        private System.Drawing.Size[] sizeCanvasResolutions;
+        private System.Drawing.Size sizeaux;
+        private System.Drawing.Color color_Canvas_BG;
+        private int inumberofframes;
+        private int i_gv_selected_row = -1;
+        private int i_index_frame_to_draw = -1;
+        private string s_Path_Temp;
+        private string s_Settings_File;
+        private string s_img2webp_File;
+        private string s_export_folder;
+        private string stempoutputgiffilename;
+        // canvas
+        private System.Drawing.Rectangle rectangle_Canvas;
+        private System.Drawing.Rectangle rectangle_Square_Canvas;
+        private System.Drawing.Rectangle rectangle_Canvas_Export;
+        private System.Drawing.Rectangle rectangle_Square_Canvas_Export;
+        private System.Drawing.Rectangle rectdraw;
+        private System.Drawing.PointF ptaux;
+        private System.Drawing.Bitmap imgScaled;
+        private int i_biggest_canvas_side;
+        private int i_biggest_canvas_side_export;
+        private int i_canvas_side_w;
+        private int i_canvas_side_h;
+        private int i_canvas_side_w_export;
+        private int i_canvas_side_h_export;
+        private float fratiow;
+        private float fw1;
+        private float fh1;
+        private float fwaux1;
+        private float fhaux1;
+        private int ihaux1;
+        private int ir;
+        private int ig;
+        private int ib;
+        private int ialpha;
+        private float centerX;
+        private float centerY;
+        private bool btakepicture;
+        private bool bpicturebox1mousedown;
+        private int itypeofFXSmousemanipulation;
+        private int ibordersizeforFXSmanipulation = 6;
+        private int iminimumsidesize = 2;
+        private int ixrotationmultiplier = 1;
+        // timeline
+        private bool bMovingKeyframe;
+        private bool bgvrightmousedown;
+        private int irowunderkeyframemoving;
+        private int iframeunderkeyframemoving;
+        private int iframepreviousframemoving;
+        private int iframenextframemoving;
+        private bool bForcedgvRightRowSelection;
+        private bool bbtnAllFXSVisibleStateOn = true;
+        // playback
+        private int i_play_status;
+        private int i_play_direction = 1;
+        private int i_play_frame_index;
+        private int i_play_last_frame_index;
+        // export
+        private bool b_exporting;
+        private bool bcancelexport;
+        private bool b_export_custom_resolution;
+        private int i_export_type;
+        private int i_export_fpstoexport;
+        private int i_export_canvas_side_w;
+        private int i_export_canvas_side_h;
+        private int i_export_numberloops;
+        private int i_export_frame_index;
+        private int i_export_last_frame_index;
+        private int iprogressoffset;
+        private int itotaldurationsFXSanimationinSeconds;
+        private int itimerExportGIFCheckFFmpegProgressCount;
+        // project files
+        private bool bsavingfxs;
+        private bool baux;
+        private bool blastfxsspacialsizechangedwaswidth;
+        // set by code so that the change handlers skip one event
+        private bool bForcedTrackBarViewportZoom;
+        private bool bForcedTrackbarViewportSizeChange;
+        private bool bForcedTrackbarTransparencyValue;
+        private bool bForcedtextBoxTransparencyValue_TextChanged;
+        private bool bForcedTrackbarSpacialPositionLeft;
+        private bool bForcedTrackbarSpacialPositionTop;
+        private bool bForcedTrackbarSpacialSizeWidth;
+        private bool bForcedTrackbarSpacialSizeHeight;
+        private bool bForcedTrackbarSpacialRotationAngle;
+        private bool bForcedtextBoxSpacialPositionLeft_TextChanged;
+        private bool bForcedtextBoxSpacialPositionTop_TextChanged;
+        private bool bForcedtextBoxSpacialSizeWidth_TextChanged;
+        private bool bForcedtextBoxSpacialSizeHeight_TextChanged;
+        private bool bForcedtextBoxSpacialRotationAngle_TextChanged;
+        private bool bForcedtrackBarRectangleBorderWidth_ValueChanged;
+        private bool bForcedtrackBarEllipseBorderWidth_ValueChanged;
+        private bool bForcedtrackBarTriangleBorderWidth_ValueChanged;
+        // captions from lang.ini (SetLang)
+        private string simage;
+        private string stext;
+        private string srectangle;
+        private string sellipse;
+        private string striangle;
+        private string sinsertkeyframe;
+        private string sremovekeyframe;
+        private string scopy;
+        private string spaste;
+        private string stransparency;
+        private string sspacial;
+        private string ssymbol;
+        private string scustom;
+        private string smsgbox001;
+        private string smsgbox002;
+        private string smsgbox003;
+        private string smsgbox004;
+        private string smsgbox005;
 
         private void fXSToolStripMenuItem1_Click(object sender, EventArgs e)
         {
@@ -41,7 +155,7 @@ namespace WELTEZA
 
             switch (node.m_type)
             {
-                case (int)GlobalTypes.FXS_TYPE_TEXT:
+                case (int)EFFECTTYPES.EFFECT_TEXT:
                     {
                         EFFECTTYPETEXT TEXTMOD = Return_FXS_Text_By_Frame(node, i_frame_to_draw);
                         if (TEXTMOD == null)
@@ -61,7 +175,7 @@ namespace WELTEZA
                         TEXTMOD.m_alignment = fxstextcopy.m_alignment;
                     }
                     break;
-                case (int)GlobalTypes.FXS_TYPE_RECTANGLE:
+                case (int)EFFECTTYPES.EFFECT_RECTANGLE:
                     {
                         EFFECTTYPERECTANGLE RECTMOD = Return_FXS_Rectangle_By_Frame(node, i_frame_to_draw);
                         if (RECTMOD == null)
@@ -77,7 +191,7 @@ namespace WELTEZA
                         RECTMOD.m_iBorderSize = fxsrectanglecopy.m_iBorderSize;
                     }
                     break;
-                case (int)GlobalTypes.FXS_TYPE_ELLIPSE:
+                case (int)EFFECTTYPES.EFFECT_ELLIPSE:
                     {
                         EFFECTTYPEELLIPSE ELLIPSEMOD = Return_FXS_Ellipse_By_Frame(node, i_frame_to_draw);
                         if (ELLIPSEMOD == null)
@@ -91,7 +205,7 @@ namespace WELTEZA
                         ELLIPSEMOD.m_iBorderSize = fxsellipsecopy.m_iBorderSize;
                     }
                     break;
-                case (int)GlobalTypes.FXS_TYPE_TRIANGLE:
+                case (int)EFFECTTYPES.EFFECT_TRIANGLE:
                     {
                         EFFECTTYPETRIANGLE TRIANGLEMOD = Return_FXS_Triangle_By_Frame(node, i_frame_to_draw);
                         if (TRIANGLEMOD != null)
@@ -103,7 +217,7 @@ namespace WELTEZA
                         }
                     }
                     break;
-                case (int)GlobalTypes.FXS_TYPE_IMAGE:
+                case (int)EFFECTTYPES.EFFECT_IMAGE:
                     {
                         EFFECTTYPEIMAGE IMAGEMOD = Return_FXS_Image_By_Frame(node, i_frame_to_draw);
                         if (IMAGEMOD == null)

@@ -205,7 +205,7 @@ namespace WELTEZA
                                     default: startupPath += "\\SelectImage.png"; break;
                                 }
 
-                                ep.sPathToImage = startupPath;
+                                ep.sPathToImage = startupPath.Replace('\\', Path.DirectorySeparatorChar);
                             }
                             else
                             {

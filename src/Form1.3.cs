@@ -24,7 +24,7 @@ namespace WELTEZA
             // apart.
             FXSNode fxsauxnode = new FXSNode();
 
-            fxsauxnode.m_type = myFXStype.FXS_RECTANGLE;
+            fxsauxnode.m_type = EFFECTTYPES.EFFECT_RECTANGLE;
             fxsauxnode.bVisible = true;
             fxsauxnode.sName = srectangle + " - " + Get_Unique_Name();
 
@@ -54,7 +54,7 @@ namespace WELTEZA
         {
             FXSNode fxsauxnode = new FXSNode();
 
-            fxsauxnode.m_type = myFXStype.FXS_ELLIPSE;
+            fxsauxnode.m_type = EFFECTTYPES.EFFECT_ELLIPSE;
             fxsauxnode.bVisible = true;
             fxsauxnode.sName = sellipse + " - " + Get_Unique_Name();
 
@@ -81,7 +81,7 @@ namespace WELTEZA
         {
             FXSNode fxsauxnode = new FXSNode();
 
-            fxsauxnode.m_type = myFXStype.FXS_TRIANGLE;//triangle
+            fxsauxnode.m_type = EFFECTTYPES.EFFECT_TRIANGLE;//triangle
             fxsauxnode.bVisible = true;
             fxsauxnode.sName = striangle + " - " + Get_Unique_Name();
 
@@ -167,35 +167,35 @@ namespace WELTEZA
                 //enable the proper tab controls and key frame navigation tab
                 switch (fxsauxnode.m_type)
                 {
-                    case myFXStype.FXS_IMAGE:
+                    case EFFECTTYPES.EFFECT_IMAGE:
                         tabControlFXSControls.TabPages[1].Enabled = true;
                         tabControlFXSControls.TabPages[2].Enabled = false;
                         tabControlFXSControls.TabPages[3].Enabled = false;
                         tabControlFXSControls.TabPages[4].Enabled = false;
                         tabControlFXSControls.TabPages[5].Enabled = false;
                         break;
-                    case myFXStype.FXS_TEXT:
+                    case EFFECTTYPES.EFFECT_TEXT:
                         tabControlFXSControls.TabPages[1].Enabled = false;
                         tabControlFXSControls.TabPages[2].Enabled = true;
                         tabControlFXSControls.TabPages[3].Enabled = false;
                         tabControlFXSControls.TabPages[4].Enabled = false;
                         tabControlFXSControls.TabPages[5].Enabled = false;
                         break;
-                    case myFXStype.FXS_RECTANGLE:
+                    case EFFECTTYPES.EFFECT_RECTANGLE:
                         tabControlFXSControls.TabPages[1].Enabled = false;
                         tabControlFXSControls.TabPages[2].Enabled = false;
                         tabControlFXSControls.TabPages[3].Enabled = true;
                         tabControlFXSControls.TabPages[4].Enabled = false;
                         tabControlFXSControls.TabPages[5].Enabled = false;
                         break;
-                    case myFXStype.FXS_ELLIPSE:
+                    case EFFECTTYPES.EFFECT_ELLIPSE:
                         tabControlFXSControls.TabPages[1].Enabled = false;
                         tabControlFXSControls.TabPages[2].Enabled = false;
                         tabControlFXSControls.TabPages[3].Enabled = false;
                         tabControlFXSControls.TabPages[4].Enabled = true;
                         tabControlFXSControls.TabPages[5].Enabled = false;
                         break;
-                    case myFXStype.FXS_TRIANGLE:
+                    case EFFECTTYPES.EFFECT_TRIANGLE:
                         tabControlFXSControls.TabPages[1].Enabled = false;
                         tabControlFXSControls.TabPages[2].Enabled = false;
                         tabControlFXSControls.TabPages[3].Enabled = false;
@@ -231,7 +231,7 @@ namespace WELTEZA
             //and leave the updates on the proper tab sent to front
             switch (fxsauxnode.m_type)
             {
-                case myFXStype.FXS_IMAGE:
+                case EFFECTTYPES.EFFECT_IMAGE:
                     //first do as usual and set image
                     EFFECTTYPEIMAGE effecttypeimageaux = Return_FXS_Image_By_Frame(fxsauxnode, i_frame_to_draw);
                     if (effecttypeimageaux == null)
@@ -242,7 +242,7 @@ namespace WELTEZA
                     pbImageImage.Image = Image.FromFile(effecttypeimageaux.sPathToImage);
 
                     break;
-                case myFXStype.FXS_TEXT:
+                case EFFECTTYPES.EFFECT_TEXT:
                     EFFECTTYPETEXT effecttypetextaux = Return_FXS_Text_By_Frame(fxsauxnode, i_frame_to_draw);
                     if (effecttypetextaux == null)
                         break;
@@ -269,7 +269,7 @@ namespace WELTEZA
                     btnTextFontChange.Enabled = baux;
 
                     break;
-                case myFXStype.FXS_RECTANGLE:
+                case EFFECTTYPES.EFFECT_RECTANGLE:
                     EFFECTTYPERECTANGLE effecttyperectangleaux = Return_FXS_Rectangle_By_Frame(fxsauxnode, i_frame_to_draw);
                     if (effecttyperectangleaux == null)
                         break;
@@ -291,7 +291,7 @@ namespace WELTEZA
                     checkBoxRectangleFill.Enabled = baux;
 
                     break;
-                case myFXStype.FXS_ELLIPSE:
+                case EFFECTTYPES.EFFECT_ELLIPSE:
                     EFFECTTYPEELLIPSE effecttypeellipseaux = Return_FXS_Ellipse_By_Frame(fxsauxnode, i_frame_to_draw);
                     if (effecttypeellipseaux != null)
                     {
@@ -308,7 +308,7 @@ namespace WELTEZA
                         checkBoxEllipseFill.Enabled = baux;
                     }
                     break;
-                case myFXStype.FXS_TRIANGLE:
+                case EFFECTTYPES.EFFECT_TRIANGLE:
                     EFFECTTYPETRIANGLE effecttypetriangleaux = Return_FXS_Triangle_By_Frame(fxsauxnode, i_frame_to_draw);
                     if (effecttypetriangleaux != null)
                     {
@@ -443,35 +443,35 @@ namespace WELTEZA
                 //enable the proper tab controls and key frame navigation tab
                 switch (fxsauxnode.m_type)
                 {
-                    case myFXStype.FXS_IMAGE:
+                    case EFFECTTYPES.EFFECT_IMAGE:
                         tabControlFXSControls.TabPages[1].Enabled = true;
                         tabControlFXSControls.TabPages[2].Enabled = false;
                         tabControlFXSControls.TabPages[3].Enabled = false;
                         tabControlFXSControls.TabPages[4].Enabled = false;
                         tabControlFXSControls.TabPages[5].Enabled = false;
                         break;
-                    case myFXStype.FXS_TEXT:
+                    case EFFECTTYPES.EFFECT_TEXT:
                         tabControlFXSControls.TabPages[1].Enabled = false;
                         tabControlFXSControls.TabPages[2].Enabled = true;
                         tabControlFXSControls.TabPages[3].Enabled = false;
                         tabControlFXSControls.TabPages[4].Enabled = false;
                         tabControlFXSControls.TabPages[5].Enabled = false;
                         break;
-                    case myFXStype.FXS_RECTANGLE:
+                    case EFFECTTYPES.EFFECT_RECTANGLE:
                         tabControlFXSControls.TabPages[1].Enabled = false;
                         tabControlFXSControls.TabPages[2].Enabled = false;
                         tabControlFXSControls.TabPages[3].Enabled = true;
                         tabControlFXSControls.TabPages[4].Enabled = false;
                         tabControlFXSControls.TabPages[5].Enabled = false;
                         break;
-                    case myFXStype.FXS_ELLIPSE:
+                    case EFFECTTYPES.EFFECT_ELLIPSE:
                         tabControlFXSControls.TabPages[1].Enabled = false;
                         tabControlFXSControls.TabPages[2].Enabled = false;
                         tabControlFXSControls.TabPages[3].Enabled = false;
                         tabControlFXSControls.TabPages[4].Enabled = true;
                         tabControlFXSControls.TabPages[5].Enabled = false;
                         break;
-                    case myFXStype.FXS_TRIANGLE:
+                    case EFFECTTYPES.EFFECT_TRIANGLE:
                         tabControlFXSControls.TabPages[1].Enabled = false;
                         tabControlFXSControls.TabPages[2].Enabled = false;
                         tabControlFXSControls.TabPages[3].Enabled = false;
@@ -500,7 +500,7 @@ namespace WELTEZA
             //and leave the updates on the proper tab sent to front
             switch (fxsauxnode.m_type)
             {
-                case myFXStype.FXS_IMAGE:
+                case EFFECTTYPES.EFFECT_IMAGE:
                     //first do as usual and set image
                     EFFECTTYPEIMAGE effecttypeimageaux = Return_FXS_Image_By_Frame(fxsauxnode, i_frame_to_draw);
                     if (effecttypeimageaux == null)
@@ -509,7 +509,7 @@ namespace WELTEZA
                     pbImageImage.Image = Image.FromFile(effecttypeimageaux.sPathToImage);
 
                     break;
-                case myFXStype.FXS_TEXT:
+                case EFFECTTYPES.EFFECT_TEXT:
                     EFFECTTYPETEXT effecttypetextaux = Return_FXS_Text_By_Frame(fxsauxnode, i_frame_to_draw);
                     if (effecttypetextaux == null)
                         break;
@@ -532,7 +532,7 @@ namespace WELTEZA
                     btnTextFontChange.Enabled = baux;
 
                     break;
-                case myFXStype.FXS_RECTANGLE:
+                case EFFECTTYPES.EFFECT_RECTANGLE:
                     EFFECTTYPERECTANGLE effecttyperectangleaux = Return_FXS_Rectangle_By_Frame(fxsauxnode, i_frame_to_draw);
                     if (effecttyperectangleaux == null)
                         break;
@@ -550,7 +550,7 @@ namespace WELTEZA
                     checkBoxRectangleFill.Enabled = baux;
 
                     break;
-                case myFXStype.FXS_ELLIPSE:
+                case EFFECTTYPES.EFFECT_ELLIPSE:
                     EFFECTTYPEELLIPSE effecttypeellipseaux = Return_FXS_Ellipse_By_Frame(fxsauxnode, i_frame_to_draw);
                     if (effecttypeellipseaux != null)
                     {
@@ -567,7 +567,7 @@ namespace WELTEZA
                         checkBoxEllipseFill.Enabled = baux;
                     }
                     break;
-                case myFXStype.FXS_TRIANGLE:
+                case EFFECTTYPES.EFFECT_TRIANGLE:
                     EFFECTTYPETRIANGLE effecttypetriangleaux = Return_FXS_Triangle_By_Frame(fxsauxnode, i_frame_to_draw);
                     if (effecttypetriangleaux != null)
                     {
@@ -939,19 +939,19 @@ namespace WELTEZA
                     {
                         // Only the list belonging to the node's own type is trimmed. The other
                         // type lists are left untouched.
-                        case myFXStype.FXS_IMAGE:
+                        case EFFECTTYPES.EFFECT_IMAGE:
                             Delete_FXS_Image_By_Position(fxsauxnode, i);
                             break;
-                        case myFXStype.FXS_TEXT:
+                        case EFFECTTYPES.EFFECT_TEXT:
                             Delete_FXS_Text_By_Position(fxsauxnode, i);
                             break;
-                        case myFXStype.FXS_RECTANGLE:
+                        case EFFECTTYPES.EFFECT_RECTANGLE:
                             Delete_FXS_Rectangle_By_Position(fxsauxnode, i);
                             break;
-                        case myFXStype.FXS_ELLIPSE:
+                        case EFFECTTYPES.EFFECT_ELLIPSE:
                             Delete_FXS_Ellipse_By_Position(fxsauxnode, i);
                             break;
-                        case myFXStype.FXS_TRIANGLE:
+                        case EFFECTTYPES.EFFECT_TRIANGLE:
                             Delete_FXS_Triangle_By_Position(fxsauxnode, i);
                             break;
 

@@ -159,6 +159,8 @@ namespace WELTEZA
                     effecttypeimage.sPathToImage += "\\SelectImage.png";
                     break;
             }
+            // Image.FromFile takes the path as the system writes it.
+            effecttypeimage.sPathToImage = effecttypeimage.sPathToImage.Replace('\\', Path.DirectorySeparatorChar);
             fxsnodeaux.List_Image.AddLast(effecttypeimage);
             // The first keyframe of a new node is always placed at frame 0.
             fxsnodeaux.List_Key_Frame_Positions.AddLast(0);
@@ -477,6 +479,43 @@ namespace WELTEZA
         /// Returns the list index of the keyframe at the given frame, or -1 if there is none. That
         /// index also selects the matching entry in the per-type, transparency and spacial lists.
         /// </summary>
+        /// <summary>
+        /// Frame number of the node's earliest keyframe, or -1 when it has none.
+        /// </summary>
+        private int Return_First_Key_Frame_Index_in_FXS(FXSNode fxsnodeaux)
+        {
+            int ifirst = -1;
+            foreach (int iposition in fxsnodeaux.List_Key_Frame_Positions)
+            {
+                if (ifirst == -1 || iposition < ifirst)
+                    ifirst = iposition;
+            }
+            return ifirst;
+        }
+        /// <summary>
+        /// Index within List_Key_Frame_Positions of the node's earliest keyframe.
+        /// </summary>
+        private int Return_First_Key_List_Index_in_FXS(FXSNode fxsnodeaux)
+        {
+            int ifirst = Return_First_Key_Frame_Index_in_FXS(fxsnodeaux);
+            return fxsnodeaux.List_Key_Frame_Positions.TakeWhile(iposition => iposition != ifirst).Count();
+        }
+        /// <summary>
+        /// Highest keyframe frame number over all layers, 0 without layers.
+        /// </summary>
+        private int Return_Last_Key_Frame_Index_in_FXS()
+        {
+            int ilast = 0;
+            foreach (FXSNode fxsnodeaux in List_FXS_Nodes)
+            {
+                foreach (int iposition in fxsnodeaux.List_Key_Frame_Positions)
+                {
+                    if (iposition > ilast)
+                        ilast = iposition;
+                }
+            }
+            return ilast;
+        }
         private int Index_Of_FXS_Key_Frame(FXSNode fxsnodeaux, int iframenumber)
         {
             bool flag = false;

@@ -222,7 +222,7 @@ namespace WELTEZA
 
             // Tab pages 1 to 5 each belong to one layer type, and only the page for the clicked
             // type is enabled. This relies on the tab order matching the FXS_Type enum.
-            if (fXS.m_type == FXSNode.FXS_Type.FXSType_Image)
+            if (fXS.m_type == EFFECTTYPES.EFFECT_IMAGE)
             {
                 tabControlFXSControls.TabPages[1].Enabled = true;
                 tabControlFXSControls.TabPages[2].Enabled = false;
@@ -231,7 +231,7 @@ namespace WELTEZA
                 tabControlFXSControls.TabPages[5].Enabled = false;
             }
 
-            if (fXS.m_type == FXSNode.FXS_Type.FXSType_Text)
+            if (fXS.m_type == EFFECTTYPES.EFFECT_TEXT)
             {
                 tabControlFXSControls.TabPages[1].Enabled = false;
                 tabControlFXSControls.TabPages[2].Enabled = true;
@@ -240,7 +240,7 @@ namespace WELTEZA
                 tabControlFXSControls.TabPages[5].Enabled = false;
             }
 
-            if (fXS.m_type == FXSNode.FXS_Type.FXSType_Rectangle)
+            if (fXS.m_type == EFFECTTYPES.EFFECT_RECTANGLE)
             {
                 tabControlFXSControls.TabPages[1].Enabled = false;
                 tabControlFXSControls.TabPages[2].Enabled = false;
@@ -249,7 +249,7 @@ namespace WELTEZA
                 tabControlFXSControls.TabPages[5].Enabled = false;
             }
 
-            if (fXS.m_type == FXSNode.FXS_Type.FXSType_Ellipse)
+            if (fXS.m_type == EFFECTTYPES.EFFECT_ELLIPSE)
             {
                 tabControlFXSControls.TabPages[1].Enabled = false;
                 tabControlFXSControls.TabPages[2].Enabled = false;
@@ -258,7 +258,7 @@ namespace WELTEZA
                 tabControlFXSControls.TabPages[5].Enabled = false;
             }
 
-            if (fXS.m_type == FXSNode.FXS_Type.FXSType_Triangle)
+            if (fXS.m_type == EFFECTTYPES.EFFECT_TRIANGLE)
             {
                 tabControlFXSControls.TabPages[1].Enabled = false;
                 tabControlFXSControls.TabPages[2].Enabled = false;
@@ -508,7 +508,7 @@ namespace WELTEZA
                 // types are left out of the file.
                 switch (fx.m_type)
                 {
-                    case FXSNode.FXS_Type.FXSType_Image:
+                    case EFFECTTYPES.EFFECT_IMAGE:
 
                         for (i_aux = 0; i_aux < fx.List_Image.Count; i_aux++)
                         {
@@ -522,7 +522,7 @@ namespace WELTEZA
                         sIniFile += "\n";
                         sIniFile += "\n";
                         break;
-                    case FXSNode.FXS_Type.FXSType_Text:
+                    case EFFECTTYPES.EFFECT_TEXT:
 
                         for (i_aux = 0; i_aux < fx.List_Text.Count; i_aux++)
                         {
@@ -576,7 +576,7 @@ namespace WELTEZA
                         sIniFile += "\n";
                         sIniFile += "\n";
                         break;
-                    case FXSNode.FXS_Type.FXSType_Rectangle:
+                    case EFFECTTYPES.EFFECT_RECTANGLE:
 
                         for (i_aux = 0; i_aux < fx.List_Rectangle.Count; i_aux++)
                         {
@@ -608,7 +608,7 @@ namespace WELTEZA
                         sIniFile += "\n";
                         sIniFile += "\n";
                         break;
-                    case FXSNode.FXS_Type.FXSType_Ellipse:
+                    case EFFECTTYPES.EFFECT_ELLIPSE:
 
                         for (i_aux = 0; i_aux < fx.List_Ellipse.Count; i_aux++)
                         {
@@ -640,7 +640,7 @@ namespace WELTEZA
                         sIniFile += "\n";
                         sIniFile += "\n";
                         break;
-                    case FXSNode.FXS_Type.FXSType_Triangle:
+                    case EFFECTTYPES.EFFECT_TRIANGLE:
 
                         for (i_aux = 0; i_aux < fx.List_Triangles.Count; i_aux++)
                         {
@@ -768,6 +768,16 @@ namespace WELTEZA
             Process p = new Process();
             p.StartInfo.UseShellExecute = true;
             p.StartInfo.FileName = "https://www.vendor.example/animated-banner-maker/promo-9-90.asp";
+
+            p.Start();
+            p.Dispose();
+        }
+
+        private void buyNowToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Process p = new Process();
+            p.StartInfo.UseShellExecute = true;
+            p.StartInfo.FileName = Properties.Settings.Default.s_Order_URL;
 
             p.Start();
             p.Dispose();

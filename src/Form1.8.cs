@@ -523,6 +523,42 @@ namespace WELTEZA
             timerExportGIFCheckFFmpegProgress.Enabled = true;
         }
 
+        /// <summary>
+        /// Starts the command line that timerExportGIF_Step_2_Tick builds (wrapped in quotes, '#'
+        /// for the quotes around paths) without waiting; the program's progress output goes to
+        /// s_Settings_File.
+        /// </summary>
+        void ExecuteFFmpegToLogFileAndDontWait(string scommand)
+        {
+            scommand = scommand.Trim().Trim('"').Replace('#', '"');
+            int ispace = scommand.IndexOf(' ');
+
+            Process Process_FFmpeg = new Process();
+            Process_FFmpeg.StartInfo.UseShellExecute = false;
+            Process_FFmpeg.StartInfo.CreateNoWindow = true;
+            Process_FFmpeg.StartInfo.RedirectStandardError = true;
+            Process_FFmpeg.StartInfo.FileName = scommand.Substring(0, ispace);
+            Process_FFmpeg.StartInfo.Arguments = scommand.Substring(ispace + 1);
+
+            FileStream fslog = new FileStream(s_Settings_File, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+            Process_FFmpeg.Start();
+
+            System.Threading.Thread threadlog = new System.Threading.Thread(() =>
+            {
+                byte[] buffer = new byte[4096];
+                int iread;
+                while ((iread = Process_FFmpeg.StandardError.BaseStream.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    fslog.Write(buffer, 0, iread);
+                    fslog.Flush();
+                }
+                fslog.Dispose();
+                Process_FFmpeg.Dispose();
+            });
+            threadlog.IsBackground = true;
+            threadlog.Start();
+        }
+
         public long GetConversionStatusCurrentTime(string sfile)
         {
             long returnedvalue = -1;

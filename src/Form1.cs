@@ -10,6 +10,49 @@ namespace WELTEZA
 {
     public partial class Form1 : Form
     {
+        public Form1()
+        {
+            List_FXS_Nodes = new LinkedList<FXSNode>();
+            List_FXS_Nodes_Copy_While_FXS_Selected = new LinkedList<FXSNode>();
+            // The resolution popup lists these in the same order, then the custom size.
+            sizeCanvasResolutions = new Size[] { new Size(468, 60), new Size(728, 90), new Size(120, 600), new Size(160, 600),
+                new Size(250, 250), new Size(300, 250), new Size(640, 480), new Size(800, 600), new Size(1024, 768),
+                new Size(1280, 720), new Size(1920, 1080) };
+            inumberofframes = 100;
+            s_Path_Temp = Path.GetTempPath();
+            s_Settings_File = string.Format("{0}{1}.log", s_Path_Temp, Guid.NewGuid());
+            s_img2webp_File = "img2webp";
+            InitializeComponent();
+            for (int i = 0; i < sizeCanvasResolutions.Length; i++)
+            {
+                string res = string.Format("{0}x{1}", sizeCanvasResolutions[i].Width, sizeCanvasResolutions[i].Height);
+                popupmenuCanvasResolution.Items.Insert(i, new ToolStripMenuItem(res));
+            }
+        }
+        /// <summary>
+        /// Rebuilds gvLeft with one row per node, in list order: kind, name, visible, delete, up
+        /// and down.
+        /// </summary>
+        private void RefreshTablegvLeft()
+        {
+            gvLeft.Rows.Clear();
+            for (int i = 0; i < List_FXS_Nodes.Count(); i++)
+            {
+                FXSNode oFXSNode = List_FXS_Nodes.ElementAt(i);
+                Bitmap bmpkind;
+                switch (oFXSNode.m_type)
+                {
+                    case EFFECTTYPES.EFFECT_IMAGE: bmpkind = WELTEZA.Properties.Resources.pictures_icon; break;
+                    case EFFECTTYPES.EFFECT_TEXT: bmpkind = WELTEZA.Properties.Resources.text_x_bibtex_icon; break;
+                    case EFFECTTYPES.EFFECT_RECTANGLE: bmpkind = WELTEZA.Properties.Resources.rectangleicon24; break;
+                    case EFFECTTYPES.EFFECT_ELLIPSE: bmpkind = WELTEZA.Properties.Resources.ellipseicon24; break;
+                    default: bmpkind = WELTEZA.Properties.Resources.triangleicon24; break;
+                }
+                Bitmap bmpvisible = oFXSNode.bVisible ? WELTEZA.Properties.Resources.eye24 : WELTEZA.Properties.Resources.eye24transparent;
+                gvLeft.Rows.Add(bmpkind, oFXSNode.sName, bmpvisible, WELTEZA.Properties.Resources.delete24,
+                    WELTEZA.Properties.Resources.Up, WELTEZA.Properties.Resources.Down);
+            }
+        }
         /// <summary>
         /// Rebuilds the timeline grid with one column per frame, named col_0 to col_{n-1}. Row 0 is
         /// a ruler of frame numbers, and each FXS node adds one row that marks its key frames.
@@ -420,7 +463,7 @@ namespace WELTEZA
             sword = READ_VALUE(_LANG_, "IDR_STR_TOP", langfile, "-1");
             this.label15.Text=sword;
             sword = READ_VALUE(_LANG_, "IDD_STR_HEIGTH", langfile, "-1");
-            this.label15.Text=sword;
+            this.label14.Text=sword;
             sword = READ_VALUE(_LANG_, "IDD_STR_ROTATE", langfile, "-1");
             this.label17.Text=sword;
             sword = READ_VALUE(_LANG_, "IDD_KEEP_ASPECT_RATIO", langfile, "-1");

@@ -48,4 +48,49 @@ namespace WELTEZA
         const_TRIANGLE_VERTEX_at_LEFT_BOTTOM,
         const_TRIANGLE_VERTEX_at_LEFT_MIDDLE,
     };
+    /// <summary>
+    /// Layer kinds kept in FXSNode.m_type; the values follow tab pages 1 to 5 less one.
+    /// </summary>
+    public static class EFFECTTYPES
+    {
+        public const int EFFECT_IMAGE = 0;
+        public const int EFFECT_TEXT = 1;
+        public const int EFFECT_RECTANGLE = 2;
+        public const int EFFECT_ELLIPSE = 3;
+        public const int EFFECT_TRIANGLE = 4;
+        public const int EFFECT_AUDIO = 5;
+    }
+    public enum e_TextAlignment
+    {
+        left = 0,
+        center,
+        right,
+    }
+    /// <summary>
+    /// What a drag on the canvas does: 0 moves, 1 to 4 size from the top-left, top-right,
+    /// bottom-left and bottom-right handles, 5 rotates.
+    /// </summary>
+    public static class Eno_fxsmousemanipulation
+    {
+        public const int enoMovimentoTrans = 0;
+        public const int enoSIZEOestelesteTrans = 1;
+        public const int enoSIZEVstesteTrans = 2;
+        public const int enoSIZENORTESUL = 3;
+        public const int enoSIZENORDESTESUL = 4;
+        public const int enoROTACAOTrans = 5;
+    }
+    public static class EXPORT_TYPES
+    {
+        public const int EXPORTINGGIF = 0;
+        public const int EXPORTINGWEBP = 1;
+    }
+    static class Util
+    {
+    }
+}
+namespace WELTEZA.Forms
+{
+}
+namespace imageview
+{
 }

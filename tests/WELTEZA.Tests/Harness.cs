@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WELTEZA.Tests
+{
+    /// <summary>
+    /// Drives Form1 through its own handlers: private members are reached by name.
+    /// </summary>
+    public sealed class Editor : IDisposable
+    {
+        public readonly Form1 Form;
+
+        public Editor()
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            Properties.Settings.Default.sLanguage = "english";
+            Properties.Settings.Default.TrialVersion = true;
+            Properties.Settings.Default.bCustomCanvasSize = false;
+            Properties.Settings.Default.i_Canvas_Resolution_Index = 6;
+            Properties.Settings.Default.i_viewpoert_zoom = 100;
+            Properties.Settings.Default.iFPS = 4;
+            Properties.Settings.Default.color_Canvas_BG = "";
+            // A new image layer reads SelectImage.png beside the running program, here the test host.
+            string host = Path.GetDirectoryName(Application.ExecutablePath);
+            if (!File.Exists(Path.Combine(host, "SelectImage.png")))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SelectImage.png"), Path.Combine(host, "SelectImage.png"));
+            Form = new Form1();
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        public object Call(string name, params object[] args)
+        {
+            MethodInfo m = typeof(Form1).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(x => x.Name == name && x.GetParameters().Length == args.Length);
+            try
+            {
+                return m.Invoke(Form, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        public void Click(string handler)
+        {
+            Call(handler, Form, EventArgs.Empty);
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+        }
+
+        public void Set(string name, object value)
+        {
+            typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(Form, value);
+        }
+
+        public LinkedList<FXSNode> Nodes { get { return Get<LinkedList<FXSNode>>("List_FXS_Nodes"); } }
+
+        public void Dispose()
+        {
+            Form.Close();
+            Form.Dispose();
+            Application.DoEvents();
+        }
+    }
+
+    /// <summary>
+    /// Answers the next modal window that opens (a dialog, a message box, a file dialog) from
+    /// within its modal loop.
+    /// </summary>
+    public static class Modal
+    {
+        public static void Answer(Action<Form> answer)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            int ticks = 0;
+            timer.Tick += (s, e) =>
+            {
+                Form active = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (active == null)
+                {
+                    if (++ticks > 200) timer.Dispose();
+                    return;
+                }
+                timer.Dispose();
+                answer(active);
+            };
+            timer.Start();
+        }
+
+        public static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        public static void Press(Form form, string text)
+        {
+            All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        /// <summary>
+        /// Types a file name in a file dialog and confirms it.
+        /// </summary>
+        public static void SaveAs(Form form, string path)
+        {
+            ComboBox name = All(form).OfType<ComboBox>().First(c => c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown);
+            name.Text = path;
+            All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
+        }
+    }
+}
