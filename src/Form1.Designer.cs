@@ -278,6 +278,8 @@ namespace WELTEZA
                         this.btnExport});
             this.toolStrip2.Dock = System.Windows.Forms.DockStyle.None;
             this.toolStrip2.Location = new System.Drawing.Point(3, 25);
+            this.toolStrip2.AutoSize = false;
+            this.toolStrip2.Size = new System.Drawing.Size(520, 25);
             this.toolStrip2.Name = "toolStrip2";
             // 
             // toolStripContainer1
