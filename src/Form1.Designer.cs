@@ -711,9 +711,7 @@ namespace WELTEZA
             // 
             this.trackBarRectangleBorderWidth.Location = new System.Drawing.Point(10, 80);
             this.trackBarRectangleBorderWidth.Size = new System.Drawing.Size(170, 45);
-            this.trackBarRectangleBorderWidth.Minimum = 1;
             this.trackBarRectangleBorderWidth.Maximum = 20;
-            this.trackBarRectangleBorderWidth.Value = 1;
             this.trackBarRectangleBorderWidth.Name = "trackBarRectangleBorderWidth";
             this.trackBarRectangleBorderWidth.TabIndex = 42;
             this.trackBarRectangleBorderWidth.ValueChanged += new System.EventHandler(this.trackBarRectangleBorderWidth_ValueChanged);
@@ -758,9 +756,7 @@ namespace WELTEZA
             // 
             this.trackBarEllipseBorderWidth.Location = new System.Drawing.Point(10, 80);
             this.trackBarEllipseBorderWidth.Size = new System.Drawing.Size(170, 45);
-            this.trackBarEllipseBorderWidth.Minimum = 1;
             this.trackBarEllipseBorderWidth.Maximum = 20;
-            this.trackBarEllipseBorderWidth.Value = 1;
             this.trackBarEllipseBorderWidth.Name = "trackBarEllipseBorderWidth";
             this.trackBarEllipseBorderWidth.TabIndex = 48;
             this.trackBarEllipseBorderWidth.ValueChanged += new System.EventHandler(this.trackBarEllipseBorderWidth_ValueChanged);
@@ -805,9 +801,7 @@ namespace WELTEZA
             // 
             this.trackBarTriangleBorderWidth.Location = new System.Drawing.Point(10, 80);
             this.trackBarTriangleBorderWidth.Size = new System.Drawing.Size(170, 45);
-            this.trackBarTriangleBorderWidth.Minimum = 1;
             this.trackBarTriangleBorderWidth.Maximum = 20;
-            this.trackBarTriangleBorderWidth.Value = 1;
             this.trackBarTriangleBorderWidth.Name = "trackBarTriangleBorderWidth";
             this.trackBarTriangleBorderWidth.TabIndex = 54;
             this.trackBarTriangleBorderWidth.ValueChanged += new System.EventHandler(this.trackBarTriangleBorderWidth_ValueChanged);

@@ -52,6 +52,8 @@ namespace WELTEZA
                 gvLeft.Rows.Add(bmpkind, oFXSNode.sName, bmpvisible, WELTEZA.Properties.Resources.delete24,
                     WELTEZA.Properties.Resources.Up, WELTEZA.Properties.Resources.Down);
             }
+            // Paints the new rows at once, so that Select_gvLeft_Line finds them displayed.
+            gvLeft.Refresh();
         }
         /// <summary>
         /// Rebuilds the timeline grid with one column per frame, named col_0 to col_{n-1}. Row 0 is

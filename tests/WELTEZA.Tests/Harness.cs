@@ -50,9 +50,24 @@ namespace WELTEZA.Tests
             }
         }
 
+        /// <summary>
+        /// Calls a handler as its control's event would, then lets the window paint and its timers
+        /// run, as the message loop does between two user actions.
+        /// </summary>
         public void Click(string handler)
         {
             Call(handler, Form, EventArgs.Empty);
+            Pump();
+        }
+
+        public static void Pump(int milliseconds = 300)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         public T Get<T>(string name)

@@ -1,0 +1,193 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WELTEZA.Tests
+{
+    public class LayerTests
+    {
+        static DataGridViewCellMouseEventArgs Cell(int column, int row)
+        {
+            return new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        }
+
+        static void ClickLeft(Editor ed, int column, int row)
+        {
+            ed.Call("gvLeft_CellMouseClick", ed.Form, Cell(column, row));
+            Editor.Pump();
+        }
+
+        [Fact]
+        public void AddEachKindFromToolbarAndPopup()
+        {
+            using (Editor ed = new Editor())
+            {
+                ed.Click("btnAddImage_Click");
+                ed.Click("textToolStripMenuItem_Click");
+                ed.Click("btnAddRectangle_Click");
+                ed.Click("ellipseToolStripMenuItem_Click");
+                ed.Click("btnAddTriangle_Click");
+
+                string[] kinds = { "Triangle", "Ellipse", "Rectangle", "Text", "Image" };
+                Assert.Equal(new[] { 4, 3, 2, 1, 0 }, ed.Nodes.Select(n => n.m_type));
+                DataGridView gvLeft = ed.Get<DataGridView>("gvLeft");
+                for (int i = 0; i < 5; i++)
+                {
+                    FXSNode node = ed.Nodes.ElementAt(i);
+                    Assert.Matches(new Regex("^" + kinds[i] + " - [0-9A-F]{8}$"), node.sName);
+                    Assert.Equal(new[] { 0 }, node.List_Key_Frame_Positions);
+                    Assert.True(node.bVisible);
+                    Assert.Equal(node.sName, gvLeft.Rows[i].Cells[1].Value);
+                }
+                Assert.Equal(5, ed.Get<TabControl>("tabControlFXSControls").SelectedIndex);
+                Assert.Equal(6, ed.Get<DataGridView>("gvRight").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void LayerListSelectsRenamesHidesMovesAndDeletes()
+        {
+            using (Editor ed = new Editor())
+            {
+                ed.Click("btnAddImage_Click");
+                ed.Click("btnAddText_Click");
+                ed.Click("btnAddEllipse_Click");
+                FXSNode ellipse = ed.Nodes.ElementAt(0), text = ed.Nodes.ElementAt(1), image = ed.Nodes.ElementAt(2);
+                DataGridView gvLeft = ed.Get<DataGridView>("gvLeft");
+
+                // select: the kind's tab opens
+                ClickLeft(ed, 0, 1);
+                Assert.Equal(2, ed.Get<TabControl>("tabControlFXSControls").SelectedIndex);
+                Assert.Equal(1, ed.Get<int>("i_gv_selected_row"));
+
+                // rename
+                gvLeft.CurrentCell = gvLeft.Rows[1].Cells[1];
+                gvLeft.BeginEdit(false);
+                gvLeft.EditingControl.Text = "Title";
+                gvLeft.EndEdit();
+                Assert.Equal("Title", text.sName);
+
+                // hide, show
+                ClickLeft(ed, 2, 1);
+                Assert.False(text.bVisible);
+                Assert.Same(Properties.Resources.eye24transparent.GetType(), gvLeft.Rows[1].Cells[2].Value.GetType());
+                ClickLeft(ed, 2, 1);
+                Assert.True(text.bVisible);
+
+                // hide all, show all
+                ed.Click("btnAllFXSVisibleState_Click");
+                Assert.All(ed.Nodes, n => Assert.False(n.bVisible));
+                ed.Click("btnAllFXSVisibleState_Click");
+                Assert.All(ed.Nodes, n => Assert.True(n.bVisible));
+
+                // up, down
+                ClickLeft(ed, 4, 1);
+                Assert.Equal(new[] { text, ellipse, image }, ed.Nodes);
+                ClickLeft(ed, 5, 0);
+                Assert.Equal(new[] { ellipse, text, image }, ed.Nodes);
+                Assert.Equal(ed.Nodes.Select(n => n.sName), gvLeft.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+
+                // delete
+                ClickLeft(ed, 3, 1);
+                Assert.Equal(new[] { ellipse, image }, ed.Nodes);
+                Assert.Equal(2, gvLeft.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void MovingTheEndsKeepsTheOrderAndDeletingTheLastLayerDisablesTheTabs()
+        {
+            using (Editor ed = new Editor())
+            {
+                ed.Click("btnAddImage_Click");
+                ed.Click("btnAddText_Click");
+                FXSNode text = ed.Nodes.First.Value, image = ed.Nodes.Last.Value;
+                ClickLeft(ed, 4, 0);
+                Assert.Equal(new[] { text, image }, ed.Nodes);
+                ClickLeft(ed, 5, 1);
+                Assert.Equal(new[] { text, image }, ed.Nodes);
+
+                ClickLeft(ed, 3, 0);
+                ClickLeft(ed, 3, 0);
+                Assert.Empty(ed.Nodes);
+                Assert.Equal(0, ed.Get<DataGridView>("gvLeft").Rows.Count);
+                TabControl tabs = ed.Get<TabControl>("tabControlFXSControls");
+                Assert.All(Enumerable.Range(1, 7), i => Assert.False(tabs.TabPages[i].Enabled));
+                Assert.False(ed.Get<Button>("btnAllFXSVisibleState").Visible);
+            }
+        }
+
+        [Fact]
+        public void PropertiesAtAKeyframeChangeTheLayer()
+        {
+            using (Editor ed = new Editor())
+            {
+                ed.Click("btnAddRectangle_Click");
+                FXSNode rect = ed.Nodes.First.Value;
+                EFFECTPARAMPOSITION spacial = rect.List_Spacial.First.Value;
+
+                ed.Get<TextBox>("textBoxSpacialPositionLeft").Text = "30";
+                Assert.Equal(30, spacial.m_X);
+                Assert.Equal(30, ed.Get<TrackBar>("trackBarSpacialPositionLeft").Value);
+                // a non-number is refused: the track bar goes to 0, the layer keeps its place
+                ed.Get<TextBox>("textBoxSpacialPositionLeft").Text = "abc";
+                Assert.Equal(30, spacial.m_X);
+                Assert.Equal(0, ed.Get<TrackBar>("trackBarSpacialPositionLeft").Value);
+
+                ed.Get<TrackBar>("trackBarSpacialPositionTop").Value = 70;
+                Assert.Equal(70, spacial.m_Y);
+                ed.Get<TextBox>("textBoxSpacialSizeWidth").Text = "40";
+                Assert.Equal(40, spacial.m_W);
+                ed.Get<TextBox>("textBoxSpacialRotationAngle").Text = "45";
+                Assert.Equal(45, spacial.m_Rotation_Angle_In_Radians);
+                ed.Click("btnSpacialRotationPlus90_Click");
+                Assert.Equal(135, spacial.m_Rotation_Angle_In_Radians);
+                ed.Click("btnSpacialRotationMinus90_Click");
+                ed.Click("btnSpacialRotationSetToZero_Click");
+                Assert.Equal(0, spacial.m_Rotation_Angle_In_Radians);
+                ed.Click("btnSpacialAlignmentHorizontalLeft_Click");
+                Assert.Equal(0, spacial.m_X);
+                ed.Click("btnSpacialAlignmentVerticalBottom_Click");
+                Assert.Equal(100, spacial.m_Y);
+
+                ed.Get<TextBox>("textBoxTransparencyValue").Text = "60";
+                Assert.Equal(60, rect.List_Transparency.First.Value.m_transparency);
+
+                ed.Get<TrackBar>("trackBarRectangleBorderWidth").Value = 5;
+                Assert.Equal(5, rect.List_Rectangle.First.Value.m_iBorderSize);
+                CheckBox fill = ed.Get<CheckBox>("checkBoxRectangleFill");
+                fill.Checked = !fill.Checked;
+                Assert.Equal(fill.Checked, rect.List_Rectangle.First.Value.m_bShowBackground);
+            }
+        }
+
+        [Fact]
+        public void TextAlignmentAndTriangleApexAreStored()
+        {
+            using (Editor ed = new Editor())
+            {
+                ed.Click("btnAddTriangle_Click");
+                ed.Click("btnAddText_Click");
+                FXSNode text = ed.Nodes.First.Value;
+                ed.Get<TextBox>("textBoxTextText").Text = "Sale";
+                Assert.Equal("Sale", text.List_Text.First.Value.sText);
+                ed.Click("btnTextAlignmentRight_Click");
+                Assert.Equal((int)e_TextAlignment.right, text.List_Text.First.Value.m_alignment);
+                ed.Click("btnTextAlignmentLeft_Click");
+                Assert.Equal((int)e_TextAlignment.left, text.List_Text.First.Value.m_alignment);
+
+                ClickLeft(ed, 0, 1);
+                FXSNode triangle = ed.Nodes.Last.Value;
+                string[] buttons = { "button7", "button6", "button5", "button10", "button8", "button4", "button3", "button2" };
+                for (int vertex = 7; vertex >= 0; vertex--)
+                {
+                    ed.Click(buttons[vertex] + "_Click");
+                    Assert.Equal(vertex, triangle.List_Triangles.First.Value.m_index_of_vertex_position);
+                }
+            }
+        }
+    }
+}
