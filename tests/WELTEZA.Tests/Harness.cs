@@ -80,6 +80,16 @@ namespace WELTEZA.Tests
             typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(Form, value);
         }
 
+        /// <summary>
+        /// Clears a text box and types a value, as a user does.
+        /// </summary>
+        public void Type(string textBox, string value)
+        {
+            TextBox box = Get<TextBox>(textBox);
+            box.Text = "";
+            box.Text = value;
+        }
+
         public LinkedList<FXSNode> Nodes { get { return Get<LinkedList<FXSNode>>("List_FXS_Nodes"); } }
 
         public void Dispose()
@@ -122,6 +132,15 @@ namespace WELTEZA.Tests
                 yield return c;
                 foreach (Control d in All(c)) yield return d;
             }
+        }
+
+        /// <summary>
+        /// The text a message box shows.
+        /// </summary>
+        public static string Message(Form form)
+        {
+            return string.Join(" ", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form)));
         }
 
         public static void Press(Form form, string text)
