@@ -16,16 +16,24 @@ namespace WELTEZA.Tests
     {
         public readonly Form1 Form;
 
-        public Editor()
+        public Editor() : this(true)
+        {
+        }
+
+        /// <param name="fresh">false keeps the saved background colour and canvas settings, as a restart does</param>
+        public Editor(bool fresh)
         {
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             Properties.Settings.Default.sLanguage = "english";
             Properties.Settings.Default.TrialVersion = true;
-            Properties.Settings.Default.bCustomCanvasSize = false;
-            Properties.Settings.Default.i_Canvas_Resolution_Index = 6;
-            Properties.Settings.Default.i_viewpoert_zoom = 100;
-            Properties.Settings.Default.iFPS = 4;
-            Properties.Settings.Default.color_Canvas_BG = "";
+            if (fresh)
+            {
+                Properties.Settings.Default.bCustomCanvasSize = false;
+                Properties.Settings.Default.i_Canvas_Resolution_Index = 6;
+                Properties.Settings.Default.i_viewpoert_zoom = 100;
+                Properties.Settings.Default.iFPS = 4;
+                Properties.Settings.Default.color_Canvas_BG = "";
+            }
             // A new image layer reads SelectImage.png beside the running program, here the test host.
             string host = Path.GetDirectoryName(Application.ExecutablePath);
             if (!File.Exists(Path.Combine(host, "SelectImage.png")))
@@ -110,7 +118,7 @@ namespace WELTEZA.Tests
         {
             Timer timer = new Timer();
             timer.Interval = 50;
-            int ticks = 0;
+            int ticks = 0, seen = 0;
             timer.Tick += (s, e) =>
             {
                 Form active = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
@@ -119,6 +127,9 @@ namespace WELTEZA.Tests
                     if (++ticks > 200) timer.Dispose();
                     return;
                 }
+                // Mono's file dialog deadlocks when it closes while it still makes thumbnails.
+                if (active.GetType().Name == "DialogForm" && ++seen < 20)
+                    return;
                 timer.Dispose();
                 answer(active);
             };
