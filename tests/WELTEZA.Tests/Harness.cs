@@ -98,10 +98,38 @@ namespace WELTEZA.Tests
             box.Text = value;
         }
 
+        static DataGridViewCellMouseEventArgs Cell(int column, int row, MouseButtons button)
+        {
+            return new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(button, 1, 0, 0, 0));
+        }
+
+        /// <summary>
+        /// Clicks a frame of the layer at node index node (timeline row node + 1).
+        /// </summary>
+        public void SelectFrame(int frame, int node = 0)
+        {
+            Call("gvRight_CellMouseClick", Form, Cell(frame, node + 1, MouseButtons.Left));
+            Pump(50);
+        }
+
+        public void RightClick(int frame, int node = 0)
+        {
+            Call("gvRight_CellMouseDown", Form, Cell(frame, node + 1, MouseButtons.Right));
+            Get<ContextMenuStrip>("popupmenuRightClickOnFrame").Close();
+            Call("gvRight_CellMouseUp", Form, Cell(frame, node + 1, MouseButtons.Right));
+        }
+
+        public void InsertOrRemove(int frame, int node = 0)
+        {
+            RightClick(frame, node);
+            Click("insertOrRemoveKeyframeToolStripMenuItem_Click");
+        }
+
         public LinkedList<FXSNode> Nodes { get { return Get<LinkedList<FXSNode>>("List_FXS_Nodes"); } }
 
         public void Dispose()
         {
+            Modal.Stop();
             Form.Close();
             Form.Dispose();
             Application.DoEvents();
@@ -114,9 +142,22 @@ namespace WELTEZA.Tests
     /// </summary>
     public static class Modal
     {
+        static readonly List<Timer> pending = new List<Timer>();
+
+        /// <summary>
+        /// Drops the answers that no window has taken.
+        /// </summary>
+        public static void Stop()
+        {
+            foreach (Timer timer in pending)
+                timer.Dispose();
+            pending.Clear();
+        }
+
         public static void Answer(Action<Form> answer)
         {
             Timer timer = new Timer();
+            pending.Add(timer);
             timer.Interval = 50;
             int ticks = 0, seen = 0;
             timer.Tick += (s, e) =>

@@ -12,26 +12,6 @@ namespace WELTEZA.Tests
             return new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(button, 1, 0, 0, 0));
         }
 
-        // Frame clicks on the layer at node index 0 (grid row 1).
-        static void Select(Editor ed, int frame, int node = 0)
-        {
-            ed.Call("gvRight_CellMouseClick", ed.Form, Cell(frame, node + 1, MouseButtons.Left));
-            Editor.Pump(50);
-        }
-
-        static void RightClick(Editor ed, int frame, int node = 0)
-        {
-            ed.Call("gvRight_CellMouseDown", ed.Form, Cell(frame, node + 1, MouseButtons.Right));
-            ed.Get<ContextMenuStrip>("popupmenuRightClickOnFrame").Close();
-            ed.Call("gvRight_CellMouseUp", ed.Form, Cell(frame, node + 1, MouseButtons.Right));
-        }
-
-        static void InsertOrRemove(Editor ed, int frame, int node = 0)
-        {
-            RightClick(ed, frame, node);
-            ed.Click("insertOrRemoveKeyframeToolStripMenuItem_Click");
-        }
-
         static EFFECTPARAMPOSITION At(Editor ed, FXSNode node, int frame)
         {
             return (EFFECTPARAMPOSITION)ed.Call("Return_FXS_Spacial_By_Frame", node, frame);
@@ -44,11 +24,11 @@ namespace WELTEZA.Tests
             {
                 ed.Click("btnAddEllipse_Click");
                 TabControl tabs = ed.Get<TabControl>("tabControlFXSControls");
-                Select(ed, 0);
+                ed.SelectFrame(0);
                 Assert.True(tabs.TabPages[4].Enabled && tabs.TabPages[6].Enabled && tabs.TabPages[7].Enabled);
                 Assert.Equal(4, tabs.SelectedIndex);
                 Assert.Equal(0, ed.Get<int>("i_index_frame_to_draw"));
-                Select(ed, 5);
+                ed.SelectFrame(5);
                 Assert.False(tabs.TabPages[4].Enabled || tabs.TabPages[6].Enabled || tabs.TabPages[7].Enabled);
                 Assert.Equal(-1, ed.Get<int>("i_index_frame_to_draw"));
                 Assert.Equal(5, ed.Get<int>("i_frame_to_draw"));
@@ -62,17 +42,17 @@ namespace WELTEZA.Tests
             {
                 ed.Click("btnAddRectangle_Click");
                 FXSNode rect = ed.Nodes.First.Value;
-                Select(ed, 0);
+                ed.SelectFrame(0);
                 ed.Type("textBoxSpacialPositionLeft", "20");
                 ed.Type("textBoxTransparencyValue", "40");
 
-                InsertOrRemove(ed, 10);
+                ed.InsertOrRemove(10);
                 Assert.Equal(new[] { 0, 10 }, rect.List_Key_Frame_Positions);
                 Assert.Equal(2, rect.List_Rectangle.Count);
                 Assert.Equal(20, rect.List_Spacial.Last.Value.m_X);
                 Assert.Equal(40, rect.List_Transparency.Last.Value.m_transparency);
 
-                Select(ed, 10);
+                ed.SelectFrame(10);
                 ed.Type("textBoxSpacialPositionLeft", "80");
                 Assert.Equal(50, At(ed, rect, 5).m_X);
                 Assert.Equal(20, At(ed, rect, 0).m_X);
@@ -87,15 +67,15 @@ namespace WELTEZA.Tests
             {
                 ed.Click("btnAddText_Click");
                 FXSNode text = ed.Nodes.First.Value;
-                InsertOrRemove(ed, 8);
-                InsertOrRemove(ed, 8);
+                ed.InsertOrRemove(8);
+                ed.InsertOrRemove(8);
                 Assert.Equal(new[] { 0 }, text.List_Key_Frame_Positions);
                 Assert.Single(text.List_Text);
                 Assert.Single(text.List_Spacial);
 
                 string said = null;
                 Modal.Answer(f => { said = Modal.Message(f); f.Close(); });
-                InsertOrRemove(ed, 0);
+                ed.InsertOrRemove(0);
                 Assert.Contains("only key frame", said);
                 Assert.Equal(new[] { 0 }, text.List_Key_Frame_Positions);
             }
@@ -108,8 +88,8 @@ namespace WELTEZA.Tests
             {
                 ed.Click("btnAddTriangle_Click");
                 FXSNode tri = ed.Nodes.First.Value;
-                InsertOrRemove(ed, 10);
-                InsertOrRemove(ed, 20);
+                ed.InsertOrRemove(10);
+                ed.InsertOrRemove(20);
 
                 ed.Call("gvRight_CellMouseDown", ed.Form, Cell(10, 1, MouseButtons.Left));
                 ed.Call("gvRight_CellMouseEnter", ed.Form, new DataGridViewCellEventArgs(14, 1));
@@ -131,8 +111,8 @@ namespace WELTEZA.Tests
             {
                 ed.Click("btnAddRectangle_Click");
                 FXSNode rect = ed.Nodes.First.Value;
-                InsertOrRemove(ed, 10);
-                Select(ed, 0);
+                ed.InsertOrRemove(10);
+                ed.SelectFrame(0);
                 ed.Type("textBoxSpacialPositionLeft", "10");
                 ed.Type("textBoxSpacialPositionTop", "15");
                 ed.Type("textBoxSpacialSizeWidth", "33");
@@ -140,13 +120,13 @@ namespace WELTEZA.Tests
                 // a drag passes 6 on its way to 7
                 ed.Get<TrackBar>("trackBarRectangleBorderWidth").Value = 6;
                 ed.Get<TrackBar>("trackBarRectangleBorderWidth").Value = 7;
-                RightClick(ed, 0);
+                ed.RightClick(0);
                 ed.Click("spacialToolStripMenuItem_Click");
                 ed.Click("transparencyToolStripMenuItem_Click");
                 ed.Click("fXSToolStripMenuItem_Click");
 
-                Select(ed, 10);
-                RightClick(ed, 10);
+                ed.SelectFrame(10);
+                ed.RightClick(10);
                 EFFECTPARAMPOSITION target = rect.List_Spacial.Last.Value;
                 ed.Click("xToolStripMenuItem_Click");
                 Assert.Equal(10, target.m_X);
@@ -166,13 +146,13 @@ namespace WELTEZA.Tests
             using (Editor ed = new Editor())
             {
                 ed.Click("btnAddImage_Click");
-                InsertOrRemove(ed, 60);
-                InsertOrRemove(ed, 90);
+                ed.InsertOrRemove(60);
+                ed.InsertOrRemove(90);
                 DataGridView gvRight = ed.Get<DataGridView>("gvRight");
-                RightClick(ed, 60);
+                ed.RightClick(60);
                 ed.Click("toolStripMenuItem3_Click");
                 Assert.Equal(12 * 90, gvRight.HorizontalScrollingOffset);
-                RightClick(ed, 90);
+                ed.RightClick(90);
                 ed.Click("toolStripMenuItem2_Click");
                 Assert.Equal(12 * 60, gvRight.HorizontalScrollingOffset);
             }
@@ -185,8 +165,8 @@ namespace WELTEZA.Tests
             {
                 ed.Click("btnAddEllipse_Click");
                 FXSNode ellipse = ed.Nodes.First.Value;
-                InsertOrRemove(ed, 30);
-                InsertOrRemove(ed, 80);
+                ed.InsertOrRemove(30);
+                ed.InsertOrRemove(80);
                 DataGridView gvRight = ed.Get<DataGridView>("gvRight");
 
                 Modal.Answer(f => { ((FormFPS)f).numericFPS.Value = 9; Modal.Press(f, "OK"); });
