@@ -761,6 +761,8 @@ namespace WELTEZA
                     // Frames are written as frame<N>.png in the export folder, numbered by the
                     // export index. The next step reads them in that sequence.
                     string ssaving = s_export_folder + "\\frame" + i_export_frame_index + ".png";
+                    // Bitmap.Save takes the path as the system writes it.
+                    ssaving = ssaving.Replace('\\', System.IO.Path.DirectorySeparatorChar);
 
                     Bitmap bitmap = new Bitmap(bitmapaux);
                     // Only the inner export canvas is cropped and saved, which drops the
