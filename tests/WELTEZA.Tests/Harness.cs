@@ -25,9 +25,9 @@ namespace WELTEZA.Tests
         {
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             Properties.Settings.Default.sLanguage = "english";
-            Properties.Settings.Default.TrialVersion = true;
             if (fresh)
             {
+                Properties.Settings.Default.TrialVersion = true;
                 Properties.Settings.Default.bCustomCanvasSize = false;
                 Properties.Settings.Default.i_Canvas_Resolution_Index = 6;
                 Properties.Settings.Default.i_viewpoert_zoom = 100;
