@@ -129,10 +129,16 @@ namespace WELTEZA.Tests
 
         public void Dispose()
         {
-            Modal.Stop();
-            Form.Close();
-            Form.Dispose();
-            Application.DoEvents();
+            try
+            {
+                Modal.Stop();
+            }
+            finally
+            {
+                Form.Close();
+                Form.Dispose();
+                Application.DoEvents();
+            }
         }
     }
 
@@ -144,6 +150,8 @@ namespace WELTEZA.Tests
     {
         static readonly List<Timer> pending = new List<Timer>();
 
+        public static Exception Failure;
+
         /// <summary>
         /// Drops the answers that no window has taken.
         /// </summary>
@@ -152,6 +160,10 @@ namespace WELTEZA.Tests
             foreach (Timer timer in pending)
                 timer.Dispose();
             pending.Clear();
+            Exception failure = Failure;
+            Failure = null;
+            if (failure != null)
+                throw new Exception("a modal answer failed", failure);
         }
 
         public static void Answer(Action<Form> answer)
@@ -172,7 +184,16 @@ namespace WELTEZA.Tests
                 if (active.GetType().Name == "DialogForm" && ++seen < 20)
                     return;
                 timer.Dispose();
-                answer(active);
+                try
+                {
+                    answer(active);
+                }
+                catch (Exception e2)
+                {
+                    // a failure inside the modal loop closes the window and fails the test later
+                    Failure = e2;
+                    active.Close();
+                }
             };
             timer.Start();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -161,6 +162,36 @@ namespace WELTEZA.Tests
                 CheckBox fill = ed.Get<CheckBox>("checkBoxRectangleFill");
                 fill.Checked = !fill.Checked;
                 Assert.Equal(fill.Checked, rect.List_Rectangle.First.Value.m_bShowBackground);
+            }
+        }
+
+        [Fact]
+        public void ImageFromAFileAndFromTheLibrary()
+        {
+            using (Editor ed = new Editor())
+            {
+                ed.Click("btnAddImage_Click");
+                FXSNode image = ed.Nodes.First.Value;
+                string png = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+                using (Bitmap bmp = new Bitmap(40, 20)) bmp.Save(png);
+                Modal.Answer(f => Modal.SaveAs(f, png));
+                ed.Click("btnImageOpen_Click");
+                Assert.Equal(png, image.List_Image.First.Value.sPathToImage);
+                Assert.Equal(new Size(40, 20), ed.Get<PictureBox>("pbImageImage").Image.Size);
+
+                Properties.Settings.Default.appPath = AppDomain.CurrentDomain.BaseDirectory;
+                Modal.Answer(f =>
+                {
+                    Assert.Equal(8, Modal.All(f).OfType<TabPage>().Count(p => Modal.All(p).OfType<ListView>().Single().Items.Count > 0));
+                    ListView protection = Modal.All(f).OfType<ListView>().First();
+                    protection.Items[0].Selected = true;
+                    f.GetType().GetMethod("imageListView1_MouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(f, new object[] { protection, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) });
+                    f.Close();
+                });
+                ed.Click("button9_Click");
+                Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ImageLibrary", "Protection", "placeholder.png"),
+                    image.List_Image.First.Value.sPathToImage.Replace("//", "/"));
             }
         }
 
