@@ -183,12 +183,16 @@ namespace WELTEZA
             if (iColumn == 3)
             {
                 // After a delete, the row above is selected. Deleting row 0 passes -1 to
-                // Select_gvLeft_Line.
+                // Select_gvLeft_Line. The grids are rebuilt once gvLeft has finished this click,
+                // since it reads the clicked cell again after this handler.
                 Delete_FXS_Node_At(iRow);
-                RefreshTablegvLeft();
-                RefreshTablegvRight();
-                timerUpdateViewportAfterSizeChange.Enabled = true;
-                Select_gvLeft_Line(iRow - 1);
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    RefreshTablegvLeft();
+                    RefreshTablegvRight();
+                    timerUpdateViewportAfterSizeChange.Enabled = true;
+                    Select_gvLeft_Line(iRow - 1);
+                });
                 return;
             }
 

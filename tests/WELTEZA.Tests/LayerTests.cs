@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -18,6 +19,15 @@ namespace WELTEZA.Tests
         static void ClickLeft(Editor ed, int column, int row)
         {
             ed.Call("gvLeft_CellMouseClick", ed.Form, Cell(column, row));
+            Editor.Pump();
+        }
+
+        // Clicks a cell through the grid's own mouse path, which reads the cell again after the handler.
+        static void ClickGrid(DataGridView grid, int column, int row)
+        {
+            Rectangle r = grid.GetCellDisplayRectangle(column, row, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            typeof(DataGridView).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { e });
             Editor.Pump();
         }
 
@@ -111,10 +121,12 @@ namespace WELTEZA.Tests
                 ClickLeft(ed, 5, 1);
                 Assert.Equal(new[] { text, image }, ed.Nodes);
 
-                ClickLeft(ed, 3, 0);
-                ClickLeft(ed, 3, 0);
+                DataGridView gvLeft = ed.Get<DataGridView>("gvLeft");
+                ClickGrid(gvLeft, 3, 0);
+                Assert.Equal(new[] { image }, ed.Nodes);
+                ClickGrid(gvLeft, 3, 0);
                 Assert.Empty(ed.Nodes);
-                Assert.Equal(0, ed.Get<DataGridView>("gvLeft").Rows.Count);
+                Assert.Equal(0, gvLeft.Rows.Count);
                 TabControl tabs = ed.Get<TabControl>("tabControlFXSControls");
                 Assert.All(Enumerable.Range(1, 7), i => Assert.False(tabs.TabPages[i].Enabled));
                 Assert.False(ed.Get<Button>("btnAllFXSVisibleState").Visible);

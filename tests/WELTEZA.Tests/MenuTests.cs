@@ -12,14 +12,14 @@ namespace WELTEZA.Tests
         [Fact]
         public void AboutAndUpdatesOpenAndClose()
         {
-            Properties.Settings.Default.AppTitleBar = "Banner Maker";
+            Properties.Settings.Default.AppTitleBar = "Banner Editor";
             Properties.Settings.Default.AppVersion = "2.5";
             using (Editor ed = new Editor())
             {
                 string shown = null;
                 Modal.Answer(f => { shown = f.GetType().Name + ":" + string.Join("|", Modal.All(f).Select(c => c.Text)); Modal.Press(f, "OK"); });
                 ed.Click("aboutToolStripMenuItem_Click");
-                Assert.Equal("FormAbout:Banner Maker|Version 2.5|OK", shown);
+                Assert.Equal("FormAbout:Banner Editor|Version 2.5|OK", shown);
                 Modal.Answer(f => { shown = f.GetType().Name + ":" + string.Join("|", Modal.All(f).Select(c => c.Text)); Modal.Press(f, "OK"); });
                 ed.Click("updatesToolStripMenuItem_Click");
                 Assert.Equal("FormUpdates:Installed version: 2.5|OK", shown);

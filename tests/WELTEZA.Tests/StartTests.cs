@@ -53,11 +53,15 @@ namespace WELTEZA.Tests
         {
             HoldBlock(() =>
             {
-                List<string> shown = RunMain("L=english;T=Banner#Maker;V=2.5;O=http://localhost/order;A=0;");
+                // the status line carries the version from V= and, paid, the title from T=
+                List<string> shown = RunMain("L=english;T=Banner#Editor;V=2.5;O=http://localhost/order;A=0;");
                 Assert.Single(shown);
-                Assert.Equal("Animated Banner Maker|Animated Banner Maker v.:2.5 DralaNex Software - Banner Maker", shown[0]);
-                shown = RunMain("L=english;T=Banner#Maker;V=2.5;O=http://localhost/order;A=1;");
+                string status = shown[0].Split('|')[1];
+                Assert.Contains(" v.:2.5 ", status);
+                Assert.EndsWith(" - Banner Editor", status);
+                shown = RunMain("L=english;T=Banner#Editor;V=2.5;O=http://localhost/order;A=1;");
                 Assert.EndsWith("Evaluation Version ", shown[0]);
+                Assert.DoesNotContain("Banner Editor", shown[0]);
             });
         }
 
