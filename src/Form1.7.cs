@@ -183,8 +183,9 @@ namespace WELTEZA
             if (iColumn == 3)
             {
                 // After a delete, the row above is selected. Deleting row 0 passes -1 to
-                // Select_gvLeft_Line. The grids are rebuilt once gvLeft has finished this click,
-                // since it reads the clicked cell again after this handler.
+                // Select_gvLeft_Line.
+                // The grids are rebuilt once gvLeft has finished this click, since it reads the
+                // clicked cell again after this handler.
                 Delete_FXS_Node_At(iRow);
                 BeginInvoke((MethodInvoker)delegate
                 {
