@@ -25,8 +25,8 @@ namespace WELTEZA
             float f_W___RATIO; float f_H___RATIO;
 
             // A fresh bitmap and Graphics are made on every mouse move, after the early returns.
-            // Only the text hover case uses g, to measure strings, and g is disposed at the end of
-            // the handler.
+            // Only the text hover case uses g, to measure strings, and both are disposed at the
+            // end of the handler.
             Bitmap myBitmap = new Bitmap(pictureBox1.Size.Width, pictureBox1.Size.Height);
             Graphics g = Graphics.FromImage(myBitmap);
 
@@ -473,10 +473,10 @@ namespace WELTEZA
                                 else {
                                     eFxSC_Text.m_W = W_auxiliar;
 
-                                    // For text in this mode, moving down grows the height and
-                                    // moving up shrinks it.
-                                    if (f_deltay < 0) { H_auxiliar = (int)eFxSC_Text.m_H_On_Start_Of_Sizing - h_incrementpercentage; }
-                                    else { H_auxiliar = (int)eFxSC_Text.m_H_On_Start_Of_Sizing + h_incrementpercentage; }
+                                    // As for the other layers in this mode, moving down shrinks
+                                    // the height and moving up grows it.
+                                    if (f_deltay < 0) { H_auxiliar = (int)eFxSC_Text.m_H_On_Start_Of_Sizing + h_incrementpercentage; }
+                                    else { H_auxiliar = (int)eFxSC_Text.m_H_On_Start_Of_Sizing - h_incrementpercentage; }
 
                                     // controle tamanho Height
                                     if (H_auxiliar < iminimumsidesize) { sendMouseUp(); }
@@ -1317,8 +1317,9 @@ namespace WELTEZA
                             else
                             {
                                 // This is the growing case for tall text; the last step can leave
-                                // the text slightly taller than ihaux1.
-                                while (mysizeResultingText.Height < ihaux1)
+                                // the text slightly taller than ihaux1. Empty text measures 0 at
+                                // every size, so it is not grown.
+                                while (mysizeResultingText.Height < ihaux1 && mysizeResultingText.Height > 0)
                                 {
                                     fsize++;
 
@@ -1333,14 +1334,15 @@ namespace WELTEZA
                         // frame. Text that is wider than tall keeps m_W and gets m_H = m_W /
                         // fRATIO; otherwise m_H stays and m_W = m_H * fRATIO. For example, fRATIO
                         // 4 with m_W 40 gives m_H 10. This runs on every button-up mouse move over
-                        // any text layer, even when nothing was dragged.
+                        // any text layer, even when nothing was dragged. Empty text has no ratio
+                        // and keeps its box.
                         if (mysizeResultingText.Width > mysizeResultingText.Height)
                         {
                             f_w = eFc_SC_Text.m_W;
                             f_h = f_w / fRATIO;
                             eFc_SC_Text.m_H = f_h;
                         }
-                        else
+                        else if (mysizeResultingText.Height > 0)
                         {
                             f_h = eFc_SC_Text.m_H;
                             f_w = f_h * fRATIO;
@@ -1554,9 +1556,10 @@ namespace WELTEZA
                         break;
                 }
             }
-            // Every break in both switches reaches this line, so g is disposed on each path that
-            // does not throw.
+            // Every break in both switches reaches this line, so g and its bitmap are disposed on
+            // each path that does not throw.
             g.Dispose();
+            myBitmap.Dispose();
         }
     }
 }

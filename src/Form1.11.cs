@@ -24,7 +24,8 @@ namespace WELTEZA
             FXSNode FXS_node = List_FXS_Nodes.ElementAt(i_gv_selected_row);
             RectangleF rectFXS;
             // This bitmap only supplies a Graphics so the text case can measure strings at the
-            // canvas resolution. It is created on every click, whatever the layer type.
+            // canvas resolution. It is created on every click, whatever the layer type, and
+            // disposed at the end.
             Bitmap bmp = new Bitmap(pictureBox1.Size.Width, pictureBox1.Size.Height);
             Graphics graphics = Graphics.FromImage(bmp);
 
@@ -323,8 +324,8 @@ namespace WELTEZA
                         else //Increase the font size until it fits.
                         {
                             // As with width, the loop ends at the first size that reaches the box
-                            // height.
-                            while (stringSize.Height < ihaux1)
+                            // height. Empty text measures 0 at every size, so it is not grown.
+                            while (stringSize.Height < ihaux1 && stringSize.Height > 0)
                             {
                                 istartfontsize += 1;
                                 font_sample = new Font(elem_text.sFontFamily, istartfontsize, fontstyle);
@@ -346,10 +347,11 @@ namespace WELTEZA
                         spacial_text.m_H = fnewheightcalculated;
                         int i_noneed = (int)fnewheightcalculated;
                     }
-                    else
+                    else if (stringSize.Height > 0)
                     {
                         // For text that is taller than wide, the height is kept and the width is
                         // derived from it. For example, m_H 20 with a ratio of 0.5 sets m_W to 10.
+                        // Empty text has no ratio and keeps its box.
                         float fneww = spacial_text.m_H;
                         float fnewwidthcalculated = fneww * ftextratio;
                         spacial_text.m_W = fnewwidthcalculated;
@@ -888,6 +890,8 @@ namespace WELTEZA
             // Set on every click that gets past the two guards at the top, even when nothing was
             // hit or the layer has no element for this frame. In that case
             // itypeofFXSmousemanipulation keeps whatever value it held before.
+            graphics.Dispose();
+            bmp.Dispose();
             bpicturebox1mousedown = true;
         }
     }

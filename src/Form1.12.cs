@@ -329,9 +329,10 @@ namespace WELTEZA
         private void btnSpacialRotationPlus90_Click(object sender, EventArgs e) {
             FXSNode fxs = List_FXS_Nodes.ElementAt(i_gv_selected_row);
             EFFECTPARAMPOSITION spacial = fxs.List_Spacial.ElementAt(i_index_frame_to_draw);
-            // The stored value is changed first and the controls then mirror it. The trackbar's
-            // range must include the result, or the assignment below throws.
+            // The stored value is changed first and the controls then mirror it. A turn past 180
+            // is taken the other way round, so the result stays in the trackbar's range.
             spacial.m_Rotation_Angle_In_Radians += 90;
+            if (spacial.m_Rotation_Angle_In_Radians > 180) spacial.m_Rotation_Angle_In_Radians -= 360;
             timerUpdateViewportAfterSizeChange.Enabled = true;
 
             bForcedTrackbarSpacialRotationAngle = true;
@@ -344,6 +345,7 @@ namespace WELTEZA
             FXSNode fxs = List_FXS_Nodes.ElementAt(i_gv_selected_row);
             EFFECTPARAMPOSITION spacial = fxs.List_Spacial.ElementAt(i_index_frame_to_draw);
             spacial.m_Rotation_Angle_In_Radians -= 90;
+            if (spacial.m_Rotation_Angle_In_Radians < -180) spacial.m_Rotation_Angle_In_Radians += 360;
             timerUpdateViewportAfterSizeChange.Enabled = true;
 
             bForcedTrackbarSpacialRotationAngle = true;
@@ -427,13 +429,13 @@ namespace WELTEZA
         //      to update all keyframes when the very last index goes over the new WELTEZA limit
         private void Remove_Keyframes_After_New_Limit() {
             // This is the last keyframe across all nodes before trimming. Nothing is deleted
-            // unless it lies past the new frame count.
+            // unless it lies past the last frame, inumberofframes - 1.
             i_play_last_frame_index = Return_Last_Key_Frame_Index_in_FXS();
 
             // Keyframes are deleted one at a time and the scan starts over after each deletion,
             // because Delete_FXS_Keyframe_By_Position changes the list being walked. The outer
             // loop ends only after a full pass over every node deletes nothing.
-            if (i_play_last_frame_index > inumberofframes) {
+            if (i_play_last_frame_index > inumberofframes - 1) {
                 while (true == true) {
 
                     bool bforbidenrkeyframe = false;

@@ -32,17 +32,17 @@ namespace WELTEZA
 
             int cont = 0;
             // Each header key is read with "-1" as the default, so "-1" means the key is absent
-            // and the load stops. Stopping here leaves the layer list already cleared and the
-            // earlier settings already saved.
+            // and the load stops. Stopping here leaves the earlier settings already saved, and
+            // the emptied layer list is shown as New shows it.
             section = string.Format("Canvas", cont + 0);
             data = READ_VALUE(section, "iindex", sPathTofxs, "-1");
-            if (data == "-1") return;
+            if (data == "-1") { btnNew_Click(sender, e); return; }
             WELTEZA.Properties.Settings.Default.i_Canvas_Resolution_Index = int.Parse(data);
             WELTEZA.Properties.Settings.Default.Save();
 
             section = string.Format("ColorBG", cont + 0);
             data = READ_VALUE(section, "color", sPathTofxs, "-1");
-            if (data == "-1") return;
+            if (data == "-1") { btnNew_Click(sender, e); return; }
             color_Canvas_BG = ColorFromString(data);
 
             // The colour is rebuilt from R, G and B only, so any alpha read from the file is
@@ -56,13 +56,13 @@ namespace WELTEZA
 
             section = string.Format("FPS", cont + 0);
             data = READ_VALUE(section, "fpsvalue", sPathTofxs, "-1");
-            if (data == "-1") return;
+            if (data == "-1") { btnNew_Click(sender, e); return; }
             WELTEZA.Properties.Settings.Default.iFPS = int.Parse(data);
             WELTEZA.Properties.Settings.Default.Save();
 
             section = string.Format("Duration", cont + 0);
             data = READ_VALUE(section, "durationinseconds", sPathTofxs, "-1");
-            if (data == "-1") return;
+            if (data == "-1") { btnNew_Click(sender, e); return; }
             WELTEZA.Properties.Settings.Default.iDurationInSeconds = int.Parse(data);
             WELTEZA.Properties.Settings.Default.Save();
 
@@ -432,7 +432,9 @@ namespace WELTEZA
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 file_name = openFileDialog.FileName;
-                // Image.FromFile keeps the file open for as long as the image is alive.
+                // Image.FromFile keeps the file open for as long as the image is alive, so the
+                // image shown before is released.
+                if (pbImageImage.Image != null) pbImageImage.Image.Dispose();
                 pbImageImage.Image = System.Drawing.Image.FromFile(file_name, true);
 
                 FXSNode fXSNode = List_FXS_Nodes.ElementAt(i_gv_selected_row);
@@ -637,9 +639,11 @@ namespace WELTEZA
                 to_check = str;
             }
 
+            // The whole text must parse as well, so that int.Parse on it cannot throw, e.g. on
+            // "--5".
             string strNumericValue = to_check;
             int numericValue;
-            bool success = int.TryParse(strNumericValue, out numericValue);
+            bool success = int.TryParse(strNumericValue, out numericValue) && int.TryParse(str, out numericValue);
             return success;
         }
 

@@ -140,14 +140,17 @@ namespace WELTEZA
 
             // Row 0 of gvRight is the intro row, so grid row r maps to node r - 1 in
             // List_FXS_Nodes. Clicking row 3, for example, selects node 2. The intro row and
-            // header clicks (row -1) both give a negative index and return before any state below
-            // is touched.
+            // header clicks (row -1) both give a negative index: no layer is selected, so the
+            // property tabs are turned off before returning.
             i_gv_selected_row = irow - 1;// since -1 is "No intro, Fade Out, FAde In"
 
             //IT returns -1 when clicking on row header, row header column, and 0 (homonimous)
             //when clicking on first row; so, in these cases return
             if (i_gv_selected_row < 0)
+            {
+                Disable_UI_After_No_FXS();
                 return;
+            }
 
 
             // The column index is used directly as the frame number, so column 0 is frame 0.
@@ -238,7 +241,8 @@ namespace WELTEZA
                         break;
 
                     // The picture box takes a new image loaded from the stored path on every click
-                    // on an image row.
+                    // on an image row, and the one shown before is released.
+                    if (pbImageImage.Image != null) pbImageImage.Image.Dispose();
                     pbImageImage.Image = Image.FromFile(effecttypeimageaux.sPathToImage);
 
                     break;
@@ -506,6 +510,7 @@ namespace WELTEZA
                     if (effecttypeimageaux == null)
                         break;
 
+                    if (pbImageImage.Image != null) pbImageImage.Image.Dispose();
                     pbImageImage.Image = Image.FromFile(effecttypeimageaux.sPathToImage);
 
                     break;
@@ -682,8 +687,9 @@ namespace WELTEZA
                 int icounter = 0;
 
                 // The loop moves the first displayed row down one step at a time from the top
-                // until the target row becomes visible.
-                while (!gvRight.Rows[irow].Displayed)
+                // until the target row becomes visible, and gives up past the last row, as a grid
+                // that is hidden or too small shows none.
+                while (!gvRight.Rows[irow].Displayed && icounter < gvRight.Rows.Count)
                 {
                     gvRight.FirstDisplayedScrollingRowIndex = icounter;
                     icounter++;
@@ -716,7 +722,7 @@ namespace WELTEZA
 
                 // This uses the same step-by-step scroll as Select_gvRight_Line to bring the row
                 // into view.
-                while (!gvLeft.Rows[irow].Displayed)
+                while (!gvLeft.Rows[irow].Displayed && icounter < gvLeft.Rows.Count)
                 {
                     gvLeft.FirstDisplayedScrollingRowIndex = icounter;
                     icounter++;

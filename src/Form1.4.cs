@@ -166,7 +166,9 @@ namespace WELTEZA
             fxsnodeaux.List_Key_Frame_Positions.AddLast(0);
             this.Add_New_FXS_Transparency_Spacial(fxsnodeaux);
             // Image.FromFile throws if the placeholder file is missing from the executable's
-            // folder. The node lists have already been updated before this line runs.
+            // folder. The node lists have already been updated before this line runs. The image
+            // shown before is released.
+            if (this.pbImageImage.Image != null) this.pbImageImage.Image.Dispose();
             this.pbImageImage.Image = Image.FromFile(effecttypeimage.sPathToImage);
         }
 

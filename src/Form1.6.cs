@@ -351,8 +351,8 @@ namespace WELTEZA
                 return;
             }
 
-            // The parse can still throw on values IsStringNumeric accepts but that do not fit an
-            // int. The result is clamped to the 0..100 range before it reaches the trackbar.
+            // IsStringNumeric has checked that the text parses as an int. The result is clamped
+            // to the 0..100 range before it reaches the trackbar.
             int itransaux = int.Parse(textBoxTransparencyValue.Text);
             if (itransaux < 0) itransaux = 0;
             if (itransaux > 100) itransaux = 100;
@@ -864,10 +864,16 @@ namespace WELTEZA
 
             FormImageLibrary frm = new FormImageLibrary();
             frm.picBox = pbImageImage;
+            System.Drawing.Image imageshown = pbImageImage.Image;
 
             frm.ShowDialog();
+            // bok and spicture stay readable after the window is released.
+            frm.Dispose();
 
             if (!frm.bok) return;
+            // The library put the chosen image in the picture box, so the one shown before is
+            // released.
+            if (imageshown != null) imageshown.Dispose();
 
 
             FXSNode fxsnodeaux = List_FXS_Nodes.ElementAt(i_gv_selected_row);

@@ -132,6 +132,10 @@ namespace WELTEZA
             {
                 FXSNode aux = List_FXS_Nodes_Copy_While_FXS_Selected.ElementAt(x);
 
+                // The selected layer was already put in front, so its own slot is skipped.
+                if (x == iIndexFXSBack)
+                    continue;
+
                 if (x < iIndexFXSFront)
                 {
                     List_FXS_Nodes.AddLast(aux);
@@ -143,7 +147,6 @@ namespace WELTEZA
                     FXSNode dis_aux = List_FXS_Nodes_Copy_While_FXS_Selected.ElementAt(iIndexFXSBack);
                     List_FXS_Nodes.AddLast(dis_aux);
                     List_FXS_Nodes.AddLast(aux);
-                    x++;
                     continue;
                 }
 
@@ -1043,7 +1046,9 @@ namespace WELTEZA
                         else
                         {
                             rowaux.Cells[x].Value = Resources.keyframeoff;
+                            b.Dispose();
                         }
+                        g.Dispose();
                     }
 
                     return;
@@ -1076,7 +1081,9 @@ namespace WELTEZA
                         else
                         {
                             rowaux.Cells[x].Value = Resources.keyframeoff;
+                            b.Dispose();
                         }
+                        g.Dispose();
                     }
 
                     return;

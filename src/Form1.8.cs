@@ -86,8 +86,10 @@ namespace WELTEZA
                     else
                     {
                         row.Cells[i].Value = Properties.Resources.keyframeoff;
+                        bitmap.Dispose();
                     }
                 }
+                graphic.Dispose();
             }       
         }
 
@@ -213,10 +215,8 @@ namespace WELTEZA
             timerExportGIF_Step_1.Enabled = false;
 
             iprogressoffset = iprogressoffset + 100;
-            // The offset grows by 100 and that whole offset is then added to the current Value, so
-            // the bar moves by more than 100. Value throws ArgumentOutOfRangeException if it goes
-            // past the bar's Maximum.
-            progressBarExport.Value += iprogressoffset;
+            // The offset grows by 100 and the bar is set to it, as in the later steps.
+            progressBarExport.Value = iprogressoffset;
 
             String s = "";
 
@@ -234,7 +234,7 @@ namespace WELTEZA
             timerExportWebp_Step_1.Enabled = false;
 
             iprogressoffset = iprogressoffset + 100;
-            progressBarExport.Value += iprogressoffset;
+            progressBarExport.Value = iprogressoffset;
 
             String s = "";
 
@@ -252,15 +252,15 @@ namespace WELTEZA
             // Each path is quoted so the folder may hold spaces.
             String stringBuilder = string.Format(" -loop {0} ", iLoop);
 
-            int j = 1;
+            int j = 0;
 
             // Per-frame delay in whole milliseconds, truncated: 30 fps gives 33.
             int i_duration_of_each_frame = 1000 / i_export_fpstoexport;
 
             String stringBuilder2 = string.Format("-d {0}", i_duration_of_each_frame);
 
-            // Adds frame1.png, frame2.png and so on, stopping at the first gap. frame0.png is
-            // never added, so the animated WebP starts from the second rendered frame.
+            // Adds frame0.png, frame1.png and so on, stopping at the first gap, so the animated
+            // WebP holds every rendered frame, as the GIF does.
             while (true)
             {
                 string s1 = string.Format("{0}\\frame{1}.png", s_export_folder, j);
@@ -333,6 +333,8 @@ namespace WELTEZA
                 // Blocks the UI thread until img2webp exits, so the folder is opened only after
                 // the output has been written.
                 Process_Export_webp.WaitForExit();
+                // img2webp tells a failure, such as a target it cannot write, by its exit code.
+                if (Process_Export_webp.ExitCode != 0) throw new IOException();
 
                 Process_Export_webp.Dispose();
 
@@ -584,8 +586,11 @@ namespace WELTEZA
                         int iduration = 11; // str lengh : 00:00:05.46
 
                         // Takes the 11 characters after "time=", laid out as "00:00:05.46". A line
-                        // where "time=" sits closer than 11 characters to the end throws
-                        // ArgumentOutOfRangeException, and nothing in this method catches it.
+                        // that ffmpeg has not finished writing is skipped.
+                        if (s.Length < ilastpos + iduration)
+                        {
+                            continue;
+                        }
                         string sduration = s.Substring(ilastpos, iduration);
 
                         returnedvalue = Return_Seconds_From_Duration_Str(sduration);

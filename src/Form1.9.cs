@@ -90,7 +90,7 @@ namespace WELTEZA
                                     if (fxs_image != null)
                                     {
                                         // The source image is loaded from disk again on every
-                                        // frame.
+                                        // frame, and released once it is scaled.
                                         var image = System.Drawing.Image.FromFile(fxs_image.sPathToImage);
 
                                         fw1 = image.Width;
@@ -134,6 +134,7 @@ namespace WELTEZA
                                         // The image is rescaled to the exact integer box first, so
                                         // DrawImage can then copy it 1:1 in pixel units.
                                         imgScaled = resizeImage((Bitmap)image, sizeaux);
+                                        image.Dispose();
 
                                         ptaux = new PointF(x, y);
 
@@ -166,6 +167,7 @@ namespace WELTEZA
 
                                             aux2DPoint = new Rectangle(x + rectangle_Square_Canvas_Export.Left, y + rectangle_Square_Canvas_Export.Top, iwaux1, ihaux1);
                                             graphicsaux.DrawImage(imgScaled, aux2DPoint, 0, 0, iwaux1, ihaux1, GraphicsUnit.Pixel, attributes);
+                                            imgScaled.Dispose();
                                             attributes.Dispose();
 
                                             // The transform is reset so the rotation does not
@@ -307,7 +309,7 @@ namespace WELTEZA
                                             }
                                             else
                                             {
-                                                while (sizef.Height < ihaux1)
+                                                while (sizef.Height < ihaux1 && sizef.Height > 0)
                                                 {
                                                     fontsize++;
 
@@ -317,6 +319,10 @@ namespace WELTEZA
                                                 }
                                             }
                                         }
+
+                                        // Shrinking that reaches size 0 leaves no font to draw with, so, as for
+                                        // the selected layer, nothing is written back and no text is drawn.
+                                        if (fontsize == 0) break;
 
                                         // now we adjust slider for Width or Height, whichever has changed
                                         if (sizef.Width > sizef.Height)
@@ -334,13 +340,16 @@ namespace WELTEZA
                                             // The Forced flags are raised before the controls
                                             // change so that their change handlers can tell the
                                             // update came from this paint and not from the user.
-                                            bForcedTrackbarSpacialSizeHeight = true;
-                                            trackBarSpacialSizeHeight.Value = iaux;
+                                            if (iindaux == i_gv_selected_row)
+                                            {
+                                                bForcedTrackbarSpacialSizeHeight = true;
+                                                trackBarSpacialSizeHeight.Value = iaux;
 
-                                            bForcedtextBoxSpacialSizeHeight_TextChanged = true;
-                                            textBoxSpacialSizeHeight.Text = iaux.ToString();
+                                                bForcedtextBoxSpacialSizeHeight_TextChanged = true;
+                                                textBoxSpacialSizeHeight.Text = iaux.ToString();
+                                            }
                                         }
-                                        else
+                                        else if (sizef.Height > 0)
                                         {
                                             float faux1 = fxs_spacial.m_H;
                                             float faux2 = faux1 * ratio;
@@ -348,11 +357,14 @@ namespace WELTEZA
 
                                             int iaux = (int)faux2;
 
-                                            bForcedTrackbarSpacialSizeWidth = true;
-                                            trackBarSpacialSizeWidth.Value = iaux;
+                                            if (iindaux == i_gv_selected_row)
+                                            {
+                                                bForcedTrackbarSpacialSizeWidth = true;
+                                                trackBarSpacialSizeWidth.Value = iaux;
 
-                                            bForcedtextBoxSpacialSizeWidth_TextChanged = true;
-                                            textBoxSpacialSizeWidth.Text = iaux.ToString();
+                                                bForcedtextBoxSpacialSizeWidth_TextChanged = true;
+                                                textBoxSpacialSizeWidth.Text = iaux.ToString();
+                                            }
                                         }
 
                                         #endregion SCALE_TO_FIT_BOUNDING_RECTANGLE
@@ -769,6 +781,10 @@ namespace WELTEZA
                     // surrounding square.
                     var bitmaptosave = bitmap.Clone(rectangle_Canvas_Export, bitmap.PixelFormat); // we use the smaller canvas for ffmpeg speed
                     bitmaptosave.Save(ssaving, System.Drawing.Imaging.ImageFormat.Png);
+                    bitmaptosave.Dispose();
+                    bitmap.Dispose();
+                    graphicsaux.Dispose();
+                    bitmapaux.Dispose();
 
                     i_export_frame_index++;
 
@@ -897,6 +913,7 @@ namespace WELTEZA
                                     sizeaux = new Size(iwaux1, ihaux1);
 
                                     imgScaled = resizeImage((Bitmap)image, sizeaux);
+                                    image.Dispose();
                                     ptaux = new PointF(x, y);
 
                                     // transparency through tinting
@@ -917,6 +934,7 @@ namespace WELTEZA
 
                                         aux2DPoint = new Rectangle(x + rectangle_Square_Canvas.Left, y + rectangle_Square_Canvas.Top, iwaux1, ihaux1);
                                         e.Graphics.DrawImage(imgScaled, aux2DPoint, 0, 0, iwaux1, ihaux1, GraphicsUnit.Pixel, attributes);
+                                        imgScaled.Dispose();
                                         attributes.Dispose();
 
                                         if (breallyselected == true)
@@ -1077,7 +1095,7 @@ namespace WELTEZA
                                         }
                                         else
                                         {
-                                            while (sizef.Height < ihaux1)
+                                            while (sizef.Height < ihaux1 && sizef.Height > 0)
                                             {
                                                 fontsize++;
 
@@ -1088,6 +1106,10 @@ namespace WELTEZA
                                         }
                                     }
 
+                                    // Shrinking that reaches size 0 leaves no font to draw with, so, as for
+                                    // the selected layer, nothing is written back and no text is drawn.
+                                    if (fontsize == 0) break;
+
                                     // now we adjust slider for Width or Height, whichever has changed
                                     if (sizef.Width > sizef.Height)
                                     {
@@ -1097,12 +1119,15 @@ namespace WELTEZA
 
                                         int iaux = (int)faux2;
 
-                                        bForcedTrackbarSpacialSizeHeight = true;
-                                        trackBarSpacialSizeHeight.Value = iaux;
-                                        bForcedtextBoxSpacialSizeHeight_TextChanged = true;
-                                        textBoxSpacialSizeHeight.Text = iaux.ToString();
+                                        if (breallyselected == true)
+                                        {
+                                            bForcedTrackbarSpacialSizeHeight = true;
+                                            trackBarSpacialSizeHeight.Value = iaux;
+                                            bForcedtextBoxSpacialSizeHeight_TextChanged = true;
+                                            textBoxSpacialSizeHeight.Text = iaux.ToString();
+                                        }
                                     }
-                                    else
+                                    else if (sizef.Height > 0)
                                     {
                                         float faux1 = fxs_spacial.m_H;
                                         float faux2 = faux1 * ratio;
@@ -1110,10 +1135,13 @@ namespace WELTEZA
 
                                         int iaux = (int)faux2;
 
-                                        bForcedTrackbarSpacialSizeWidth = true;
-                                        trackBarSpacialSizeWidth.Value = iaux;
-                                        bForcedtextBoxSpacialSizeWidth_TextChanged = true;
-                                        textBoxSpacialSizeWidth.Text = iaux.ToString();
+                                        if (breallyselected == true)
+                                        {
+                                            bForcedTrackbarSpacialSizeWidth = true;
+                                            trackBarSpacialSizeWidth.Value = iaux;
+                                            bForcedtextBoxSpacialSizeWidth_TextChanged = true;
+                                            textBoxSpacialSizeWidth.Text = iaux.ToString();
+                                        }
                                     }
                                     #endregion SCALE_TO_FIT_BOUNDING_RECTANGLE
 
@@ -1677,6 +1705,7 @@ namespace WELTEZA
                                     sizeaux = new Size(iwaux1, ihaux1);
 
                                     imgScaled = resizeImage((Bitmap)image, sizeaux);
+                                    image.Dispose();
                                     ptaux = new PointF(x, y);
 
                                     // transparency through tinting
@@ -1697,6 +1726,7 @@ namespace WELTEZA
 
                                         aux2DPoint = new Rectangle(x + rectangle_Square_Canvas.Left, y + rectangle_Square_Canvas.Top, iwaux1, ihaux1);
                                         e.Graphics.DrawImage(imgScaled, aux2DPoint, 0, 0, iwaux1, ihaux1, GraphicsUnit.Pixel, attributes);
+                                        imgScaled.Dispose();
                                         attributes.Dispose();
 
                                         if (breallyselected == true)
@@ -1855,7 +1885,7 @@ namespace WELTEZA
                                             }
                                             else
                                             {
-                                                while (sizef.Height < ihaux1)
+                                                while (sizef.Height < ihaux1 && sizef.Height > 0)
                                                 {
                                                     fontsize++;
 
@@ -1885,7 +1915,7 @@ namespace WELTEZA
                                                 bForcedtextBoxSpacialSizeHeight_TextChanged = true;
                                                 textBoxSpacialSizeHeight.Text = iaux.ToString();
                                             }
-                                            else
+                                            else if (sizef.Height > 0)
                                             {
                                                 float faux1 = fxs_spacial.m_H;
                                                 float faux2 = faux1 * ratio;
@@ -2496,6 +2526,7 @@ namespace WELTEZA
                                     sizeaux = new Size(iwaux1, ihaux1);
 
                                     imgScaled = resizeImage((Bitmap)image, sizeaux);
+                                    image.Dispose();
                                     ptaux = new PointF(x, y);
 
                                     // transparency through tinting
@@ -2516,6 +2547,7 @@ namespace WELTEZA
 
                                         aux2DPoint = new Rectangle(x + rectangle_Square_Canvas_Export.Left, y + rectangle_Square_Canvas_Export.Top, iwaux1, ihaux1);
                                         graphicsaux.DrawImage(imgScaled, aux2DPoint, 0, 0, iwaux1, ihaux1, GraphicsUnit.Pixel, attributes);
+                                        imgScaled.Dispose();
                                         attributes.Dispose();
                                         graphicsaux.ResetTransform();
                                     }
@@ -2640,7 +2672,7 @@ namespace WELTEZA
                                         }
                                         else
                                         {
-                                            while (sizef.Height < ihaux1)
+                                            while (sizef.Height < ihaux1 && sizef.Height > 0)
                                             {
                                                 fontsize++;
 
@@ -2651,6 +2683,10 @@ namespace WELTEZA
                                         }
                                     }
 
+                                    // Shrinking that reaches size 0 leaves no font to draw with, so, as for
+                                    // the selected layer, nothing is written back and no text is drawn.
+                                    if (fontsize == 0) break;
+
                                     // now we adjust slider for Width or Height, whichever has changed
                                     if (sizef.Width > sizef.Height)
                                     {
@@ -2660,13 +2696,16 @@ namespace WELTEZA
 
                                         int iaux = (int)faux2;
 
-                                        bForcedTrackbarSpacialSizeHeight = true;
-                                        trackBarSpacialSizeHeight.Value = iaux;
+                                        if (iind == i_gv_selected_row)
+                                        {
+                                            bForcedTrackbarSpacialSizeHeight = true;
+                                            trackBarSpacialSizeHeight.Value = iaux;
 
-                                        bForcedtextBoxSpacialSizeHeight_TextChanged = true;
-                                        textBoxSpacialSizeHeight.Text = iaux.ToString();
+                                            bForcedtextBoxSpacialSizeHeight_TextChanged = true;
+                                            textBoxSpacialSizeHeight.Text = iaux.ToString();
+                                        }
                                     }
-                                    else
+                                    else if (sizef.Height > 0)
                                     {
                                         float faux1 = fxs_spacial.m_H;
                                         float faux2 = faux1 * ratio;
@@ -2674,11 +2713,14 @@ namespace WELTEZA
 
                                         int iaux = (int)faux2;
 
-                                        bForcedTrackbarSpacialSizeWidth = true;
-                                        trackBarSpacialSizeWidth.Value = iaux;
+                                        if (iind == i_gv_selected_row)
+                                        {
+                                            bForcedTrackbarSpacialSizeWidth = true;
+                                            trackBarSpacialSizeWidth.Value = iaux;
 
-                                        bForcedtextBoxSpacialSizeWidth_TextChanged = true;
-                                        textBoxSpacialSizeWidth.Text = iaux.ToString();
+                                            bForcedtextBoxSpacialSizeWidth_TextChanged = true;
+                                            textBoxSpacialSizeWidth.Text = iaux.ToString();
+                                        }
                                     }
 
                                     #endregion SCALE_TO_FIT_BOUNDING_RECTANGLE
@@ -3072,9 +3114,12 @@ namespace WELTEZA
 
                     DialogResult dr = saveFileDialog1.ShowDialog();
 
+                    graphicsaux.Dispose();
+
                     // If the dialog is cancelled, nothing is written and Explorer is not opened.
                     if (dr != DialogResult.OK)
                     {
+                        bitmapaux.Dispose();
                         return;
                     }
 
@@ -3085,6 +3130,9 @@ namespace WELTEZA
                     // export canvas.
                     var bitmaptosave = bitmap.Clone(rectangle_Canvas_Export, bitmap.PixelFormat); // we use the smaller canvas for ffmpeg speed
                     bitmaptosave.Save(ssaving, System.Drawing.Imaging.ImageFormat.Png);
+                    bitmaptosave.Dispose();
+                    bitmap.Dispose();
+                    bitmapaux.Dispose();
 
                     // Explorer is opened on the folder that holds the saved PNG.
                     Process process = new Process();

@@ -141,8 +141,10 @@ namespace WELTEZA
                     }
                     else{
                         dr[cname] = (System.Drawing.Bitmap)WELTEZA.Properties.Resources.keyframeoff;
+                        bmp.Dispose();
                     }
                 }
+                gg.Dispose();
             }
             oDataTable.Rows.Add(dr);
             for (int i = 0; i < List_FXS_Nodes.Count(); i++)
@@ -690,6 +692,8 @@ namespace WELTEZA
                 frm.iw = WELTEZA.Properties.Settings.Default.iwCustomCanvasSize;
                 frm.ih = WELTEZA.Properties.Settings.Default.ihCustomCanvasSize;
                 frm.ShowDialog();
+                // bok, iw and ih stay readable after the window is released.
+                frm.Dispose();
                 // Cancelling the dialog returns before any setting changes and skips the redraw.
                 if (!frm.bok)
                     return;

@@ -23,6 +23,14 @@ namespace WELTEZA.Tests
             ed.Call("pictureBox1_" + handler, ed.Form, new MouseEventArgs(MouseButtons.Left, 1, (int)x, (int)y, 0));
         }
 
+        static void Paint(Editor ed)
+        {
+            PictureBox box = ed.Get<PictureBox>("pictureBox1");
+            using (Bitmap bmp = new Bitmap(box.Width, box.Height))
+            using (Graphics g = Graphics.FromImage(bmp))
+                ed.Call("pictureBox1_Paint", box, new PaintEventArgs(g, new Rectangle(0, 0, box.Width, box.Height)));
+        }
+
         static string TakePicture(Editor ed)
         {
             string png = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
@@ -92,6 +100,43 @@ namespace WELTEZA.Tests
                 Mouse(ed, "MouseUp", b.Left + b.Width / 2 + 36, b.Top + b.Height / 2);
                 Assert.Equal(10, p.m_Rotation_Angle_In_Radians);
                 Assert.Equal("10", ed.Get<TextBox>("textBoxSpacialRotationAngle").Text);
+            }
+        }
+
+        [Fact]
+        public void TextIsFittedToItsBoxWithoutTouchingTheOtherLayers()
+        {
+            using (Editor ed = new Editor())
+            {
+                ed.Click("btnAddText_Click");
+                ed.Click("btnAddRectangle_Click");
+                FXSNode text = ed.Nodes.ElementAt(1);
+                EFFECTPARAMPOSITION rect = ed.Nodes.ElementAt(0).List_Spacial.First.Value, box = text.List_Spacial.First.Value;
+                ed.Type("textBoxSpacialSizeHeight", "30");
+                Assert.Equal(30, rect.m_H);
+                box.m_W = 80;
+
+                // the size sliders keep showing the selected rectangle
+                Paint(ed);
+                Assert.Equal(30, ed.Get<TrackBar>("trackBarSpacialSizeHeight").Value);
+                Assert.Equal("30", ed.Get<TextBox>("textBoxSpacialSizeHeight").Text);
+
+                // a box too small for any font size draws no text
+                box.m_W = 0;
+                Paint(ed);
+
+                // empty text keeps its box when painted, hovered and clicked
+                box.m_W = 40;
+                box.m_H = 20;
+                ed.Call("gvLeft_CellMouseClick", ed.Form, new DataGridViewCellMouseEventArgs(0, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                ed.Type("textBoxTextText", "");
+                Assert.Equal("", text.List_Text.First.Value.sText);
+                RectangleF b = Box(ed, box);
+                Paint(ed);
+                Mouse(ed, "MouseMove", b.Left + 1, b.Top + 1);
+                Mouse(ed, "MouseDown", b.Left + 1, b.Top + 1);
+                Mouse(ed, "MouseUp", b.Left + 1, b.Top + 1);
+                Assert.Equal(new SizeF(40, 20), new SizeF(box.m_W, box.m_H));
             }
         }
 

@@ -69,6 +69,12 @@ namespace WELTEZA.Tests
                 FXSNode ellipse = ed.Nodes.ElementAt(0), text = ed.Nodes.ElementAt(1), image = ed.Nodes.ElementAt(2);
                 DataGridView gvLeft = ed.Get<DataGridView>("gvLeft");
 
+                // bringing the bottom layer to the front keeps the others in order; restoring undoes it
+                ed.Call("Bring_FXS_to_Front_While_Selected", image, 2);
+                Assert.Equal(new[] { image, ellipse, text }, ed.Nodes);
+                ed.Call("Restore_FXS_List_After_Selection_Ended");
+                Assert.Equal(new[] { ellipse, text, image }, ed.Nodes);
+
                 // select: the kind's tab opens
                 ClickLeft(ed, 0, 1);
                 Assert.Equal(2, ed.Get<TabControl>("tabControlFXSControls").SelectedIndex);
@@ -161,6 +167,14 @@ namespace WELTEZA.Tests
                 ed.Click("btnSpacialRotationMinus90_Click");
                 ed.Click("btnSpacialRotationSetToZero_Click");
                 Assert.Equal(0, spacial.m_Rotation_Angle_In_Radians);
+                // a third quarter turn goes past 180 and is taken the other way round
+                for (int turn = 0; turn < 3; turn++)
+                    ed.Click("btnSpacialRotationPlus90_Click");
+                Assert.Equal(-90, spacial.m_Rotation_Angle_In_Radians);
+                Assert.Equal(-90, ed.Get<TrackBar>("trackBarSpacialRotationAngle").Value);
+                ed.Click("btnSpacialRotationMinus90_Click");
+                ed.Click("btnSpacialRotationMinus90_Click");
+                Assert.Equal(90, spacial.m_Rotation_Angle_In_Radians);
                 ed.Click("btnSpacialAlignmentHorizontalLeft_Click");
                 Assert.Equal(0, spacial.m_X);
                 ed.Click("btnSpacialAlignmentVerticalBottom_Click");
@@ -168,6 +182,10 @@ namespace WELTEZA.Tests
 
                 ed.Get<TextBox>("textBoxTransparencyValue").Text = "60";
                 Assert.Equal(60, rect.List_Transparency.First.Value.m_transparency);
+                // a doubled sign is not a number: refused as "abc" is
+                ed.Get<TextBox>("textBoxTransparencyValue").Text = "--5";
+                Assert.Equal(60, rect.List_Transparency.First.Value.m_transparency);
+                Assert.Equal(0, ed.Get<TrackBar>("trackBarTransparencyValue").Value);
 
                 ed.Get<TrackBar>("trackBarRectangleBorderWidth").Value = 5;
                 Assert.Equal(5, rect.List_Rectangle.First.Value.m_iBorderSize);
@@ -230,6 +248,11 @@ namespace WELTEZA.Tests
                     ed.Click(buttons[vertex] + "_Click");
                     Assert.Equal(vertex, triangle.List_Triangles.First.Value.m_index_of_vertex_position);
                 }
+
+                // the timeline's ruler row selects no layer, so the vertex buttons can no longer be pressed
+                ed.SelectFrame(0, -1);
+                Assert.Equal(-1, ed.Get<int>("i_gv_selected_row"));
+                Assert.All(Enumerable.Range(1, 7), i => Assert.False(ed.Get<TabControl>("tabControlFXSControls").TabPages[i].Enabled));
             }
         }
     }

@@ -95,6 +95,9 @@ namespace WELTEZA.Tests
             string gif = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".gif");
             using (Editor ed = WithMovingLayers())
             {
+                // a text box too small for any font size is left out of the frames
+                ed.Click("btnAddText_Click");
+                ed.Nodes.First.Value.List_Spacial.First.Value.m_W = 0;
                 Modal.Answer(f => Modal.Press(f, "OK"));
                 ed.Click("btnExport_Click");
                 Assert.True(ed.Get<Panel>("panelExportProgress").Visible);
@@ -134,8 +137,8 @@ namespace WELTEZA.Tests
             string info = Run("webpinfo", "\"" + webp + "\"");
             Assert.Contains("Canvas size 640 x 480", info);
             Assert.Contains("Loop count      : 3", info);
-            // frames 1 to 9 at 1000 / iFPS ms each (img2webp merges equal frames)
-            Assert.Equal(9 * 250, info.Split('\n').Where(l => l.Trim().StartsWith("Duration:")).Sum(l => int.Parse(l.Split(':')[1])));
+            // frames 0 to 9 at 1000 / iFPS ms each (img2webp merges equal frames)
+            Assert.Equal(10 * 250, info.Split('\n').Where(l => l.Trim().StartsWith("Duration:")).Sum(l => int.Parse(l.Split(':')[1])));
         }
 
         [Fact]
@@ -167,6 +170,9 @@ namespace WELTEZA.Tests
                 Assert.Equal(7L, ed.Call("GetConversionStatusCurrentTime", log));
                 File.WriteAllText(log, "Input #0\n");
                 Assert.Equal(-1L, ed.Call("GetConversionStatusCurrentTime", log));
+                // a last line that ffmpeg is still writing leaves the time read before it
+                File.WriteAllText(log, "frame=   10 fps=0.0 q=-0.0 size=0kB time=00:00:02.50 bitrate=N/A\rframe=   20 fps=0.0 q=-0.0 size=0kB time=00:0");
+                Assert.Equal(2L, ed.Call("GetConversionStatusCurrentTime", log));
             }
         }
     }
