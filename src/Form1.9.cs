@@ -219,6 +219,10 @@ namespace WELTEZA
                                         Color colorFace = Color.FromArgb(ialpha, ir, ig, ib);
 
                                         string sdrawtext = fxs_text.sText;
+
+                                        // As in the selected-item pass, empty text is skipped, since measuring
+                                        // an empty string gives a zero height and the fitting would never end.
+                                        if (sdrawtext.Length == 0) break;
                                         
                                         Brush B_face = new SolidBrush(colorFace);
 
@@ -309,7 +313,7 @@ namespace WELTEZA
                                             }
                                             else
                                             {
-                                                while (sizef.Height < ihaux1 && sizef.Height > 0)
+                                                while (sizef.Height < ihaux1)
                                                 {
                                                     fontsize++;
 
@@ -349,7 +353,7 @@ namespace WELTEZA
                                                 textBoxSpacialSizeHeight.Text = iaux.ToString();
                                             }
                                         }
-                                        else if (sizef.Height > 0)
+                                        else
                                         {
                                             float faux1 = fxs_spacial.m_H;
                                             float faux2 = faux1 * ratio;
@@ -1017,6 +1021,10 @@ namespace WELTEZA
 
                                     string sdrawtext = fxs_text.sText;
 
+                                    // As in the selected-item pass, empty text is skipped, since measuring
+                                    // an empty string gives a zero height and the fitting would never end.
+                                    if (sdrawtext.Length == 0) break;
+
                                     Brush B_face = new SolidBrush(colorFace);
 
                                     FontStyle font_style = FontStyle.Regular;
@@ -1095,7 +1103,7 @@ namespace WELTEZA
                                         }
                                         else
                                         {
-                                            while (sizef.Height < ihaux1 && sizef.Height > 0)
+                                            while (sizef.Height < ihaux1)
                                             {
                                                 fontsize++;
 
@@ -1127,7 +1135,7 @@ namespace WELTEZA
                                             textBoxSpacialSizeHeight.Text = iaux.ToString();
                                         }
                                     }
-                                    else if (sizef.Height > 0)
+                                    else
                                     {
                                         float faux1 = fxs_spacial.m_H;
                                         float faux2 = faux1 * ratio;
@@ -1885,7 +1893,7 @@ namespace WELTEZA
                                             }
                                             else
                                             {
-                                                while (sizef.Height < ihaux1 && sizef.Height > 0)
+                                                while (sizef.Height < ihaux1)
                                                 {
                                                     fontsize++;
 
@@ -1915,7 +1923,7 @@ namespace WELTEZA
                                                 bForcedtextBoxSpacialSizeHeight_TextChanged = true;
                                                 textBoxSpacialSizeHeight.Text = iaux.ToString();
                                             }
-                                            else if (sizef.Height > 0)
+                                            else
                                             {
                                                 float faux1 = fxs_spacial.m_H;
                                                 float faux2 = faux1 * ratio;
@@ -2594,6 +2602,10 @@ namespace WELTEZA
 
                                     string sdrawtext = fxs_text.sText;
 
+                                    // As in the selected-item pass, empty text is skipped, since measuring
+                                    // an empty string gives a zero height and the fitting would never end.
+                                    if (sdrawtext.Length == 0) break;
+
                                     Brush B_face = new SolidBrush(colorFace);
 
                                     FontStyle font_style = FontStyle.Regular;
@@ -2672,7 +2684,7 @@ namespace WELTEZA
                                         }
                                         else
                                         {
-                                            while (sizef.Height < ihaux1 && sizef.Height > 0)
+                                            while (sizef.Height < ihaux1)
                                             {
                                                 fontsize++;
 
@@ -2705,7 +2717,7 @@ namespace WELTEZA
                                             textBoxSpacialSizeHeight.Text = iaux.ToString();
                                         }
                                     }
-                                    else if (sizef.Height > 0)
+                                    else
                                     {
                                         float faux1 = fxs_spacial.m_H;
                                         float faux2 = faux1 * ratio;
