@@ -31,11 +31,6 @@ namespace WELTEZA.Tests
                 ed.Call("pictureBox1_Paint", box, new PaintEventArgs(g, new Rectangle(0, 0, box.Width, box.Height)));
         }
 
-        static void SelectLayer(Editor ed, int row)
-        {
-            ed.Call("gvLeft_CellMouseClick", ed.Form, new DataGridViewCellMouseEventArgs(0, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-        }
-
         static string TakePicture(Editor ed)
         {
             string png = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
@@ -131,16 +126,16 @@ namespace WELTEZA.Tests
                 Paint(ed);
 
                 // empty text keeps its box when hovered, clicked and painted below the selected layer
-                box.m_W = 40;
-                box.m_H = 20;
-                SelectLayer(ed, 1);
+                ed.ClickLayer(0, 1);
                 ed.Type("textBoxTextText", "");
                 Assert.Equal("", text.List_Text.First.Value.sText);
+                box.m_W = 40;
+                box.m_H = 20;
                 RectangleF b = Box(ed, box);
                 Mouse(ed, "MouseMove", b.Left + 1, b.Top + 1);
                 Mouse(ed, "MouseDown", b.Left + 1, b.Top + 1);
                 Mouse(ed, "MouseUp", b.Left + 1, b.Top + 1);
-                SelectLayer(ed, 0);
+                ed.ClickLayer(0, 0);
                 Paint(ed);
                 Assert.Equal(new SizeF(40, 20), new SizeF(box.m_W, box.m_H));
             }

@@ -98,9 +98,18 @@ namespace WELTEZA.Tests
             box.Text = value;
         }
 
-        static DataGridViewCellMouseEventArgs Cell(int column, int row, MouseButtons button)
+        public static DataGridViewCellMouseEventArgs Cell(int column, int row, MouseButtons button)
         {
             return new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(button, 1, 0, 0, 0));
+        }
+
+        /// <summary>
+        /// Clicks a cell of the layer list gvLeft through its click handler.
+        /// </summary>
+        public void ClickLayer(int column, int row)
+        {
+            Call("gvLeft_CellMouseClick", Form, Cell(column, row, MouseButtons.Left));
+            Pump();
         }
 
         /// <summary>

@@ -11,17 +11,6 @@ namespace WELTEZA.Tests
 {
     public class LayerTests
     {
-        static DataGridViewCellMouseEventArgs Cell(int column, int row)
-        {
-            return new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-        }
-
-        static void ClickLeft(Editor ed, int column, int row)
-        {
-            ed.Call("gvLeft_CellMouseClick", ed.Form, Cell(column, row));
-            Editor.Pump();
-        }
-
         // Clicks a cell through the grid's own mouse path, which reads the cell again after the handler.
         static void ClickGrid(DataGridView grid, int column, int row)
         {
@@ -76,7 +65,7 @@ namespace WELTEZA.Tests
                 Assert.Equal(new[] { ellipse, text, image }, ed.Nodes);
 
                 // select: the kind's tab opens
-                ClickLeft(ed, 0, 1);
+                ed.ClickLayer(0, 1);
                 Assert.Equal(2, ed.Get<TabControl>("tabControlFXSControls").SelectedIndex);
                 Assert.Equal(1, ed.Get<int>("i_gv_selected_row"));
 
@@ -88,10 +77,10 @@ namespace WELTEZA.Tests
                 Assert.Equal("Title", text.sName);
 
                 // hide, show
-                ClickLeft(ed, 2, 1);
+                ed.ClickLayer(2, 1);
                 Assert.False(text.bVisible);
                 Assert.Same(Properties.Resources.eye24transparent.GetType(), gvLeft.Rows[1].Cells[2].Value.GetType());
-                ClickLeft(ed, 2, 1);
+                ed.ClickLayer(2, 1);
                 Assert.True(text.bVisible);
 
                 // hide all, show all
@@ -101,14 +90,14 @@ namespace WELTEZA.Tests
                 Assert.All(ed.Nodes, n => Assert.True(n.bVisible));
 
                 // up, down
-                ClickLeft(ed, 4, 1);
+                ed.ClickLayer(4, 1);
                 Assert.Equal(new[] { text, ellipse, image }, ed.Nodes);
-                ClickLeft(ed, 5, 0);
+                ed.ClickLayer(5, 0);
                 Assert.Equal(new[] { ellipse, text, image }, ed.Nodes);
                 Assert.Equal(ed.Nodes.Select(n => n.sName), gvLeft.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
 
                 // delete
-                ClickLeft(ed, 3, 1);
+                ed.ClickLayer(3, 1);
                 Assert.Equal(new[] { ellipse, image }, ed.Nodes);
                 Assert.Equal(2, gvLeft.Rows.Count);
             }
@@ -122,9 +111,9 @@ namespace WELTEZA.Tests
                 ed.Click("btnAddImage_Click");
                 ed.Click("btnAddText_Click");
                 FXSNode text = ed.Nodes.First.Value, image = ed.Nodes.Last.Value;
-                ClickLeft(ed, 4, 0);
+                ed.ClickLayer(4, 0);
                 Assert.Equal(new[] { text, image }, ed.Nodes);
-                ClickLeft(ed, 5, 1);
+                ed.ClickLayer(5, 1);
                 Assert.Equal(new[] { text, image }, ed.Nodes);
 
                 DataGridView gvLeft = ed.Get<DataGridView>("gvLeft");
@@ -240,7 +229,7 @@ namespace WELTEZA.Tests
                 ed.Click("btnTextAlignmentLeft_Click");
                 Assert.Equal((int)e_TextAlignment.left, text.List_Text.First.Value.m_alignment);
 
-                ClickLeft(ed, 0, 1);
+                ed.ClickLayer(0, 1);
                 FXSNode triangle = ed.Nodes.Last.Value;
                 string[] buttons = { "button7", "button6", "button5", "button10", "button8", "button4", "button3", "button2" };
                 for (int vertex = 7; vertex >= 0; vertex--)

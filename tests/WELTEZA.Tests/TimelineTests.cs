@@ -7,11 +7,6 @@ namespace WELTEZA.Tests
 {
     public class TimelineTests
     {
-        static DataGridViewCellMouseEventArgs Cell(int column, int row, MouseButtons button)
-        {
-            return new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(button, 1, 0, 0, 0));
-        }
-
         static EFFECTPARAMPOSITION At(Editor ed, FXSNode node, int frame)
         {
             return (EFFECTPARAMPOSITION)ed.Call("Return_FXS_Spacial_By_Frame", node, frame);
@@ -91,15 +86,15 @@ namespace WELTEZA.Tests
                 ed.InsertOrRemove(10);
                 ed.InsertOrRemove(20);
 
-                ed.Call("gvRight_CellMouseDown", ed.Form, Cell(10, 1, MouseButtons.Left));
+                ed.Call("gvRight_CellMouseDown", ed.Form, Editor.Cell(10, 1, MouseButtons.Left));
                 ed.Call("gvRight_CellMouseEnter", ed.Form, new DataGridViewCellEventArgs(14, 1));
-                ed.Call("gvRight_CellMouseUp", ed.Form, Cell(14, 1, MouseButtons.Left));
+                ed.Call("gvRight_CellMouseUp", ed.Form, Editor.Cell(14, 1, MouseButtons.Left));
                 Assert.Equal(new[] { 0, 14, 20 }, tri.List_Key_Frame_Positions.OrderBy(p => p));
 
-                ed.Call("gvRight_CellMouseDown", ed.Form, Cell(14, 1, MouseButtons.Left));
+                ed.Call("gvRight_CellMouseDown", ed.Form, Editor.Cell(14, 1, MouseButtons.Left));
                 ed.Call("gvRight_CellMouseEnter", ed.Form, new DataGridViewCellEventArgs(25, 1));
                 ed.Call("gvRight_CellMouseEnter", ed.Form, new DataGridViewCellEventArgs(30, 1));
-                ed.Call("gvRight_CellMouseUp", ed.Form, Cell(30, 1, MouseButtons.Left));
+                ed.Call("gvRight_CellMouseUp", ed.Form, Editor.Cell(30, 1, MouseButtons.Left));
                 Assert.Equal(new[] { 0, 19, 20 }, tri.List_Key_Frame_Positions.OrderBy(p => p));
             }
         }
