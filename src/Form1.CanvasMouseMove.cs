@@ -1,6 +1,5 @@
 using System.Linq;
 using Microsoft.Win32;
-using WELTEZA.Forms;
 using System.Windows.Forms;
 using System.Drawing;
 #pragma warning disable CS0219

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Linq;
 using System.Timers;
-using static WELTEZA.Util;
 using System.Runtime.Remoting.Messaging;
 using System.Drawing.Text;
 using System.Resources;

@@ -84,13 +84,4 @@ namespace WELTEZA
         public const int EXPORTINGGIF = 0;
         public const int EXPORTINGWEBP = 1;
     }
-    static class Util
-    {
-    }
-}
-namespace WELTEZA.Forms
-{
-}
-namespace imageview
-{
 }
