@@ -114,7 +114,7 @@ namespace WELTEZA
                         {
                             // The centre is tested before the corners, so it wins wherever the two
                             // overlap, as they can on a small box.
-                            itypeofFXSmousemanipulation = 5; //manipulate center
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_ROTATE; //manipulate center
                             goto RegisterInitialPoints;
                         }
 
@@ -126,7 +126,7 @@ namespace WELTEZA
                             e.Location.Y >= rectFXS.Top &&
                             e.Location.Y <= rectFXS.Top + ibordersizeforFXSmanipulation)
                         {
-                            itypeofFXSmousemanipulation = 1;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_TOP;
                             Console.WriteLine("2\n");
                             goto RegisterInitialPoints;
                         }
@@ -139,7 +139,7 @@ namespace WELTEZA
                             e.Location.Y >= rectFXS.Top &&
                             e.Location.Y <= rectFXS.Top + ibordersizeforFXSmanipulation)
                         {
-                            itypeofFXSmousemanipulation = 2;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_TOP;
                             goto RegisterInitialPoints;
                         }
 
@@ -151,7 +151,7 @@ namespace WELTEZA
                             &&
                             e.Location.Y <= rectFXS.Top + rectFXS.Height)
                         {
-                            itypeofFXSmousemanipulation = 3;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_BOTTOM;
                             goto RegisterInitialPoints;
                         }
 
@@ -165,12 +165,12 @@ namespace WELTEZA
                             &&
                             e.Location.Y <= rectFXS.Top + rectFXS.Height)
                         {
-                            itypeofFXSmousemanipulation = 4;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_BOTTOM;
                             goto RegisterInitialPoints;
                         }
                         else
                         {
-                            itypeofFXSmousemanipulation = 0;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_MOVE;
                             goto RegisterInitialPoints;
                         }
 
@@ -196,7 +196,7 @@ namespace WELTEZA
                     }
                     else
                     {
-                        itypeofFXSmousemanipulation = 0;
+                        itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_MOVE;
                     }
 
 
@@ -402,7 +402,7 @@ namespace WELTEZA
                         {
                             // Centre first, then the corners in the order 1 top-left, 2 top-right,
                             // 3 bottom-left, 4 bottom-right, and 0 for the body.
-                            itypeofFXSmousemanipulation = 5; //manipulate center
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_ROTATE; //manipulate center
                             goto RegisterInitialPoints;
                         }
 
@@ -412,7 +412,7 @@ namespace WELTEZA
                             e.Location.Y >= rectFXS.Top &&
                             e.Location.Y <= rectFXS.Top + ibordersizeforFXSmanipulation)
                         {
-                            itypeofFXSmousemanipulation = 1;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_TOP;
                             goto RegisterInitialPoints;
                         }
 
@@ -423,7 +423,7 @@ namespace WELTEZA
                             e.Location.Y >= rectFXS.Top &&
                             e.Location.Y <= rectFXS.Top + ibordersizeforFXSmanipulation)
                         {
-                            itypeofFXSmousemanipulation = 2;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_TOP;
                             goto RegisterInitialPoints;
                         }
 
@@ -434,7 +434,7 @@ namespace WELTEZA
                             &&
                             e.Location.Y <= rectFXS.Top + rectFXS.Height)
                         {
-                            itypeofFXSmousemanipulation = 3;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_BOTTOM;
                             goto RegisterInitialPoints;
                         }
 
@@ -446,12 +446,12 @@ namespace WELTEZA
                             &&
                             e.Location.Y <= rectFXS.Top + rectFXS.Height)
                         {
-                            itypeofFXSmousemanipulation = 4;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_BOTTOM;
                             goto RegisterInitialPoints;
                         }
                         else
                         {
-                            itypeofFXSmousemanipulation = 0;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_MOVE;
                             goto RegisterInitialPoints;
                         }
 
@@ -473,7 +473,7 @@ namespace WELTEZA
                     }
                     else
                     {
-                        itypeofFXSmousemanipulation = 0;
+                        itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_MOVE;
                     }
 
                     // The brush is built from the text colour but nothing is drawn with it in this
@@ -544,7 +544,7 @@ namespace WELTEZA
                             e.Location.Y >= RectCentroHit.Top && e.Location.Y <= RectCentroHit.Top + RectCentroHit.Height)
                         {
                             // The centre takes priority over the corner handles.
-                            itypeofFXSmousemanipulation = 5; //manipulate center
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_ROTATE; //manipulate center
 
                             goto RegisterInitialPoints;
                         }
@@ -555,7 +555,7 @@ namespace WELTEZA
                             e.Location.Y >= rectFXS.Top &&
                             e.Location.Y <= rectFXS.Top + ibordersizeforFXSmanipulation)
                         {
-                            itypeofFXSmousemanipulation = 1;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_TOP;
 
                             goto RegisterInitialPoints;
                         }
@@ -567,7 +567,7 @@ namespace WELTEZA
                             e.Location.Y >= rectFXS.Top &&
                             e.Location.Y <= rectFXS.Top + ibordersizeforFXSmanipulation)
                         {
-                            itypeofFXSmousemanipulation = 2;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_TOP;
                             goto RegisterInitialPoints;
                         }
 
@@ -578,7 +578,7 @@ namespace WELTEZA
                             &&
                             e.Location.Y <= rectFXS.Top + rectFXS.Height)
                         {
-                            itypeofFXSmousemanipulation = 3;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_BOTTOM;
                             goto RegisterInitialPoints;
                         }
 
@@ -590,12 +590,12 @@ namespace WELTEZA
                             &&
                             e.Location.Y <= rectFXS.Top + rectFXS.Height)
                         {
-                            itypeofFXSmousemanipulation = 4;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_BOTTOM;
                             goto RegisterInitialPoints;
                         }
                         else
                         {
-                            itypeofFXSmousemanipulation = 0;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_MOVE;
                             goto RegisterInitialPoints;
                         }
                     
@@ -616,7 +616,7 @@ namespace WELTEZA
                     }
                     else
                     {
-                        itypeofFXSmousemanipulation = 0;
+                        itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_MOVE;
                     } 
 
                     break;
@@ -680,7 +680,7 @@ namespace WELTEZA
                             e.Location.Y >= RectCentroHit.Top && e.Location.Y <= RectCentroHit.Top + RectCentroHit.Height)
                         {
                             // The centre is checked before the corners.
-                            itypeofFXSmousemanipulation = 5; //manipulate center
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_ROTATE; //manipulate center
 
                             goto RegisterInitialPoints;
                         }
@@ -691,7 +691,7 @@ namespace WELTEZA
                             e.Location.Y >= rectFXS.Top &&
                             e.Location.Y <= rectFXS.Top + ibordersizeforFXSmanipulation)
                         {
-                            itypeofFXSmousemanipulation = 1;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_TOP;
 
                             goto RegisterInitialPoints;
                         }
@@ -703,7 +703,7 @@ namespace WELTEZA
                             e.Location.Y >= rectFXS.Top &&
                             e.Location.Y <= rectFXS.Top + ibordersizeforFXSmanipulation)
                         {
-                            itypeofFXSmousemanipulation = 2;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_TOP;
                             goto RegisterInitialPoints;
                         }
 
@@ -714,7 +714,7 @@ namespace WELTEZA
                             &&
                             e.Location.Y <= rectFXS.Top + rectFXS.Height)
                         {
-                            itypeofFXSmousemanipulation = 3;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_BOTTOM;
                             goto RegisterInitialPoints;
                         }
 
@@ -726,12 +726,12 @@ namespace WELTEZA
                             &&
                             e.Location.Y <= rectFXS.Top + rectFXS.Height)
                         {
-                            itypeofFXSmousemanipulation = 4;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_BOTTOM;
                             goto RegisterInitialPoints;
                         }
                         else
                         {
-                            itypeofFXSmousemanipulation = 0;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_MOVE;
                             goto RegisterInitialPoints;
                         }
 
@@ -750,7 +750,7 @@ namespace WELTEZA
                     }
                     else
                     {
-                        itypeofFXSmousemanipulation = 0;
+                        itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_MOVE;
                     } 
 
                     break;
@@ -813,7 +813,7 @@ namespace WELTEZA
                             e.Location.Y >= RectCentroHit.Top && e.Location.Y <= RectCentroHit.Top + RectCentroHit.Height)
                         {
                             // The centre wins over the corners.
-                            itypeofFXSmousemanipulation = 5; //manipulate center
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_ROTATE; //manipulate center
                             goto RegisterInitialPoints;
                         }
 
@@ -823,7 +823,7 @@ namespace WELTEZA
                             e.Location.Y >= rectFXS.Top &&
                             e.Location.Y <= rectFXS.Top + ibordersizeforFXSmanipulation)
                         {
-                            itypeofFXSmousemanipulation = 1;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_TOP;
                             goto RegisterInitialPoints;
                         }
 
@@ -834,7 +834,7 @@ namespace WELTEZA
                             e.Location.Y >= rectFXS.Top &&
                             e.Location.Y <= rectFXS.Top + ibordersizeforFXSmanipulation)
                         {
-                            itypeofFXSmousemanipulation = 2;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_TOP;
                             goto RegisterInitialPoints;
                         }
 
@@ -845,7 +845,7 @@ namespace WELTEZA
                             &&
                             e.Location.Y <= rectFXS.Top + rectFXS.Height)
                         {
-                            itypeofFXSmousemanipulation = 3;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_BOTTOM;
                             goto RegisterInitialPoints;
                         }
 
@@ -857,12 +857,12 @@ namespace WELTEZA
                             &&
                             e.Location.Y <= rectFXS.Top + rectFXS.Height)
                         {
-                            itypeofFXSmousemanipulation = 4;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_BOTTOM;
                             goto RegisterInitialPoints;
                         }
                         else
                         {
-                            itypeofFXSmousemanipulation = 0;
+                            itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_MOVE;
                             goto RegisterInitialPoints;
                         }
 
@@ -880,7 +880,7 @@ namespace WELTEZA
                     }
                     else
                     {
-                        itypeofFXSmousemanipulation = 0;
+                        itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_MOVE;
                     } 
 
                     break;

@@ -35,7 +35,7 @@ namespace WELTEZA
                 // MOVING FXS
                 switch (itypeofFXSmousemanipulation)
                 {
-                    case Eno_fxsmousemanipulation.enoMovimentoTrans:
+                    case FXSMOUSEMANIPULATION.MANIPULATION_MOVE:
                         switch (m_fxs.m_type)
                         {
                             case (int)EFFECTTYPES.EFFECT_IMAGE:
@@ -174,7 +174,7 @@ namespace WELTEZA
                         }
                         break;
 
-                    case Eno_fxsmousemanipulation.enoSIZEOestelesteTrans:
+                    case FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_TOP:
                         switch (m_fxs.m_type)
                         {
                             case (int)EFFECTTYPES.EFFECT_IMAGE:
@@ -407,7 +407,7 @@ namespace WELTEZA
                         }
                         break;
 
-                    case Eno_fxsmousemanipulation.enoSIZEVstesteTrans:
+                    case FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_TOP:
                         switch (m_fxs.m_type)
                         {
                             case (int)EFFECTTYPES.EFFECT_IMAGE:
@@ -593,7 +593,7 @@ namespace WELTEZA
                         }
                         break;
 
-                    case Eno_fxsmousemanipulation.enoSIZENORTESUL:
+                    case FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_BOTTOM:
                         switch (m_fxs.m_type)
                         {
                             case (int)EFFECTTYPES.EFFECT_IMAGE:
@@ -775,7 +775,7 @@ namespace WELTEZA
                         }
                         break;
 
-                    case Eno_fxsmousemanipulation.enoSIZENORDESTESUL:
+                    case FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_BOTTOM:
                         switch (m_fxs.m_type)
                         {
                             case (int)EFFECTTYPES.EFFECT_IMAGE:
@@ -956,7 +956,7 @@ namespace WELTEZA
                         }
                         break;
                         
-                    case Eno_fxsmousemanipulation.enoROTACAOTrans:
+                    case FXSMOUSEMANIPULATION.MANIPULATION_ROTATE:
                         switch (m_fxs.m_type)
                         {
                             case (int)EFFECTTYPES.EFFECT_IMAGE:

@@ -70,14 +70,14 @@ namespace WELTEZA
     /// What a drag on the canvas does: 0 moves, 1 to 4 size from the top-left, top-right,
     /// bottom-left and bottom-right handles, 5 rotates.
     /// </summary>
-    public static class Eno_fxsmousemanipulation
+    public static class FXSMOUSEMANIPULATION
     {
-        public const int enoMovimentoTrans = 0;
-        public const int enoSIZEOestelesteTrans = 1;
-        public const int enoSIZEVstesteTrans = 2;
-        public const int enoSIZENORTESUL = 3;
-        public const int enoSIZENORDESTESUL = 4;
-        public const int enoROTACAOTrans = 5;
+        public const int MANIPULATION_MOVE = 0;
+        public const int MANIPULATION_SIZE_LEFT_TOP = 1;
+        public const int MANIPULATION_SIZE_RIGHT_TOP = 2;
+        public const int MANIPULATION_SIZE_LEFT_BOTTOM = 3;
+        public const int MANIPULATION_SIZE_RIGHT_BOTTOM = 4;
+        public const int MANIPULATION_ROTATE = 5;
     }
     public static class EXPORT_TYPES
     {
