@@ -31,7 +31,7 @@ namespace WELTEZA
 
             switch (FXS_node.m_type)
             {
-                case (int)EFFECTTYPES.EFFECT_IMAGE:
+                case EFFECTTYPES.EFFECT_IMAGE:
 
 
 
@@ -203,7 +203,7 @@ namespace WELTEZA
 
                     break;
 
-                case (int)EFFECTTYPES.EFFECT_TEXT:
+                case EFFECTTYPES.EFFECT_TEXT:
 
                  
                     // A text layer with no text element for this frame skips both the fitting step
@@ -483,7 +483,7 @@ namespace WELTEZA
 
                     break;
 
-                case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                case EFFECTTYPES.EFFECT_RECTANGLE:
 
 
                     // A rectangle layer with no element for this frame is skipped.
@@ -621,7 +621,7 @@ namespace WELTEZA
 
                     break;
 
-                case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                case EFFECTTYPES.EFFECT_ELLIPSE:
 
 
                     // An ellipse is hit-tested against its bounding box, so clicks in the box
@@ -755,7 +755,7 @@ namespace WELTEZA
 
                     break;
 
-                case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                case EFFECTTYPES.EFFECT_TRIANGLE:
 
                     // A triangle is also tested against its bounding box rather than its outline.
                     EFFECTTYPETRIANGLE elem_triangle = Return_FXS_Triangle_By_Frame(FXS_node, i_frame_to_draw);

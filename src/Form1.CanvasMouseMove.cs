@@ -38,7 +38,7 @@ namespace WELTEZA
                     case FXSMOUSEMANIPULATION.MANIPULATION_MOVE:
                         switch (m_fxs.m_type)
                         {
-                            case (int)EFFECTTYPES.EFFECT_IMAGE:
+                            case EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 // With no position at this frame, the inner break leaves the layer
                                 // untouched. The timer at the end of the mouse-down branch is
@@ -78,7 +78,7 @@ namespace WELTEZA
                                 eFxSC_Image.m_Y = f_y;
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TEXT:
+                            case EFFECTTYPES.EFFECT_TEXT:
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Text == null) { break; }
 
@@ -103,7 +103,7 @@ namespace WELTEZA
                                 eFxSC_Text.m_Y = f_y;
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                            case EFFECTTYPES.EFFECT_RECTANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Rectangle == null) { break; }
 
@@ -126,7 +126,7 @@ namespace WELTEZA
                                 eFxSC_Rectangle.m_Y = f_y;
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                            case EFFECTTYPES.EFFECT_ELLIPSE:
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Ellipse == null) { break; }
 
@@ -149,7 +149,7 @@ namespace WELTEZA
                                 eFxSC_Ellipse.m_Y = f_y;
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                            case EFFECTTYPES.EFFECT_TRIANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Triangle == null) { break; }
 
@@ -177,7 +177,7 @@ namespace WELTEZA
                     case FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_TOP:
                         switch (m_fxs.m_type)
                         {
-                            case (int)EFFECTTYPES.EFFECT_IMAGE:
+                            case EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Image == null) { break; }
 
@@ -233,7 +233,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TEXT:
+                            case EFFECTTYPES.EFFECT_TEXT:
                                 // The Text case resizes exactly as the Image case above: a right
                                 // drag shrinks the width and a down drag shrinks the height.
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
@@ -275,7 +275,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                            case EFFECTTYPES.EFFECT_RECTANGLE:
                                 // The Rectangle case follows the same rules as the Image case in
                                 // this mode.
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
@@ -318,7 +318,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                            case EFFECTTYPES.EFFECT_ELLIPSE:
                                 // The Ellipse case follows the same rules as the Image case in
                                 // this mode.
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
@@ -362,7 +362,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                            case EFFECTTYPES.EFFECT_TRIANGLE:
                                 // The Triangle case follows the same rules as the Image case in
                                 // this mode.
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
@@ -410,7 +410,7 @@ namespace WELTEZA
                     case FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_TOP:
                         switch (m_fxs.m_type)
                         {
-                            case (int)EFFECTTYPES.EFFECT_IMAGE:
+                            case EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Image == null) { break; }
 
@@ -447,7 +447,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TEXT:
+                            case EFFECTTYPES.EFFECT_TEXT:
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Text == null) { break; }
 
@@ -483,7 +483,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                            case EFFECTTYPES.EFFECT_RECTANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Rectangle == null) { break; }
 
@@ -520,7 +520,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                            case EFFECTTYPES.EFFECT_ELLIPSE:
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Ellipse == null) { break; }
 
@@ -557,7 +557,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                            case EFFECTTYPES.EFFECT_TRIANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Triangle == null) { break; }
 
@@ -596,7 +596,7 @@ namespace WELTEZA
                     case FXSMOUSEMANIPULATION.MANIPULATION_SIZE_LEFT_BOTTOM:
                         switch (m_fxs.m_type)
                         {
-                            case (int)EFFECTTYPES.EFFECT_IMAGE:
+                            case EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Image == null) { break; }
 
@@ -635,7 +635,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TEXT:
+                            case EFFECTTYPES.EFFECT_TEXT:
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Text == null) { break; }
 
@@ -670,7 +670,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                            case EFFECTTYPES.EFFECT_RECTANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Rectangle == null) { break; }
 
@@ -705,7 +705,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                            case EFFECTTYPES.EFFECT_ELLIPSE:
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Ellipse == null) { break; }
 
@@ -740,7 +740,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                            case EFFECTTYPES.EFFECT_TRIANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Triangle == null) { break; }
 
@@ -778,7 +778,7 @@ namespace WELTEZA
                     case FXSMOUSEMANIPULATION.MANIPULATION_SIZE_RIGHT_BOTTOM:
                         switch (m_fxs.m_type)
                         {
-                            case (int)EFFECTTYPES.EFFECT_IMAGE:
+                            case EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Image == null) { break; }
 
@@ -815,7 +815,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TEXT:
+                            case EFFECTTYPES.EFFECT_TEXT:
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Text == null) { break; }
 
@@ -851,7 +851,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                            case EFFECTTYPES.EFFECT_RECTANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Rectangle == null) { break; }
 
@@ -886,7 +886,7 @@ namespace WELTEZA
                                 }
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                            case EFFECTTYPES.EFFECT_ELLIPSE:
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Ellipse == null) { break; }
 
@@ -921,7 +921,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                            case EFFECTTYPES.EFFECT_TRIANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Triangle == null) { break; }
 
@@ -959,7 +959,7 @@ namespace WELTEZA
                     case FXSMOUSEMANIPULATION.MANIPULATION_ROTATE:
                         switch (m_fxs.m_type)
                         {
-                            case (int)EFFECTTYPES.EFFECT_IMAGE:
+                            case EFFECTTYPES.EFFECT_IMAGE:
                                 EFFECTPARAMPOSITION eFxSC_Image = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Image == null) { break; }
 
@@ -992,7 +992,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TEXT:
+                            case EFFECTTYPES.EFFECT_TEXT:
                                 EFFECTPARAMPOSITION eFxSC_Text = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Text == null) { break; }
 
@@ -1018,7 +1018,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                            case EFFECTTYPES.EFFECT_RECTANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Rectangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Rectangle == null) { break; }
 
@@ -1044,7 +1044,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                            case EFFECTTYPES.EFFECT_ELLIPSE:
                                 EFFECTPARAMPOSITION eFxSC_Ellipse = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Ellipse == null) { break; }
 
@@ -1070,7 +1070,7 @@ namespace WELTEZA
 
                                 break;
 
-                            case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                            case EFFECTTYPES.EFFECT_TRIANGLE:
                                 EFFECTPARAMPOSITION eFxSC_Triangle = Return_FXS_Spacial_By_Frame(m_fxs, i_frame_to_draw);
                                 if (eFxSC_Triangle == null) { break; }
 
@@ -1119,7 +1119,7 @@ namespace WELTEZA
 
                 switch (m_fxs.m_type)
                 {
-                    case (int)EFFECTTYPES.EFFECT_IMAGE:
+                    case EFFECTTYPES.EFFECT_IMAGE:
                         EFFECTTYPEIMAGE EFX_Image = Return_FXS_Image_By_Frame(m_fxs, i_frame_to_draw);
                         // With no image data at this frame, the cursor keeps whatever it showed
                         // before.
@@ -1201,7 +1201,7 @@ namespace WELTEZA
                         { this.Cursor = Cursors.Default; }
                         break;
 
-                    case (int)EFFECTTYPES.EFFECT_TEXT:
+                    case EFFECTTYPES.EFFECT_TEXT:
                         EFFECTTYPETEXT EFX_Text = Return_FXS_Text_By_Frame(m_fxs, i_frame_to_draw);
                         // With no text data at this frame, the case ends before any font is
                         // measured or any size is written back.
@@ -1393,7 +1393,7 @@ namespace WELTEZA
                         drawBrush_.Dispose();
                         break;
 
-                    case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                    case EFFECTTYPES.EFFECT_RECTANGLE:
                         EFFECTTYPERECTANGLE EFX_Rectangle = Return_FXS_Rectangle_By_Frame(m_fxs, i_frame_to_draw);
                         // With no rectangle data at this frame, the cursor keeps its previous
                         // shape.
@@ -1450,7 +1450,7 @@ namespace WELTEZA
 
                         break;
 
-                    case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                    case EFFECTTYPES.EFFECT_ELLIPSE:
                         EFFECTTYPEELLIPSE EFX_Ellipse = Return_FXS_Ellipse_By_Frame(m_fxs, i_frame_to_draw);
                         // With no ellipse data at this frame, the cursor keeps its previous shape.
                         if (EFX_Ellipse == null) { break; }
@@ -1502,7 +1502,7 @@ namespace WELTEZA
 
                         break;
 
-                    case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                    case EFFECTTYPES.EFFECT_TRIANGLE:
                         EFFECTTYPETRIANGLE EFX_Triangle = Return_FXS_Triangle_By_Frame(m_fxs, i_frame_to_draw);
                         // With no triangle data at this frame, the cursor keeps its previous
                         // shape.

@@ -155,7 +155,7 @@ namespace WELTEZA
 
             switch (node.m_type)
             {
-                case (int)EFFECTTYPES.EFFECT_TEXT:
+                case EFFECTTYPES.EFFECT_TEXT:
                     {
                         EFFECTTYPETEXT TEXTMOD = Return_FXS_Text_By_Frame(node, i_frame_to_draw);
                         if (TEXTMOD == null)
@@ -175,7 +175,7 @@ namespace WELTEZA
                         TEXTMOD.m_alignment = fxstextcopy.m_alignment;
                     }
                     break;
-                case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                case EFFECTTYPES.EFFECT_RECTANGLE:
                     {
                         EFFECTTYPERECTANGLE RECTMOD = Return_FXS_Rectangle_By_Frame(node, i_frame_to_draw);
                         if (RECTMOD == null)
@@ -191,7 +191,7 @@ namespace WELTEZA
                         RECTMOD.m_iBorderSize = fxsrectanglecopy.m_iBorderSize;
                     }
                     break;
-                case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                case EFFECTTYPES.EFFECT_ELLIPSE:
                     {
                         EFFECTTYPEELLIPSE ELLIPSEMOD = Return_FXS_Ellipse_By_Frame(node, i_frame_to_draw);
                         if (ELLIPSEMOD == null)
@@ -205,7 +205,7 @@ namespace WELTEZA
                         ELLIPSEMOD.m_iBorderSize = fxsellipsecopy.m_iBorderSize;
                     }
                     break;
-                case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                case EFFECTTYPES.EFFECT_TRIANGLE:
                     {
                         EFFECTTYPETRIANGLE TRIANGLEMOD = Return_FXS_Triangle_By_Frame(node, i_frame_to_draw);
                         if (TRIANGLEMOD != null)
@@ -217,7 +217,7 @@ namespace WELTEZA
                         }
                     }
                     break;
-                case (int)EFFECTTYPES.EFFECT_IMAGE:
+                case EFFECTTYPES.EFFECT_IMAGE:
                     {
                         EFFECTTYPEIMAGE IMAGEMOD = Return_FXS_Image_By_Frame(node, i_frame_to_draw);
                         if (IMAGEMOD == null)

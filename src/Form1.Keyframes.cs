@@ -313,7 +313,7 @@ namespace WELTEZA
                 datagridviewrow.Cells[this.ixFrameUnderPopupMwnu].Value = Resources.keyframeon;
                 switch (fxsnodeaux.m_type)
                 {
-                    case 0:
+                    case EFFECTTYPES.EFFECT_IMAGE:
                         if (num3 >= 0)
                         {
                             EFFECTTYPEIMAGE effecttypeimageprevious = fxsnodeaux.List_Image.ElementAt<EFFECTTYPEIMAGE>(num3);
@@ -335,7 +335,7 @@ namespace WELTEZA
                         // Fallback path. This only runs when no keyframe exists at all.
                         this.Add_New_FXS_Image_to_FXS_Node(fxsnodeaux);
                         break;
-                    case 1:
+                    case EFFECTTYPES.EFFECT_TEXT:
                         if (num3 >= 0)
                         {
                             EFFECTTYPETEXT effecttypetextprevious = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num3);
@@ -370,7 +370,7 @@ namespace WELTEZA
                         }
                         this.Add_New_FXS_Text_to_FXS_Node(fxsnodeaux);
                         break;
-                    case 2:
+                    case EFFECTTYPES.EFFECT_RECTANGLE:
                         if (num3 >= 0)
                         {
                             EFFECTTYPERECTANGLE effecttyperectangleprevious = fxsnodeaux.List_Rectangle.ElementAt<EFFECTTYPERECTANGLE>(num3);
@@ -397,7 +397,7 @@ namespace WELTEZA
                         }
                         this.Add_New_FXS_Rectangle_to_FXS_Node(fxsnodeaux);
                         break;
-                    case 3:
+                    case EFFECTTYPES.EFFECT_ELLIPSE:
                         if (num3 >= 0)
                         {
                             EFFECTTYPEELLIPSE effecttypeellipseprevious = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(num3);
@@ -424,7 +424,7 @@ namespace WELTEZA
                         }
                         this.Add_New_FXS_Ellipse_to_FXS_Node(fxsnodeaux);
                         break;
-                    case 4:
+                    case EFFECTTYPES.EFFECT_TRIANGLE:
                         if (num3 >= 0)
                         {
                             EFFECTTYPETRIANGLE effecttypetriangleprevious = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(num3);

@@ -24,7 +24,7 @@ namespace WELTEZA
                     // so ElementAt gets an index of 0 or more.
                     FXSNode fxs = List_FXS_Nodes.ElementAt(i_gv_selected_row);
                     switch (fxs.m_type) {
-                        case (int)EFFECTTYPES.EFFECT_IMAGE:
+                        case EFFECTTYPES.EFFECT_IMAGE:
                             EFFECTTYPEIMAGE effectimage = Return_FXS_Image_By_Frame(fxs, i_frame_to_draw);
                             if (effectimage != null) {
 
@@ -80,7 +80,7 @@ namespace WELTEZA
                             }
                             break;
 
-                        case (int)EFFECTTYPES.EFFECT_TEXT:
+                        case EFFECTTYPES.EFFECT_TEXT:
                             EFFECTTYPETEXT effecttext = Return_FXS_Text_By_Frame(fxs, i_frame_to_draw);
                             if (effecttext != null) {
 
@@ -128,7 +128,7 @@ namespace WELTEZA
                             }
                             break;
 
-                        case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                        case EFFECTTYPES.EFFECT_RECTANGLE:
                             EFFECTTYPERECTANGLE effectrectangle = Return_FXS_Rectangle_By_Frame(fxs, i_frame_to_draw);
                             if (effectrectangle != null) {
 
@@ -176,7 +176,7 @@ namespace WELTEZA
                             }
                             break;
 
-                        case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                        case EFFECTTYPES.EFFECT_ELLIPSE:
                             EFFECTTYPEELLIPSE effectellipse = Return_FXS_Ellipse_By_Frame(fxs, i_frame_to_draw);
                             if (effectellipse != null) {
 
@@ -224,7 +224,7 @@ namespace WELTEZA
                             }
                             break;
 
-                        case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                        case EFFECTTYPES.EFFECT_TRIANGLE:
                             EFFECTTYPETRIANGLE effecttriangle = Return_FXS_Triangle_By_Frame(fxs, i_frame_to_draw);
                             if (effecttriangle != null) {
 
@@ -697,7 +697,7 @@ namespace WELTEZA
 
 
             switch (fxs.m_type) {
-                case (int)EFFECTTYPES.EFFECT_IMAGE:
+                case EFFECTTYPES.EFFECT_IMAGE:
                     EFFECTTYPEIMAGE effectimage = Return_FXS_Image_By_Frame(fxs, i_frame_to_draw);
                     if (effectimage != null) {
                         // A new object is filled field by field, so later edits to the source do
@@ -707,7 +707,7 @@ namespace WELTEZA
                         this.fxsimagecopy.sPathToImage = effectimage.sPathToImage;
                     }
                     break;
-                case (int)EFFECTTYPES.EFFECT_TEXT:
+                case EFFECTTYPES.EFFECT_TEXT:
                     EFFECTTYPETEXT effecttext = Return_FXS_Text_By_Frame(fxs, i_frame_to_draw);
                     if (effecttext != null) {
                         this.fxstextcopy = new EFFECTTYPETEXT();
@@ -721,7 +721,7 @@ namespace WELTEZA
                         this.fxstextcopy.m_alignment = effecttext.m_alignment;
                     }
                     break;
-                case (int)EFFECTTYPES.EFFECT_RECTANGLE:
+                case EFFECTTYPES.EFFECT_RECTANGLE:
                     EFFECTTYPERECTANGLE effectrectangle = Return_FXS_Rectangle_By_Frame(fxs, i_frame_to_draw);
                     if (effectrectangle != null) {
                         this.fxsrectanglecopy = new EFFECTTYPERECTANGLE();
@@ -731,7 +731,7 @@ namespace WELTEZA
                         this.fxsrectanglecopy.m_iBorderSize = effectrectangle.m_iBorderSize;
                     }
                     break;
-                case (int)EFFECTTYPES.EFFECT_ELLIPSE:
+                case EFFECTTYPES.EFFECT_ELLIPSE:
                     EFFECTTYPEELLIPSE effectellipse = Return_FXS_Ellipse_By_Frame(fxs, i_frame_to_draw);
                     if (effectellipse != null) {
                         this.fxsellipsecopy = new EFFECTTYPEELLIPSE();
@@ -741,7 +741,7 @@ namespace WELTEZA
                         this.fxsellipsecopy.m_iBorderSize = effectellipse.m_iBorderSize;
                     }
                     break;
-                case (int)EFFECTTYPES.EFFECT_TRIANGLE:
+                case EFFECTTYPES.EFFECT_TRIANGLE:
                     EFFECTTYPETRIANGLE effecttriangle = Return_FXS_Triangle_By_Frame(fxs, i_frame_to_draw);
                     if (effecttriangle != null) {
                         this.fxstrianglecopy = new EFFECTTYPETRIANGLE();

@@ -174,7 +174,7 @@ namespace WELTEZA
                 // only its keyframe, transparency and spatial lists filled.
                 switch (fXSNode.m_type)
                 {
-                    case 0:
+                    case EFFECTTYPES.EFFECT_IMAGE:
                         int iImage = 0;
                         while (true)
                         {
@@ -215,7 +215,7 @@ namespace WELTEZA
                             iImage++;
                         }
                         break;
-                    case 1:
+                    case EFFECTTYPES.EFFECT_TEXT:
                         int iText = 0;
                         while (true)
                         {
@@ -289,7 +289,7 @@ namespace WELTEZA
                             iText++;
                         }
                         break;
-                    case 2:
+                    case EFFECTTYPES.EFFECT_RECTANGLE:
                         int iRectangle = 0;
                         while (true)
                         {
@@ -323,7 +323,7 @@ namespace WELTEZA
                             iRectangle++;
                         }
                         break;
-                    case 3:
+                    case EFFECTTYPES.EFFECT_ELLIPSE:
                         int iEllipse = 0;
                         while (true)
                         {
@@ -355,7 +355,7 @@ namespace WELTEZA
                             iEllipse++;
                         }
                         break;
-                    case 4:
+                    case EFFECTTYPES.EFFECT_TRIANGLE:
                         int iTriangle = 0;
                         while (true)
                         {
@@ -968,7 +968,7 @@ namespace WELTEZA
         private void Add_New_FXS_Image()
         {
             FXSNode fXSNode = new FXSNode();
-            fXSNode.m_type = 0;
+            fXSNode.m_type = EFFECTTYPES.EFFECT_IMAGE;
             fXSNode.bVisible = true;
             // simage is the localized prefix, and the result takes the form "<prefix> - XXXXXXXX".
             fXSNode.sName = simage + " - " + Get_Unique_Name();
@@ -993,7 +993,7 @@ namespace WELTEZA
         private void Add_New_FXS_Text()
         {
             FXSNode fXSNode = new FXSNode();
-            fXSNode.m_type = 1;
+            fXSNode.m_type = EFFECTTYPES.EFFECT_TEXT;
             fXSNode.bVisible = true;
             // Text layers are named the same way as image layers, with their own localized prefix.
             fXSNode.sName = stext + " - " + Get_Unique_Name();
