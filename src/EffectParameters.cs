@@ -39,7 +39,7 @@ namespace WELTEZA
         public float m_H;
 
         public float m_fratio_w;
-        public float m_Rotation_Angle_In_Radians;
+        public float m_Rotation_Angle_In_Degrees;
 
         /// <summary>
         /// The On_Start fields are a snapshot taken when a move, size or rotation begins. The mouse
@@ -51,7 +51,7 @@ namespace WELTEZA
         public int  i_mouse_x_on_start_of_moving;
 	    public int  i_mouse_y_on_start_of_moving;
 
-	    public float f_Rotation_Angle_In_Radians_on_start_of_rotation;
+	    public float f_Rotation_Angle_In_Degrees_on_start_of_rotation;
 	    
 
 	    public float m_X_On_Start_Of_Sizing;

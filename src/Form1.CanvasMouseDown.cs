@@ -186,7 +186,7 @@ namespace WELTEZA
                         // The mouse start is stored in picture box pixels, not in percentages.
                         spacial_image.i_mouse_x_on_start_of_moving = e.Location.X;
                         spacial_image.i_mouse_y_on_start_of_moving = e.Location.Y;
-                        spacial_image.f_Rotation_Angle_In_Radians_on_start_of_rotation = spacial_image.m_Rotation_Angle_In_Radians;
+                        spacial_image.f_Rotation_Angle_In_Degrees_on_start_of_rotation = spacial_image.m_Rotation_Angle_In_Degrees;
 
                         // Only the image case records this centre. It is m_X plus half of m_W in
                         // percentage units.
@@ -467,7 +467,7 @@ namespace WELTEZA
                         // Picture box pixels at the moment of the click.
                         spacial_text.i_mouse_x_on_start_of_moving = e.Location.X;
                         spacial_text.i_mouse_y_on_start_of_moving = e.Location.Y;
-                        spacial_text.f_Rotation_Angle_In_Radians_on_start_of_rotation = spacial_text.m_Rotation_Angle_In_Radians;
+                        spacial_text.f_Rotation_Angle_In_Degrees_on_start_of_rotation = spacial_text.m_Rotation_Angle_In_Degrees;
 
 
                     }
@@ -611,7 +611,7 @@ namespace WELTEZA
 
                         spacial_rectangle.i_mouse_x_on_start_of_moving = e.Location.X;
                         spacial_rectangle.i_mouse_y_on_start_of_moving = e.Location.Y;
-                        spacial_rectangle.f_Rotation_Angle_In_Radians_on_start_of_rotation = spacial_rectangle.m_Rotation_Angle_In_Radians;
+                        spacial_rectangle.f_Rotation_Angle_In_Degrees_on_start_of_rotation = spacial_rectangle.m_Rotation_Angle_In_Degrees;
 
                     }
                     else
@@ -746,7 +746,7 @@ namespace WELTEZA
 
                         spacial_ellipse.i_mouse_x_on_start_of_moving = e.Location.X;
                         spacial_ellipse.i_mouse_y_on_start_of_moving = e.Location.Y;
-                        spacial_ellipse.f_Rotation_Angle_In_Radians_on_start_of_rotation = spacial_ellipse.m_Rotation_Angle_In_Radians;
+                        spacial_ellipse.f_Rotation_Angle_In_Degrees_on_start_of_rotation = spacial_ellipse.m_Rotation_Angle_In_Degrees;
                     }
                     else
                     {
@@ -876,7 +876,7 @@ namespace WELTEZA
 
                         spacial_triangle.i_mouse_x_on_start_of_moving = e.Location.X;
                         spacial_triangle.i_mouse_y_on_start_of_moving = e.Location.Y;
-                        spacial_triangle.f_Rotation_Angle_In_Radians_on_start_of_rotation = spacial_triangle.m_Rotation_Angle_In_Radians;
+                        spacial_triangle.f_Rotation_Angle_In_Degrees_on_start_of_rotation = spacial_triangle.m_Rotation_Angle_In_Degrees;
                     }
                     else
                     {

@@ -978,17 +978,17 @@ namespace WELTEZA
                                 // clamps at -180 and moving right clamps at 180. For example, a
                                 // start of 170 and a step of 20 to the right give 180.
                                 if (f_deltax < 0) {
-                                    f_angle = (int)eFxSC_Image.f_Rotation_Angle_In_Radians_on_start_of_rotation - f_xincrementpercentage;
+                                    f_angle = (int)eFxSC_Image.f_Rotation_Angle_In_Degrees_on_start_of_rotation - f_xincrementpercentage;
                                     if (f_angle < -180) { f_angle = -180; }
                                 }
                                 else {
-                                    f_angle = (int)eFxSC_Image.f_Rotation_Angle_In_Radians_on_start_of_rotation + f_xincrementpercentage;
+                                    f_angle = (int)eFxSC_Image.f_Rotation_Angle_In_Degrees_on_start_of_rotation + f_xincrementpercentage;
                                     if (f_angle > 180) { f_angle = 180; }
                                 }
 
                                 // The angle is stored on the position for the current frame, next
                                 // to the X, Y, W and H that the other modes change.
-                                eFxSC_Image.m_Rotation_Angle_In_Radians = f_angle;
+                                eFxSC_Image.m_Rotation_Angle_In_Degrees = f_angle;
 
                                 break;
 
@@ -1006,15 +1006,15 @@ namespace WELTEZA
                                 f_xincrementpercentage = 100 * f_absdeltax / 360;
                                 f_angle = 0;
                                 if (f_deltax < 0) {
-                                    f_angle = (int)eFxSC_Text.f_Rotation_Angle_In_Radians_on_start_of_rotation - f_xincrementpercentage;
+                                    f_angle = (int)eFxSC_Text.f_Rotation_Angle_In_Degrees_on_start_of_rotation - f_xincrementpercentage;
                                     if (f_angle < -180) { f_angle = -180; }
                                 }
                                 else {
-                                    f_angle = (int)eFxSC_Text.f_Rotation_Angle_In_Radians_on_start_of_rotation + f_xincrementpercentage;
+                                    f_angle = (int)eFxSC_Text.f_Rotation_Angle_In_Degrees_on_start_of_rotation + f_xincrementpercentage;
                                     if (f_angle > 180) { f_angle = 180; }
                                 }
 
-                                eFxSC_Text.m_Rotation_Angle_In_Radians = f_angle;
+                                eFxSC_Text.m_Rotation_Angle_In_Degrees = f_angle;
 
                                 break;
 
@@ -1032,15 +1032,15 @@ namespace WELTEZA
                                 f_xincrementpercentage = 100 * f_absdeltax / 360;
                                 f_angle = 0;
                                 if (f_deltax < 0) {
-                                    f_angle = (int)eFxSC_Rectangle.f_Rotation_Angle_In_Radians_on_start_of_rotation - f_xincrementpercentage;
+                                    f_angle = (int)eFxSC_Rectangle.f_Rotation_Angle_In_Degrees_on_start_of_rotation - f_xincrementpercentage;
                                     if (f_angle < -180) { f_angle = -180; }
                                 }
                                 else {
-                                    f_angle = (int)eFxSC_Rectangle.f_Rotation_Angle_In_Radians_on_start_of_rotation + f_xincrementpercentage;
+                                    f_angle = (int)eFxSC_Rectangle.f_Rotation_Angle_In_Degrees_on_start_of_rotation + f_xincrementpercentage;
                                     if (f_angle > 180) { f_angle = 180; }
                                 }
 
-                                eFxSC_Rectangle.m_Rotation_Angle_In_Radians = f_angle;
+                                eFxSC_Rectangle.m_Rotation_Angle_In_Degrees = f_angle;
 
                                 break;
 
@@ -1058,15 +1058,15 @@ namespace WELTEZA
                                 f_xincrementpercentage = 100 * f_absdeltax / 360;
                                 f_angle = 0;
                                 if (f_deltax < 0) {
-                                    f_angle = (int)eFxSC_Ellipse.f_Rotation_Angle_In_Radians_on_start_of_rotation - f_xincrementpercentage;
+                                    f_angle = (int)eFxSC_Ellipse.f_Rotation_Angle_In_Degrees_on_start_of_rotation - f_xincrementpercentage;
                                     if (f_angle < -180) { f_angle = -180; }
                                 }
                                 else {
-                                    f_angle = (int)eFxSC_Ellipse.f_Rotation_Angle_In_Radians_on_start_of_rotation + f_xincrementpercentage;
+                                    f_angle = (int)eFxSC_Ellipse.f_Rotation_Angle_In_Degrees_on_start_of_rotation + f_xincrementpercentage;
                                     if (f_angle > 180) { f_angle = 180; }
                                 }
 
-                                eFxSC_Ellipse.m_Rotation_Angle_In_Radians = f_angle;
+                                eFxSC_Ellipse.m_Rotation_Angle_In_Degrees = f_angle;
 
                                 break;
 
@@ -1084,15 +1084,15 @@ namespace WELTEZA
                                 f_xincrementpercentage = 100 * f_absdeltax / 360;
                                 f_angle = 0;
                                 if (f_deltax < 0) {
-                                    f_angle = (int)eFxSC_Triangle.f_Rotation_Angle_In_Radians_on_start_of_rotation - f_xincrementpercentage;
+                                    f_angle = (int)eFxSC_Triangle.f_Rotation_Angle_In_Degrees_on_start_of_rotation - f_xincrementpercentage;
                                     if (f_angle < -180) { f_angle = -180; }
                                 }
                                 else {
-                                    f_angle = (int)eFxSC_Triangle.f_Rotation_Angle_In_Radians_on_start_of_rotation + f_xincrementpercentage;
+                                    f_angle = (int)eFxSC_Triangle.f_Rotation_Angle_In_Degrees_on_start_of_rotation + f_xincrementpercentage;
                                     if (f_angle > 180) { f_angle = 180; }
                                 }
 
-                                eFxSC_Triangle.m_Rotation_Angle_In_Radians = f_angle;
+                                eFxSC_Triangle.m_Rotation_Angle_In_Degrees = f_angle;
 
                                 break;
                         }

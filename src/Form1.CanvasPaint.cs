@@ -162,7 +162,7 @@ namespace WELTEZA
                                             // back makes the rotation happen about the item's
                                             // centre rather than the bitmap origin.
                                             graphicsaux.TranslateTransform(centerX, centerY);
-                                            graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                            graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                             graphicsaux.TranslateTransform(-centerX, -centerY);
 
                                             aux2DPoint = new Rectangle(x + rectangle_Square_Canvas_Export.Left, y + rectangle_Square_Canvas_Export.Top, iwaux1, ihaux1);
@@ -415,7 +415,7 @@ namespace WELTEZA
 
                                         {
                                             graphicsaux.TranslateTransform(centerX, centerY);
-                                            graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                            graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                             graphicsaux.TranslateTransform(-centerX, -centerY);
 
                                             switch (fxs_text.m_alignment)
@@ -493,7 +493,7 @@ namespace WELTEZA
 
                                         {
                                             graphicsaux.TranslateTransform(centerX, centerY);
-                                            graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                            graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                             graphicsaux.TranslateTransform(-centerX, -centerY);
 
                                             if (fxs_rectangle.m_bShowBackground == true)
@@ -569,7 +569,7 @@ namespace WELTEZA
 
                                         {
                                             graphicsaux.TranslateTransform(centerX, centerY);
-                                            graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                            graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                             graphicsaux.TranslateTransform(-centerX, -centerY);
 
                                             if (fxs_ellipse.m_bShowBackground == true)
@@ -736,7 +736,7 @@ namespace WELTEZA
 
                                         {
                                             graphicsaux.TranslateTransform(centerX, centerY);
-                                            graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                            graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                             graphicsaux.TranslateTransform(-centerX, -centerY);
 
                                             if (fxs_triangle.m_bShowBackground == true)
@@ -933,7 +933,7 @@ namespace WELTEZA
 
                                     {
                                         e.Graphics.TranslateTransform(centerX, centerY);
-                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         e.Graphics.TranslateTransform(-centerX, -centerY);
 
                                         aux2DPoint = new Rectangle(x + rectangle_Square_Canvas.Left, y + rectangle_Square_Canvas.Top, iwaux1, ihaux1);
@@ -1189,7 +1189,7 @@ namespace WELTEZA
 
                                     {
                                         e.Graphics.TranslateTransform(centerX, centerY);
-                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         e.Graphics.TranslateTransform(-centerX, -centerY);
 
                                         switch (fxs_text.m_alignment)
@@ -1294,7 +1294,7 @@ namespace WELTEZA
 
                                     {
                                         e.Graphics.TranslateTransform(centerX, centerY);
-                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         e.Graphics.TranslateTransform(-centerX, -centerY);
 
                                         if (fxs_rectangle.m_bShowBackground == true)
@@ -1396,7 +1396,7 @@ namespace WELTEZA
 
                                     {
                                         e.Graphics.TranslateTransform(centerX, centerY);
-                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         e.Graphics.TranslateTransform(-centerX, -centerY);
 
                                         if (fxs_ellipse.m_bShowBackground == true)
@@ -1587,7 +1587,7 @@ namespace WELTEZA
 
                                     {
                                         e.Graphics.TranslateTransform(centerX, centerY);
-                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         e.Graphics.TranslateTransform(-centerX, -centerY);
 
                                         if (fxs_triangle.m_bShowBackground == true)
@@ -1729,7 +1729,7 @@ namespace WELTEZA
 
                                     {
                                         e.Graphics.TranslateTransform(centerX, centerY);
-                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         e.Graphics.TranslateTransform(-centerX, -centerY);
 
                                         aux2DPoint = new Rectangle(x + rectangle_Square_Canvas.Left, y + rectangle_Square_Canvas.Top, iwaux1, ihaux1);
@@ -1974,7 +1974,7 @@ namespace WELTEZA
 
                                             {
                                                 e.Graphics.TranslateTransform(centerX, centerY);
-                                                e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                                e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                                 e.Graphics.TranslateTransform(-centerX, -centerY);
 
                                                 switch (fxs_text.m_alignment)
@@ -2081,7 +2081,7 @@ namespace WELTEZA
 
                                     {
                                         e.Graphics.TranslateTransform(centerX, centerY);
-                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         e.Graphics.TranslateTransform(-centerX, -centerY);
 
                                         if (fxs_rectangle.m_bShowBackground == true)
@@ -2183,7 +2183,7 @@ namespace WELTEZA
 
                                     {
                                         e.Graphics.TranslateTransform(centerX, centerY);
-                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         e.Graphics.TranslateTransform(-centerX, -centerY);
 
                                         if (fxs_ellipse.m_bShowBackground == true)
@@ -2374,7 +2374,7 @@ namespace WELTEZA
 
                                     {
                                         e.Graphics.TranslateTransform(centerX, centerY);
-                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        e.Graphics.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         e.Graphics.TranslateTransform(-centerX, -centerY);
 
                                         if (fxs_triangle.m_bShowBackground == true)
@@ -2550,7 +2550,7 @@ namespace WELTEZA
 
                                     {
                                         graphicsaux.TranslateTransform(centerX, centerY);
-                                        graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         graphicsaux.TranslateTransform(-centerX, -centerY);
 
                                         aux2DPoint = new Rectangle(x + rectangle_Square_Canvas_Export.Left, y + rectangle_Square_Canvas_Export.Top, iwaux1, ihaux1);
@@ -2773,7 +2773,7 @@ namespace WELTEZA
 
                                     {
                                         graphicsaux.TranslateTransform(centerX, centerY);
-                                        graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         graphicsaux.TranslateTransform(-centerX, -centerY);
 
                                         switch (fxs_text.m_alignment)
@@ -2845,7 +2845,7 @@ namespace WELTEZA
 
                                     {
                                         graphicsaux.TranslateTransform(centerX, centerY);
-                                        graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         graphicsaux.TranslateTransform(-centerX, -centerY);
 
                                         if (fxs_rectangle.m_bShowBackground == true)
@@ -2920,7 +2920,7 @@ namespace WELTEZA
 
                                     {
                                         graphicsaux.TranslateTransform(centerX, centerY);
-                                        graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         graphicsaux.TranslateTransform(-centerX, -centerY);
 
                                         if (fxs_ellipse.m_bShowBackground == true)
@@ -3082,7 +3082,7 @@ namespace WELTEZA
 
                                     {
                                         graphicsaux.TranslateTransform(centerX, centerY);
-                                        graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Radians);
+                                        graphicsaux.RotateTransform(fxs_spacial.m_Rotation_Angle_In_Degrees);
                                         graphicsaux.TranslateTransform(-centerX, -centerY);
 
                                         if (fxs_triangle.m_bShowBackground == true)

@@ -381,8 +381,8 @@ namespace WELTEZA
             EFFECTPARAMPOSITION POSITION = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
             if (POSITION != null)
             {
-                // The angle is copied as stored, in radians, with no conversion.
-                POSITION.m_Rotation_Angle_In_Radians = fxsspacialcopy.m_Rotation_Angle_In_Radians;
+                // The angle is copied as stored, in degrees, with no conversion.
+                POSITION.m_Rotation_Angle_In_Degrees = fxsspacialcopy.m_Rotation_Angle_In_Degrees;
 
                 timerUpdateViewportAfterSizeChange.Enabled = true;
             }

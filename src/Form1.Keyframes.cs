@@ -191,7 +191,7 @@ namespace WELTEZA
             effectparamposition.m_Y = (float)50;
             effectparamposition.m_W = (float)50;
             effectparamposition.m_H = (float)50;
-            effectparamposition.m_Rotation_Angle_In_Radians = (float)0;
+            effectparamposition.m_Rotation_Angle_In_Degrees = (float)0;
             effectparamposition.bKeepAspectRatio = false;
             fxsnodeaux.List_Spacial.AddLast(effectparamposition);
         }
@@ -267,7 +267,7 @@ namespace WELTEZA
             effectparamposition.m_Y = effectparampositionprevious.m_Y;
             effectparamposition.m_W = effectparampositionprevious.m_W;
             effectparamposition.m_H = effectparampositionprevious.m_H;
-            effectparamposition.m_Rotation_Angle_In_Radians = effectparampositionprevious.m_Rotation_Angle_In_Radians;
+            effectparamposition.m_Rotation_Angle_In_Degrees = effectparampositionprevious.m_Rotation_Angle_In_Degrees;
             fxsnodeaux.List_Spacial.AddLast(effectparamposition);
         }
 

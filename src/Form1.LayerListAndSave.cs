@@ -489,9 +489,9 @@ namespace WELTEZA
                     sIniFile += "m_H=" + iValue.ToString();
                     sIniFile += "\n";
                     
-                    // The radian angle is also truncated to an integer, so any angle between 0 and
-                    // 1 radian is saved as 0.
-                    iValue = (int)(data.m_Rotation_Angle_In_Radians);
+                    // The angle in degrees is also truncated to an integer, so any angle between 0
+                    // and 1 degree is saved as 0. The key keeps the name that saved projects use.
+                    iValue = (int)(data.m_Rotation_Angle_In_Degrees);
                     sIniFile += "m_Rotation_Angle_In_Radians=" + iValue.ToString();
                     sIniFile += "\n";
 

@@ -398,11 +398,11 @@ namespace WELTEZA
 
                 bForcedTrackbarSpacialRotationAngle = true;
                 // The stored angle is truncated to a whole number just like the position values,
-                // so fractional radians are dropped. For example, 1.9 shows as 1.
-                trackBarSpacialRotationAngle.Value = (int)effectspacialaux.m_Rotation_Angle_In_Radians;
+                // so fractional degrees are dropped. For example, 1.9 shows as 1.
+                trackBarSpacialRotationAngle.Value = (int)effectspacialaux.m_Rotation_Angle_In_Degrees;
 
                 bForcedtextBoxSpacialRotationAngle_TextChanged = true;
-                int value_for_text_box14 = (int)effectspacialaux.m_Rotation_Angle_In_Radians;
+                int value_for_text_box14 = (int)effectspacialaux.m_Rotation_Angle_In_Degrees;
                 textBoxSpacialRotationAngle.Text = value_for_text_box14.ToString();
 
 
@@ -650,10 +650,10 @@ namespace WELTEZA
 
 
                 bForcedTrackbarSpacialRotationAngle = true;
-                trackBarSpacialRotationAngle.Value = (int)effectspacialaux.m_Rotation_Angle_In_Radians;
+                trackBarSpacialRotationAngle.Value = (int)effectspacialaux.m_Rotation_Angle_In_Degrees;
 
                 bForcedtextBoxSpacialRotationAngle_TextChanged = true;
-                int value_for_text_box14 = (int)effectspacialaux.m_Rotation_Angle_In_Radians;
+                int value_for_text_box14 = (int)effectspacialaux.m_Rotation_Angle_In_Degrees;
                 textBoxSpacialRotationAngle.Text = value_for_text_box14.ToString();
 
 

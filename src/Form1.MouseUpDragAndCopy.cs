@@ -71,9 +71,9 @@ namespace WELTEZA
                                 bForcedTrackbarSpacialRotationAngle = true;
                                 // The cast to int truncates, so the bar and the text box show the
                                 // whole-number part of the stored angle.
-                                trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Radians;
+                                trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Degrees;
                                 bForcedtextBoxSpacialRotationAngle_TextChanged = true;
-                                ivalue = (int)spacial.m_Rotation_Angle_In_Radians;
+                                ivalue = (int)spacial.m_Rotation_Angle_In_Degrees;
                                 textBoxSpacialRotationAngle.Text = ivalue.ToString();
 
                                 checkBoxSpacialKeepAspectRatio.Checked = (spacial.bKeepAspectRatio == true ? true : false);
@@ -119,9 +119,9 @@ namespace WELTEZA
                                 textBoxSpacialSizeHeight.Text = ivalue.ToString();
 
                                 bForcedTrackbarSpacialRotationAngle = true;
-                                trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Radians;
+                                trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Degrees;
                                 bForcedtextBoxSpacialRotationAngle_TextChanged = true;
-                                ivalue = (int)spacial.m_Rotation_Angle_In_Radians;
+                                ivalue = (int)spacial.m_Rotation_Angle_In_Degrees;
                                 textBoxSpacialRotationAngle.Text = ivalue.ToString();
 
                                 checkBoxSpacialKeepAspectRatio.Checked = (spacial.bKeepAspectRatio == true ? true : false);
@@ -167,9 +167,9 @@ namespace WELTEZA
                                 textBoxSpacialSizeHeight.Text = ivalue.ToString();
 
                                 bForcedTrackbarSpacialRotationAngle = true;
-                                trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Radians;
+                                trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Degrees;
                                 bForcedtextBoxSpacialRotationAngle_TextChanged = true;
-                                ivalue = (int)spacial.m_Rotation_Angle_In_Radians;
+                                ivalue = (int)spacial.m_Rotation_Angle_In_Degrees;
                                 textBoxSpacialRotationAngle.Text = ivalue.ToString();
 
                                 checkBoxSpacialKeepAspectRatio.Checked = (spacial.bKeepAspectRatio == true ? true : false);
@@ -215,9 +215,9 @@ namespace WELTEZA
                                 textBoxSpacialSizeHeight.Text = ivalue.ToString();
 
                                 bForcedTrackbarSpacialRotationAngle = true;
-                                trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Radians;
+                                trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Degrees;
                                 bForcedtextBoxSpacialRotationAngle_TextChanged = true;
-                                ivalue = (int)spacial.m_Rotation_Angle_In_Radians;
+                                ivalue = (int)spacial.m_Rotation_Angle_In_Degrees;
                                 textBoxSpacialRotationAngle.Text = ivalue.ToString();
 
                                 checkBoxSpacialKeepAspectRatio.Checked = (spacial.bKeepAspectRatio == true ? true : false);
@@ -263,9 +263,9 @@ namespace WELTEZA
                                 textBoxSpacialSizeHeight.Text = ivalue.ToString();
 
                                 bForcedTrackbarSpacialRotationAngle = true;
-                                trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Radians;
+                                trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Degrees;
                                 bForcedtextBoxSpacialRotationAngle_TextChanged = true;
-                                ivalue = (int)spacial.m_Rotation_Angle_In_Radians;
+                                ivalue = (int)spacial.m_Rotation_Angle_In_Degrees;
                                 textBoxSpacialRotationAngle.Text = ivalue.ToString();
 
                                 checkBoxSpacialKeepAspectRatio.Checked = (spacial.bKeepAspectRatio == true ? true : false);
@@ -316,12 +316,12 @@ namespace WELTEZA
             // list index, not the frame number that the Return_..._By_Frame helpers take.
             FXSNode fxs = List_FXS_Nodes.ElementAt(i_gv_selected_row);
             EFFECTPARAMPOSITION spacial = fxs.List_Spacial.ElementAt(i_index_frame_to_draw);
-            spacial.m_Rotation_Angle_In_Radians = 0;
+            spacial.m_Rotation_Angle_In_Degrees = 0;
             // The timer triggers the viewport redraw instead of redrawing on the spot.
             timerUpdateViewportAfterSizeChange.Enabled = true;
 
             bForcedTrackbarSpacialRotationAngle = true;
-            trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Radians;
+            trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Degrees;
             bForcedtextBoxSpacialRotationAngle_TextChanged = true;
             textBoxSpacialRotationAngle.Text = trackBarSpacialRotationAngle.Value.ToString();
         }
@@ -331,12 +331,12 @@ namespace WELTEZA
             EFFECTPARAMPOSITION spacial = fxs.List_Spacial.ElementAt(i_index_frame_to_draw);
             // The stored value is changed first and the controls then mirror it. A turn past 180
             // is taken the other way round, so the result stays in the trackbar's range.
-            spacial.m_Rotation_Angle_In_Radians += 90;
-            if (spacial.m_Rotation_Angle_In_Radians > 180) spacial.m_Rotation_Angle_In_Radians -= 360;
+            spacial.m_Rotation_Angle_In_Degrees += 90;
+            if (spacial.m_Rotation_Angle_In_Degrees > 180) spacial.m_Rotation_Angle_In_Degrees -= 360;
             timerUpdateViewportAfterSizeChange.Enabled = true;
 
             bForcedTrackbarSpacialRotationAngle = true;
-            trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Radians;
+            trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Degrees;
             bForcedtextBoxSpacialRotationAngle_TextChanged = true;
             textBoxSpacialRotationAngle.Text = trackBarSpacialRotationAngle.Value.ToString();
         }
@@ -344,12 +344,12 @@ namespace WELTEZA
         private void btnSpacialRotationMinus90_Click(object sender, EventArgs e) {
             FXSNode fxs = List_FXS_Nodes.ElementAt(i_gv_selected_row);
             EFFECTPARAMPOSITION spacial = fxs.List_Spacial.ElementAt(i_index_frame_to_draw);
-            spacial.m_Rotation_Angle_In_Radians -= 90;
-            if (spacial.m_Rotation_Angle_In_Radians < -180) spacial.m_Rotation_Angle_In_Radians += 360;
+            spacial.m_Rotation_Angle_In_Degrees -= 90;
+            if (spacial.m_Rotation_Angle_In_Degrees < -180) spacial.m_Rotation_Angle_In_Degrees += 360;
             timerUpdateViewportAfterSizeChange.Enabled = true;
 
             bForcedTrackbarSpacialRotationAngle = true;
-            trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Radians;
+            trackBarSpacialRotationAngle.Value = (int)spacial.m_Rotation_Angle_In_Degrees;
             bForcedtextBoxSpacialRotationAngle_TextChanged = true;
             textBoxSpacialRotationAngle.Text = trackBarSpacialRotationAngle.Value.ToString();
         }
@@ -788,7 +788,7 @@ namespace WELTEZA
             this.fxsspacialcopy.m_Y = spacial.m_Y;
             this.fxsspacialcopy.m_W = spacial.m_W;
             this.fxsspacialcopy.m_H = spacial.m_H;
-            this.fxsspacialcopy.m_Rotation_Angle_In_Radians = spacial.m_Rotation_Angle_In_Radians;
+            this.fxsspacialcopy.m_Rotation_Angle_In_Degrees = spacial.m_Rotation_Angle_In_Degrees;
             this.fxsspacialcopy.bKeepAspectRatio = spacial.bKeepAspectRatio;
 
         }

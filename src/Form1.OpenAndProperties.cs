@@ -163,7 +163,7 @@ namespace WELTEZA
                     // handlers store degrees in the range -180 to 180 in this field.
                     data = READ_VALUE(section, "m_Rotation_Angle_In_Radians", sPathTofxs, "-1");
                     mi = int.Parse(data);
-                    ep.m_Rotation_Angle_In_Radians = mi;
+                    ep.m_Rotation_Angle_In_Degrees = mi;
 
                     fXSNode.List_Spacial.AddLast(ep);
                     icontxx++;
@@ -923,7 +923,7 @@ namespace WELTEZA
                     EFFECTPARAMPOSITION eT = Return_FXS_Spacial_By_Frame(fXSNode, i_frame_to_draw);
                     if (eT != null)
                     {
-                        eT.m_Rotation_Angle_In_Radians = trackBarSpacialRotationAngle.Value;
+                        eT.m_Rotation_Angle_In_Degrees = trackBarSpacialRotationAngle.Value;
                     }
 
                     timerUpdateViewportAfterSizeChange.Enabled = true;
@@ -944,7 +944,7 @@ namespace WELTEZA
 
                 FXSNode fXSNode = List_FXS_Nodes.ElementAt(i_gv_selected_row);
                 EFFECTPARAMPOSITION eprimr = fXSNode.List_Spacial.ElementAt(i_index_frame_to_draw);  //trata da posiçăo total, încio e fim
-                eprimr.m_Rotation_Angle_In_Radians = trackBarSpacialRotationAngle.Value;
+                eprimr.m_Rotation_Angle_In_Degrees = trackBarSpacialRotationAngle.Value;
 
                 timerUpdateViewportAfterSizeChange.Enabled = true;
             }

@@ -261,28 +261,28 @@ namespace WELTEZA
                     // The angle difference is cast to int before scaling, so any fractional part
                     // of the difference is dropped. A difference below 1 gives no rotation between
                     // keyframes, and the low angle is kept.
-                    if (lowepposition.m_Rotation_Angle_In_Radians <= highepposition.m_Rotation_Angle_In_Radians)
+                    if (lowepposition.m_Rotation_Angle_In_Degrees <= highepposition.m_Rotation_Angle_In_Degrees)
                     {
-                        iwaux1 = (int)(highepposition.m_Rotation_Angle_In_Radians - lowepposition.m_Rotation_Angle_In_Radians);
+                        iwaux1 = (int)(highepposition.m_Rotation_Angle_In_Degrees - lowepposition.m_Rotation_Angle_In_Degrees);
                         if (iwaux1 < 0) iwaux1 = iwaux1 * -1;
                         if (iwaux1 == 0)
                         {
-                            epcalc.m_Rotation_Angle_In_Radians = lowepposition.m_Rotation_Angle_In_Radians;
+                            epcalc.m_Rotation_Angle_In_Degrees = lowepposition.m_Rotation_Angle_In_Degrees;
                         }
                         else
                         {
-                            epcalc.m_Rotation_Angle_In_Radians = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
-                            epcalc.m_Rotation_Angle_In_Radians = lowepposition.m_Rotation_Angle_In_Radians + epcalc.m_Rotation_Angle_In_Radians;
+                            epcalc.m_Rotation_Angle_In_Degrees = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                            epcalc.m_Rotation_Angle_In_Degrees = lowepposition.m_Rotation_Angle_In_Degrees + epcalc.m_Rotation_Angle_In_Degrees;
                         }
 
                     }
                     else
                     {
-                        iwaux1 = (int)(lowepposition.m_Rotation_Angle_In_Radians - highepposition.m_Rotation_Angle_In_Radians);
+                        iwaux1 = (int)(lowepposition.m_Rotation_Angle_In_Degrees - highepposition.m_Rotation_Angle_In_Degrees);
                         if (iwaux1 < 0) iwaux1 = iwaux1 * -1;
 
-                        epcalc.m_Rotation_Angle_In_Radians = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
-                        epcalc.m_Rotation_Angle_In_Radians = lowepposition.m_Rotation_Angle_In_Radians - epcalc.m_Rotation_Angle_In_Radians;
+                        epcalc.m_Rotation_Angle_In_Degrees = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                        epcalc.m_Rotation_Angle_In_Degrees = lowepposition.m_Rotation_Angle_In_Degrees - epcalc.m_Rotation_Angle_In_Degrees;
                     }
 
                 }

@@ -98,7 +98,7 @@ namespace WELTEZA.Tests
                 Mouse(ed, "MouseDown", b.Left + b.Width / 2, b.Top + b.Height / 2);
                 Mouse(ed, "MouseMove", b.Left + b.Width / 2 + 36, b.Top + b.Height / 2);
                 Mouse(ed, "MouseUp", b.Left + b.Width / 2 + 36, b.Top + b.Height / 2);
-                Assert.Equal(10, p.m_Rotation_Angle_In_Radians);
+                Assert.Equal(10, p.m_Rotation_Angle_In_Degrees);
                 Assert.Equal("10", ed.Get<TextBox>("textBoxSpacialRotationAngle").Text);
             }
         }

@@ -150,20 +150,20 @@ namespace WELTEZA.Tests
                 ed.Get<TextBox>("textBoxSpacialSizeWidth").Text = "40";
                 Assert.Equal(40, spacial.m_W);
                 ed.Get<TextBox>("textBoxSpacialRotationAngle").Text = "45";
-                Assert.Equal(45, spacial.m_Rotation_Angle_In_Radians);
+                Assert.Equal(45, spacial.m_Rotation_Angle_In_Degrees);
                 ed.Click("btnSpacialRotationPlus90_Click");
-                Assert.Equal(135, spacial.m_Rotation_Angle_In_Radians);
+                Assert.Equal(135, spacial.m_Rotation_Angle_In_Degrees);
                 ed.Click("btnSpacialRotationMinus90_Click");
                 ed.Click("btnSpacialRotationSetToZero_Click");
-                Assert.Equal(0, spacial.m_Rotation_Angle_In_Radians);
+                Assert.Equal(0, spacial.m_Rotation_Angle_In_Degrees);
                 // a third quarter turn goes past 180 and is taken the other way round
                 for (int turn = 0; turn < 3; turn++)
                     ed.Click("btnSpacialRotationPlus90_Click");
-                Assert.Equal(-90, spacial.m_Rotation_Angle_In_Radians);
+                Assert.Equal(-90, spacial.m_Rotation_Angle_In_Degrees);
                 Assert.Equal(-90, ed.Get<TrackBar>("trackBarSpacialRotationAngle").Value);
                 ed.Click("btnSpacialRotationMinus90_Click");
                 ed.Click("btnSpacialRotationMinus90_Click");
-                Assert.Equal(90, spacial.m_Rotation_Angle_In_Radians);
+                Assert.Equal(90, spacial.m_Rotation_Angle_In_Degrees);
                 ed.Click("btnSpacialAlignmentHorizontalLeft_Click");
                 Assert.Equal(0, spacial.m_X);
                 ed.Click("btnSpacialAlignmentVerticalBottom_Click");

@@ -29,7 +29,7 @@ namespace WELTEZA.Tests
                 rect.List_Rectangle.Last.Value.m_rgbBackground = Color.FromArgb(200, 100, 50);
                 rect.List_Rectangle.Last.Value.m_iBorderSize = 4;
                 rect.List_Spacial.Last.Value.m_X = 12;
-                rect.List_Spacial.Last.Value.m_Rotation_Angle_In_Radians = 30;
+                rect.List_Spacial.Last.Value.m_Rotation_Angle_In_Degrees = 30;
                 rect.List_Transparency.Last.Value.m_transparency = 35;
                 text.List_Text.First.Value.sText = "Hello";
                 text.List_Text.First.Value.m_rgbFace = Color.FromArgb(9, 8, 7);
@@ -76,7 +76,7 @@ namespace WELTEZA.Tests
                 Assert.True(r.m_bShowBackground);
                 Assert.Equal(4, r.m_iBorderSize);
                 Assert.Equal(12, ed.Nodes.ElementAt(0).List_Spacial.Last.Value.m_X);
-                Assert.Equal(30, ed.Nodes.ElementAt(0).List_Spacial.Last.Value.m_Rotation_Angle_In_Radians);
+                Assert.Equal(30, ed.Nodes.ElementAt(0).List_Spacial.Last.Value.m_Rotation_Angle_In_Degrees);
                 Assert.Equal(35, ed.Nodes.ElementAt(0).List_Transparency.Last.Value.m_transparency);
                 EFFECTTYPETEXT t = ed.Nodes.ElementAt(1).List_Text.First.Value;
                 Assert.Equal("Hello", t.sText);
