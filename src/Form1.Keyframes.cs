@@ -21,28 +21,27 @@ namespace WELTEZA
                 return;
             
             this.bgvrightmousedown = true;
-            int i = e.RowIndex;
+            int irow = e.RowIndex;
             
-            // Row 0 and row or column headers carry no node. Grid row i maps to List_FXS_Nodes[i -
-            // 1], and the column index is the frame number.
-            if (i <= 0 || e.ColumnIndex < 0) return;
+            // Row 0 and row or column headers carry no node. Grid row irow maps to
+            // List_FXS_Nodes[irow - 1], and the column index is the frame number.
+            if (irow <= 0 || e.ColumnIndex < 0) return;
             
-            int i2 = e.ColumnIndex;
+            int icolumn = e.ColumnIndex;
 
-            FXSNode fxsnodeaux = this.List_FXS_Nodes.ElementAt<FXSNode>(i - 1);
-            DataGridViewRow datagridviewrow = this.gvRight.Rows[i];
+            FXSNode fxsnodeaux = this.List_FXS_Nodes.ElementAt<FXSNode>(irow - 1);
             if (e.Button == MouseButtons.Right)
             {
                 // Stores the clicked node and frame so the context-menu handlers can act on them
                 // after the menu closes.
-                this.iyFrameUnderPopupMwnu = i - 1;
-                this.ixFrameUnderPopupMwnu = i2;
+                this.iyFrameUnderPopupMwnu = irow - 1;
+                this.ixFrameUnderPopupMwnu = icolumn;
                 
-                bool flag = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+                bool bkeyframe = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
                 // Copy, paste and their separators only make sense on an existing keyframe, so
                 // they are hidden on plain frames and the menu item switches between insert and
                 // remove.
-                if (!flag)
+                if (!bkeyframe)
                 {
                     this.menuitemInsertOrRemoveKeyFrame.Text = this.sinsertkeyframe;
                     this.menuitemInsertOrRemoveKeyFrame.Image = Resources.keyframeon;
@@ -74,55 +73,55 @@ namespace WELTEZA
             }
             else
             {
-                this.iyFrameUnderPopupMwnu = i - 1;
-                this.ixFrameUnderPopupMwnu = i2;
+                this.iyFrameUnderPopupMwnu = irow - 1;
+                this.ixFrameUnderPopupMwnu = icolumn;
                 
-                bool flag2 = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+                bool bkeyframe = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
                 
-                if (flag2)
+                if (bkeyframe)
                 {
                     // Drag and Drop keyframe in the Right Side DataGridView
                     this.bMovingKeyframe = true;
-                    this.irowunderkeyframemoving = i - 1;
+                    this.irowunderkeyframemoving = irow - 1;
                     this.iframeunderkeyframemoving = this.ixFrameUnderPopupMwnu;
                     this.iframepreviousframemoving = -1;
                     // Records the nearest keyframes on either side of the grabbed one, measured by
                     // frame distance. These are probably the limits for the drag. Either value
                     // stays -1 when no keyframe exists on that side. 100000 is used as "no
                     // candidate yet", so it assumes the frame gaps are smaller than that.
-                    int num = 100000;
-                    int num2 = -1;
-                    int num3 = -1;
+                    int ismallestdistance = 100000;
+                    int iframeprevious = -1;
+                    int idistance = -1;
                     for (int j = 0; j < fxsnodeaux.List_Key_Frame_Positions.Count; j++)
                     {
-                        int num4 = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(j);
-                        if (num4 < this.ixFrameUnderPopupMwnu)
+                        int iposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(j);
+                        if (iposition < this.ixFrameUnderPopupMwnu)
                         {
-                            num3 = this.ixFrameUnderPopupMwnu - num4;
-                            if (num3 < num)
+                            idistance = this.ixFrameUnderPopupMwnu - iposition;
+                            if (idistance < ismallestdistance)
                             {
-                                num = num3;
-                                num2 = num4;
+                                ismallestdistance = idistance;
+                                iframeprevious = iposition;
                             }
                         }
                     }
-                    num = 100000;
-                    num3 = -1;
+                    ismallestdistance = 100000;
+                    idistance = -1;
                     this.iframenextframemoving = -1;
                     for (int k = 0; k < fxsnodeaux.List_Key_Frame_Positions.Count; k++)
                     {
-                        int num5 = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(k);
-                        if (this.ixFrameUnderPopupMwnu < num5)
+                        int iposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(k);
+                        if (this.ixFrameUnderPopupMwnu < iposition)
                         {
-                            num3 = num5 - this.ixFrameUnderPopupMwnu;
-                            if (num3 < num)
+                            idistance = iposition - this.ixFrameUnderPopupMwnu;
+                            if (idistance < ismallestdistance)
                             {
-                                num = num3;
-                                this.iframenextframemoving = num5;
+                                ismallestdistance = idistance;
+                                this.iframenextframemoving = iposition;
                             }
                         }
                     }
-                    this.iframepreviousframemoving = num2;
+                    this.iframepreviousframemoving = iframeprevious;
                 }
                 return;
             }
@@ -184,14 +183,14 @@ namespace WELTEZA
             fxsnodeaux.List_Transparency.AddLast(effectparamtransparency);
             EFFECTPARAMPOSITION effectparamposition = new EFFECTPARAMPOSITION();
             EFFECTCOORDINATEPOINT effectcoordinatepoint = new EFFECTCOORDINATEPOINT();
-            effectcoordinatepoint.m_x = (float)50;
-            effectcoordinatepoint.m_y = (float)50;
+            effectcoordinatepoint.m_x = 50;
+            effectcoordinatepoint.m_y = 50;
             effectparamposition.m_pt_Center = effectcoordinatepoint;
-            effectparamposition.m_X = (float)50;
-            effectparamposition.m_Y = (float)50;
-            effectparamposition.m_W = (float)50;
-            effectparamposition.m_H = (float)50;
-            effectparamposition.m_Rotation_Angle_In_Degrees = (float)0;
+            effectparamposition.m_X = 50;
+            effectparamposition.m_Y = 50;
+            effectparamposition.m_W = 50;
+            effectparamposition.m_H = 50;
+            effectparamposition.m_Rotation_Angle_In_Degrees = 0;
             effectparamposition.bKeepAspectRatio = false;
             fxsnodeaux.List_Spacial.AddLast(effectparamposition);
         }
@@ -277,33 +276,33 @@ namespace WELTEZA
             // matches the i - 1 mapping used in gvRight_CellMouseDown.
             DataGridViewRow datagridviewrow = this.gvRight.Rows[this.iyFrameUnderPopupMwnu + 1];
             FXSNode fxsnodeaux = this.List_FXS_Nodes.ElementAt<FXSNode>(this.iyFrameUnderPopupMwnu);
-            bool flag = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
-            int num = -1;
-            int num2 = 100000;
-            int num3 = -1;
+            bool bkeyframe = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+            int idif = -1;
+            int idifinicial = 100000;
+            int iclosestprevious = -1;
 
             // Finds the index of the nearest keyframe strictly before the clicked frame. Its
             // settings are the ones that get copied into a newly inserted keyframe. If no keyframe
-            // lies before the frame, num3 stays -1.
+            // lies before the frame, iclosestprevious stays -1.
             for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
             {
-                int j = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
-                num = this.ixFrameUnderPopupMwnu - j;
-                if (num > 0 && num < num2)
+                int iposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                idif = this.ixFrameUnderPopupMwnu - iposition;
+                if (idif > 0 && idif < idifinicial)
                 {
-                    num2 = num;
-                        num3 = i;
+                    idifinicial = idif;
+                        iclosestprevious = i;
                 }
             }
             // Fallback source used when the clicked frame comes before every existing keyframe:
             // the new keyframe copies the first keyframe instead. With no keyframes at all, both
             // indexes are -1 and fresh default settings are used.
-            int num4 = -1;
+            int ifirstkeyframeindex = -1;
             if (fxsnodeaux.List_Key_Frame_Positions.Count<int>() > 0)
             {
-                num4 = this.Return_First_Key_List_Index_in_FXS(fxsnodeaux);
+                ifirstkeyframeindex = this.Return_First_Key_List_Index_in_FXS(fxsnodeaux);
             }
-            if (!flag)
+            if (!bkeyframe)
             {
                 // The position is appended, not inserted in order. The per-type list,
                 // List_Transparency and List_Spacial are then each appended once, so index i in
@@ -314,31 +313,31 @@ namespace WELTEZA
                 switch (fxsnodeaux.m_type)
                 {
                     case EFFECTTYPES.EFFECT_IMAGE:
-                        if (num3 >= 0)
+                        if (iclosestprevious >= 0)
                         {
-                            EFFECTTYPEIMAGE effecttypeimageprevious = fxsnodeaux.List_Image.ElementAt<EFFECTTYPEIMAGE>(num3);
+                            EFFECTTYPEIMAGE effecttypeimageprevious = fxsnodeaux.List_Image.ElementAt<EFFECTTYPEIMAGE>(iclosestprevious);
                             EFFECTTYPEIMAGE effecttypeimage = new EFFECTTYPEIMAGE();
                             effecttypeimage.sPathToImage = effecttypeimageprevious.sPathToImage;
                             fxsnodeaux.List_Image.AddLast(effecttypeimage);
-                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num3);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, iclosestprevious);
                             break;
                         }
-                        if (num4 >= 0)
+                        if (ifirstkeyframeindex >= 0)
                         {
-                            EFFECTTYPEIMAGE effecttypeimage2 = fxsnodeaux.List_Image.ElementAt<EFFECTTYPEIMAGE>(num4);
-                            EFFECTTYPEIMAGE effecttypeimage3 = new EFFECTTYPEIMAGE();
-                            effecttypeimage3.sPathToImage = effecttypeimage2.sPathToImage;
-                            fxsnodeaux.List_Image.AddLast(effecttypeimage3);
-                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num4);
+                            EFFECTTYPEIMAGE effecttypeimageprevious2 = fxsnodeaux.List_Image.ElementAt<EFFECTTYPEIMAGE>(ifirstkeyframeindex);
+                            EFFECTTYPEIMAGE effecttypeimage2 = new EFFECTTYPEIMAGE();
+                            effecttypeimage2.sPathToImage = effecttypeimageprevious2.sPathToImage;
+                            fxsnodeaux.List_Image.AddLast(effecttypeimage2);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, ifirstkeyframeindex);
                             break;
                         }
                         // Fallback path. This only runs when no keyframe exists at all.
                         this.Add_New_FXS_Image_to_FXS_Node(fxsnodeaux);
                         break;
                     case EFFECTTYPES.EFFECT_TEXT:
-                        if (num3 >= 0)
+                        if (iclosestprevious >= 0)
                         {
-                            EFFECTTYPETEXT effecttypetextprevious = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num3);
+                            EFFECTTYPETEXT effecttypetextprevious = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(iclosestprevious);
                             EFFECTTYPETEXT effecttypetext = new EFFECTTYPETEXT();
                             effecttypetext.sText = effecttypetextprevious.sText;
                             effecttypetext.sFontFamily = effecttypetextprevious.sFontFamily;
@@ -349,85 +348,85 @@ namespace WELTEZA
                             effecttypetext.m_bStrikeout = effecttypetextprevious.m_bStrikeout;
                             effecttypetext.m_alignment = effecttypetextprevious.m_alignment;
                             fxsnodeaux.List_Text.AddLast(effecttypetext);
-                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num3);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, iclosestprevious);
                             break;
                         }
-                        if (num4 >= 0)
+                        if (ifirstkeyframeindex >= 0)
                         {
-                            EFFECTTYPETEXT effecttypetext2 = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num4);
-                            EFFECTTYPETEXT effecttypetext3 = new EFFECTTYPETEXT();
-                            effecttypetext3.sText = effecttypetext2.sText;
-                            effecttypetext3.sFontFamily = effecttypetext2.sFontFamily;
-                            effecttypetext3.m_rgbFace = effecttypetext2.m_rgbFace;
-                            effecttypetext3.m_bBold = effecttypetext2.m_bBold;
-                            effecttypetext3.m_bItalic = effecttypetext2.m_bItalic;
-                            effecttypetext3.m_bUnderline = effecttypetext2.m_bUnderline;
-                            effecttypetext3.m_bStrikeout = effecttypetext2.m_bStrikeout;
-                            effecttypetext3.m_alignment = effecttypetext2.m_alignment;
-                            fxsnodeaux.List_Text.AddLast(effecttypetext3);
-                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num4);
+                            EFFECTTYPETEXT effecttypetextprevious2 = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(ifirstkeyframeindex);
+                            EFFECTTYPETEXT effecttypetext2 = new EFFECTTYPETEXT();
+                            effecttypetext2.sText = effecttypetextprevious2.sText;
+                            effecttypetext2.sFontFamily = effecttypetextprevious2.sFontFamily;
+                            effecttypetext2.m_rgbFace = effecttypetextprevious2.m_rgbFace;
+                            effecttypetext2.m_bBold = effecttypetextprevious2.m_bBold;
+                            effecttypetext2.m_bItalic = effecttypetextprevious2.m_bItalic;
+                            effecttypetext2.m_bUnderline = effecttypetextprevious2.m_bUnderline;
+                            effecttypetext2.m_bStrikeout = effecttypetextprevious2.m_bStrikeout;
+                            effecttypetext2.m_alignment = effecttypetextprevious2.m_alignment;
+                            fxsnodeaux.List_Text.AddLast(effecttypetext2);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, ifirstkeyframeindex);
                             break;
                         }
                         this.Add_New_FXS_Text_to_FXS_Node(fxsnodeaux);
                         break;
                     case EFFECTTYPES.EFFECT_RECTANGLE:
-                        if (num3 >= 0)
+                        if (iclosestprevious >= 0)
                         {
-                            EFFECTTYPERECTANGLE effecttyperectangleprevious = fxsnodeaux.List_Rectangle.ElementAt<EFFECTTYPERECTANGLE>(num3);
+                            EFFECTTYPERECTANGLE effecttyperectangleprevious = fxsnodeaux.List_Rectangle.ElementAt<EFFECTTYPERECTANGLE>(iclosestprevious);
                             EFFECTTYPERECTANGLE effecttyperectangle = new EFFECTTYPERECTANGLE();
                             effecttyperectangle.m_rgbBorder = effecttyperectangleprevious.m_rgbBorder;
                             effecttyperectangle.m_bShowBackground = effecttyperectangleprevious.m_bShowBackground;
                             effecttyperectangle.m_rgbBackground = effecttyperectangleprevious.m_rgbBackground;
                             effecttyperectangle.m_iBorderSize = effecttyperectangleprevious.m_iBorderSize;
                             fxsnodeaux.List_Rectangle.AddLast(effecttyperectangle);
-                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num3);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, iclosestprevious);
                             break;
                         }
-                        if (num4 >= 0)
+                        if (ifirstkeyframeindex >= 0)
                         {
-                            EFFECTTYPERECTANGLE effecttyperectangleprevious2 = fxsnodeaux.List_Rectangle.ElementAt<EFFECTTYPERECTANGLE>(num4);
+                            EFFECTTYPERECTANGLE effecttyperectangleprevious2 = fxsnodeaux.List_Rectangle.ElementAt<EFFECTTYPERECTANGLE>(ifirstkeyframeindex);
                             EFFECTTYPERECTANGLE effecttyperectangle2 = new EFFECTTYPERECTANGLE();
                             effecttyperectangle2.m_rgbBorder = effecttyperectangleprevious2.m_rgbBorder;
                             effecttyperectangle2.m_bShowBackground = effecttyperectangleprevious2.m_bShowBackground;
                             effecttyperectangle2.m_rgbBackground = effecttyperectangleprevious2.m_rgbBackground;
                             effecttyperectangle2.m_iBorderSize = effecttyperectangleprevious2.m_iBorderSize;
                             fxsnodeaux.List_Rectangle.AddLast(effecttyperectangle2);
-                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num4);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, ifirstkeyframeindex);
                             break;
                         }
                         this.Add_New_FXS_Rectangle_to_FXS_Node(fxsnodeaux);
                         break;
                     case EFFECTTYPES.EFFECT_ELLIPSE:
-                        if (num3 >= 0)
+                        if (iclosestprevious >= 0)
                         {
-                            EFFECTTYPEELLIPSE effecttypeellipseprevious = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(num3);
+                            EFFECTTYPEELLIPSE effecttypeellipseprevious = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(iclosestprevious);
                             EFFECTTYPEELLIPSE effecttypeellipse = new EFFECTTYPEELLIPSE();
                             effecttypeellipse.m_rgbBorder = effecttypeellipseprevious.m_rgbBorder;
                             effecttypeellipse.m_bShowBackground = effecttypeellipseprevious.m_bShowBackground;
                             effecttypeellipse.m_rgbBackground = effecttypeellipseprevious.m_rgbBackground;
                             effecttypeellipse.m_iBorderSize = effecttypeellipseprevious.m_iBorderSize;
                             fxsnodeaux.List_Ellipse.AddLast(effecttypeellipse);
-                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num3);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, iclosestprevious);
                             break;
                         }
-                        if (num4 >= 0)
+                        if (ifirstkeyframeindex >= 0)
                         {
-                            EFFECTTYPEELLIPSE effecttypeellipseprevious2 = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(num4);
+                            EFFECTTYPEELLIPSE effecttypeellipseprevious2 = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(ifirstkeyframeindex);
                             EFFECTTYPEELLIPSE effecttypeellipse2 = new EFFECTTYPEELLIPSE();
                             effecttypeellipse2.m_rgbBorder = effecttypeellipseprevious2.m_rgbBorder;
                             effecttypeellipse2.m_bShowBackground = effecttypeellipseprevious2.m_bShowBackground;
                             effecttypeellipse2.m_rgbBackground = effecttypeellipseprevious2.m_rgbBackground;
                             effecttypeellipse2.m_iBorderSize = effecttypeellipseprevious2.m_iBorderSize;
                             fxsnodeaux.List_Ellipse.AddLast(effecttypeellipse2);
-                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num4);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, ifirstkeyframeindex);
                             break;
                         }
                         this.Add_New_FXS_Ellipse_to_FXS_Node(fxsnodeaux);
                         break;
                     case EFFECTTYPES.EFFECT_TRIANGLE:
-                        if (num3 >= 0)
+                        if (iclosestprevious >= 0)
                         {
-                            EFFECTTYPETRIANGLE effecttypetriangleprevious = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(num3);
+                            EFFECTTYPETRIANGLE effecttypetriangleprevious = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(iclosestprevious);
                             EFFECTTYPETRIANGLE effecttypetriangle = new EFFECTTYPETRIANGLE();
                             effecttypetriangle.m_rgbBorder = effecttypetriangleprevious.m_rgbBorder;
                             effecttypetriangle.m_bShowBackground = effecttypetriangleprevious.m_bShowBackground;
@@ -435,12 +434,12 @@ namespace WELTEZA
                             effecttypetriangle.m_iBorderSize = effecttypetriangleprevious.m_iBorderSize;
                             effecttypetriangle.m_index_of_vertex_position = effecttypetriangleprevious.m_index_of_vertex_position;
                             fxsnodeaux.List_Triangles.AddLast(effecttypetriangle);
-                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num3);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, iclosestprevious);
                             break;
                         }
-                        if (num4 >= 0)
+                        if (ifirstkeyframeindex >= 0)
                         {
-                            EFFECTTYPETRIANGLE effecttypetriangleprevious2 = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(num4);
+                            EFFECTTYPETRIANGLE effecttypetriangleprevious2 = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(ifirstkeyframeindex);
                             EFFECTTYPETRIANGLE effecttypetriangle2 = new EFFECTTYPETRIANGLE();
                             effecttypetriangle2.m_rgbBorder = effecttypetriangleprevious2.m_rgbBorder;
                             effecttypetriangle2.m_bShowBackground = effecttypetriangleprevious2.m_bShowBackground;
@@ -448,7 +447,7 @@ namespace WELTEZA
                             effecttypetriangle2.m_iBorderSize = effecttypetriangleprevious2.m_iBorderSize;
                             effecttypetriangle2.m_index_of_vertex_position = effecttypetriangleprevious2.m_index_of_vertex_position;
                             fxsnodeaux.List_Triangles.AddLast(effecttypetriangle2);
-                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, num4);
+                            this.Add_FXS_Transparency_Spacial_to_FXS_Node_According_To_FXS_Node(fxsnodeaux, ifirstkeyframeindex);
                             break;
                         }
                         this.Add_New_FXS_Triangle_to_FXS_Node(fxsnodeaux);
@@ -477,10 +476,6 @@ namespace WELTEZA
         {
         }
 
-        /// <summary>
-        /// Returns the list index of the keyframe at the given frame, or -1 if there is none. That
-        /// index also selects the matching entry in the per-type, transparency and spacial lists.
-        /// </summary>
         /// <summary>
         /// Frame number of the node's earliest keyframe, or -1 when it has none.
         /// </summary>
@@ -518,18 +513,19 @@ namespace WELTEZA
             }
             return ilast;
         }
+        /// <summary>
+        /// Returns the list index of the keyframe at the given frame, or -1 if there is none. That
+        /// index also selects the matching entry in the per-type, transparency and spacial lists.
+        /// </summary>
         private int Index_Of_FXS_Key_Frame(FXSNode fxsnodeaux, int iframenumber)
         {
-            bool flag = false;
-
-            int num = -1;
+            int iposition = -1;
             int result = -1;
             for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
             {
-                num = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
-                if (num == iframenumber)
+                iposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                if (iposition == iframenumber)
                 {
-                    flag = true;
                     result = i;
                     break;
                 }
@@ -538,30 +534,31 @@ namespace WELTEZA
         }
 
         /// <summary>
-        /// Reports whether the given frame holds the earliest keyframe. With no keyframes, num3
-        /// stays -1 and ElementAt throws, so callers must make sure at least one keyframe exists.
+        /// Reports whether the given frame holds the earliest keyframe. With no keyframes,
+        /// ifirstindex stays -1 and ElementAt throws, so callers must make sure at least one
+        /// keyframe exists.
         /// </summary>
         private bool Is_Key_Frame_First(FXSNode fxsnodeaux, int iframenumber)
         {
-            bool flag = false;
-            int num = -1;
-            int num2 = 100000;
-            int num3 = -1;
+            bool bfirst = false;
+            int iposition = -1;
+            int ifirstposition = 100000;
+            int ifirstindex = -1;
             for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
             {
-                num = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
-                if (num < num2)
+                iposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                if (iposition < ifirstposition)
                 {
-                    num2 = num;
-                    num3 = i;
+                    ifirstposition = iposition;
+                    ifirstindex = i;
                 }
             }
-            num = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(num3);
-            if (num == iframenumber)
+            iposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(ifirstindex);
+            if (iposition == iframenumber)
             {
-                flag = true;
+                bfirst = true;
             }
-            return flag;
+            return bfirst;
         }
 
         /// <summary>
@@ -570,11 +567,11 @@ namespace WELTEZA
         private bool Is_FXS_Key_Frame(FXSNode fxsnodeaux, int iframenumber)
         {
             bool result = false;
-            int num = -1;
+            int iposition = -1;
             for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
             {
-                num = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
-                if (num == iframenumber)
+                iposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                if (iposition == iframenumber)
                 {
                     result = true;
                     break;
@@ -590,85 +587,85 @@ namespace WELTEZA
         /// </summary>
         private EFFECTTYPETEXT Return_FXS_Text_By_Frame(FXSNode fxsnodeaux, int iframenumber)
         {
-            EFFECTTYPETEXT effecttypetext = null;
-            EFFECTTYPETEXT effecttypetext2 = null;
+            EFFECTTYPETEXT textprevious = null;
+            EFFECTTYPETEXT textnext = null;
             EFFECTTYPETEXT result = null;
-            bool flag = false;
+            bool bisfullkeyframe = false;
 
-            int num = -1;
-            int num2 = -1;
+            int idif = -1;
+            int ikeyframeindex = -1;
             for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
             {
-                num = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
-                if (num == iframenumber)
+                idif = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                if (idif == iframenumber)
                 {
-                    flag = true;
-                    num2 = i;
+                    bisfullkeyframe = true;
+                    ikeyframeindex = i;
                     break;
                 }
             }
-            int num3 = this.Return_First_Key_Frame_Index_in_FXS(fxsnodeaux);
+            int ifirstkeyframe = this.Return_First_Key_Frame_Index_in_FXS(fxsnodeaux);
             // A frame that comes before the first keyframe has no text, and the caller receives
             // null.
-            if (num2 == -1 && num3 > iframenumber)
+            if (ikeyframeindex == -1 && ifirstkeyframe > iframenumber)
             {
                 return null;
             }
             // An exact keyframe returns the stored object itself and not a copy, so any change the
             // caller makes edits the keyframe.
-            if (flag && num2 >= 0)
+            if (bisfullkeyframe && ikeyframeindex >= 0)
             {
-                return fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num2);
+                return fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(ikeyframeindex);
             }
-            int num4 = -1;
-            int num5 = -1;
-            num = -1;
-            int num6 = 100000;
-            int num7 = -1;
+            int inearestprevious = -1;
+            int inearestnext = -1;
+            idif = -1;
+            int idifinicial = 100000;
+            int iclosest = -1;
             // Searches for the nearest keyframe strictly before the frame. The distance must be
             // greater than zero, so a keyframe at the same frame is excluded here because it was
             // already handled above.
             for (int j = 0; j < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); j++)
             {
-                int num8 = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(j);
-                num = iframenumber - num8;
-                if (num > 0 && num < num6)
+                int icurrentframeposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(j);
+                idif = iframenumber - icurrentframeposition;
+                if (idif > 0 && idif < idifinicial)
                 {
-                    num6 = num;
-                    num7 = j;
-                    num4 = num8;
+                    idifinicial = idif;
+                    iclosest = j;
+                    inearestprevious = icurrentframeposition;
                 }
             }
-            if (num7 >= 0)
+            if (iclosest >= 0)
             {
-                effecttypetext = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num7);
+                textprevious = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(iclosest);
             }
-            num = -1;
-            num6 = 100000;
-            num7 = -1;
+            idif = -1;
+            idifinicial = 100000;
+            iclosest = -1;
             // Searches for the nearest keyframe strictly after the frame. The negated distance is
             // compared against the same 100000 cap that is used for the earlier search.
             for (int k = 0; k < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); k++)
             {
-                int num9 = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(k);
-                num = iframenumber - num9;
-                if (num < 0 && num * -1 < num6)
+                int icurrentframeposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(k);
+                idif = iframenumber - icurrentframeposition;
+                if (idif < 0 && idif * -1 < idifinicial)
                 {
-                    num6 = num * -1;
-                    num7 = k;
-                    num5 = num9;
+                    idifinicial = idif * -1;
+                    iclosest = k;
+                    inearestnext = icurrentframeposition;
                 }
             }
-            if (num7 >= 0)
+            if (iclosest >= 0)
             {
-                effecttypetext2 = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(num7);
+                textnext = fxsnodeaux.List_Text.ElementAt<EFFECTTYPETEXT>(iclosest);
             }
             // If no keyframe exists later in time, the text of the nearest earlier keyframe is
             // held unchanged with no blending. If no earlier keyframe exists either, this returns
             // null.
-            if (effecttypetext2 == null)
+            if (textnext == null)
             {
-                return effecttypetext;
+                return textprevious;
             }
             // Only the face colour is blended. Text, font, alignment and style flags are copied
             // from the earlier keyframe, so they change suddenly when the next keyframe is
@@ -676,24 +673,22 @@ namespace WELTEZA
             if (result == null)
             {
                 result = new EFFECTTYPETEXT();
-                // num10 is the gap between the keyframes on each side and num11 is how far into
-                // that gap the frame lies. Example: keyframes at 10 and 20 and frame 13 give 30
-                // percent. num10 is not zero here, because both neighbours are strictly on either
-                // side of the frame.
-                int num10 = num5 - num4;
-                int num11 = iframenumber - num4;
-                float num12 = (float)num11 * 100;
-                float num13 = (float)num10;
-                float num14 = num12 / num13;
-                int num15 = (int)num14;
+                // ibetween is the gap between the keyframes on each side and idifferencetoprevious
+                // is how far into that gap the frame lies. Example: keyframes at 10 and 20 and
+                // frame 13 give 30 percent. ibetween is not zero here, because both neighbours are
+                // strictly on either side of the frame.
+                int ibetween = inearestnext - inearestprevious;
+                int idifferencetoprevious = iframenumber - inearestprevious;
+                float fpercent = (float)idifferencetoprevious * 100 / ibetween;
+                int ipercentage = (int)fpercent;
                 // The blend intermediates are stored in form fields, not locals, so each call
                 // overwrites the values from the previous call.
-                this.irprevious = effecttypetext.m_rgbFace.R;
-                this.igprevious = effecttypetext.m_rgbFace.G;
-                this.ibprevious = effecttypetext.m_rgbFace.B;
-                this.irnext = effecttypetext2.m_rgbFace.R;
-                this.ignext = effecttypetext2.m_rgbFace.G;
-                this.ibnext = effecttypetext2.m_rgbFace.B;
+                this.irprevious = textprevious.m_rgbFace.R;
+                this.igprevious = textprevious.m_rgbFace.G;
+                this.ibprevious = textprevious.m_rgbFace.B;
+                this.irnext = textnext.m_rgbFace.R;
+                this.ignext = textnext.m_rgbFace.G;
+                this.ibnext = textnext.m_rgbFace.B;
                 this.idifR = 0;
                 this.idifG = 0;
                 this.idifB = 0;
@@ -730,9 +725,9 @@ namespace WELTEZA
                 // current frame 15 gives 50 percent, offset 50 * 200 / 100 = 100, so R is 100.
                 // Both the percentage and the offset are truncated, so the blend lands on or short
                 // of the exact value and never passes the next colour.
-                this.ioffsetRbypercentage = num15 * this.idifR / 100;
-                this.ioffsetGbypercentage = num15 * this.idifG / 100;
-                this.ioffsetBbypercentage = num15 * this.idifB / 100;
+                this.ioffsetRbypercentage = ipercentage * this.idifR / 100;
+                this.ioffsetGbypercentage = ipercentage * this.idifG / 100;
+                this.ioffsetBbypercentage = ipercentage * this.idifB / 100;
                 if (this.irprevious <= this.irnext)
                 {
                     this.irfinal = this.irprevious + this.ioffsetRbypercentage;
@@ -759,15 +754,15 @@ namespace WELTEZA
                 }
                 this.colorfinal = Color.FromArgb(255, this.irfinal, this.igfinal, this.ibfinal);
                 result.m_rgbFace = this.colorfinal;
-                result.sText = effecttypetext.sText;
-                result.sFontFamily = effecttypetext.sFontFamily;
-                result.m_alignment = effecttypetext.m_alignment;
-                result.m_bBold = effecttypetext.m_bBold;
-                result.m_bItalic = effecttypetext.m_bItalic;
-                result.m_bUnderline = effecttypetext.m_bUnderline;
-                result.m_bStrikeout = effecttypetext.m_bStrikeout;
-                result.m_alignment = effecttypetext.m_alignment;
-                result.m_bShowBackground = effecttypetext.m_bShowBackground;
+                result.sText = textprevious.sText;
+                result.sFontFamily = textprevious.sFontFamily;
+                result.m_alignment = textprevious.m_alignment;
+                result.m_bBold = textprevious.m_bBold;
+                result.m_bItalic = textprevious.m_bItalic;
+                result.m_bUnderline = textprevious.m_bUnderline;
+                result.m_bStrikeout = textprevious.m_bStrikeout;
+                result.m_alignment = textprevious.m_alignment;
+                result.m_bShowBackground = textprevious.m_bShowBackground;
             }
             return result;
         }
