@@ -343,15 +343,15 @@ namespace WELTEZA
 
                 string filepath = System.IO.Path.GetDirectoryName(FileName);
 
-                Process Process_Explorer_Export_ebp = new Process();
+                Process Process_Explorer_Export_webp = new Process();
 
                 // With shell execute on, starting a folder path opens it in Explorer.
-                Process_Explorer_Export_ebp.StartInfo.UseShellExecute = true;
+                Process_Explorer_Export_webp.StartInfo.UseShellExecute = true;
 
-                Process_Explorer_Export_ebp.StartInfo.FileName = filepath;
+                Process_Explorer_Export_webp.StartInfo.FileName = filepath;
 
-                Process_Explorer_Export_ebp.Start();
-                Process_Explorer_Export_ebp.Dispose();
+                Process_Explorer_Export_webp.Start();
+                Process_Explorer_Export_webp.Dispose();
             }
             catch
             {

@@ -15,8 +15,8 @@ namespace WELTEZA
         private EFFECTTYPERECTANGLE fxsrectanglecopy;
         private EFFECTTYPEELLIPSE fxsellipsecopy;
         private EFFECTTYPETRIANGLE fxstrianglecopy;
-        private int iyFrameUnderPopupMwnu;
-        private int ixFrameUnderPopupMwnu;
+        private int iyFrameUnderPopupMenu;
+        private int ixFrameUnderPopupMenu;
         private DataGridView gvRight;
         private Timer timerUpdateViewportAfterSizeChange;
         private Timer timerMoveGVRightHorizontalOffset;
@@ -143,11 +143,11 @@ namespace WELTEZA
         {
             // Grid rows sit one index ahead of the node list, so grid row n+1 belongs to node n.
             // Both lookups throw if the stored menu row is out of range.
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
             // Pasting is allowed only when the menu was opened over a key frame; on any other
             // frame the click does nothing.
-            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMenu);
             if (fbkeyframefxs == false)
             {
                 return;
@@ -237,9 +237,9 @@ namespace WELTEZA
         }
         private void xToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
-            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMenu);
             if (fbkeyframefxs == false)
             {
                 return;
@@ -257,9 +257,9 @@ namespace WELTEZA
         }
         private void yToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
-            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMenu);
             if (fbkeyframefxs == false)
             {
                 return;
@@ -275,9 +275,9 @@ namespace WELTEZA
         }
         private void xAndYToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
-            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMenu);
             if (fbkeyframefxs == false)
             {
                 return;
@@ -294,9 +294,9 @@ namespace WELTEZA
         }
         private void wToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
-            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMenu);
             if (fbkeyframefxs == false)
             {
                 return;
@@ -312,9 +312,9 @@ namespace WELTEZA
         }
         private void hToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
-            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMenu);
             if (fbkeyframefxs == false)
             {
                 return;
@@ -330,9 +330,9 @@ namespace WELTEZA
         }
         private void wAndHToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
-            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMenu);
             if (fbkeyframefxs == false)
             {
                 return;
@@ -349,9 +349,9 @@ namespace WELTEZA
         }
         private void xYWHToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
-            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMenu);
             if (fbkeyframefxs == false)
             {
                 return;
@@ -370,9 +370,9 @@ namespace WELTEZA
         }
         private void rotationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
-            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
+            bool fbkeyframefxs = Is_FXS_Key_Frame(node, ixFrameUnderPopupMenu);
             if (fbkeyframefxs == false)
             {
                 return;
@@ -390,8 +390,8 @@ namespace WELTEZA
 
         private void toolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
 
             int i_frame = -1;
             int i_frame_distance = -1;
@@ -403,7 +403,7 @@ namespace WELTEZA
             for (int j = 0; j < node.List_Key_Frame_Positions.Count(); j++)
             {
                 int i_kf = node.List_Key_Frame_Positions.ElementAt(j);
-                i_frame_distance = ixFrameUnderPopupMwnu - i_kf;
+                i_frame_distance = ixFrameUnderPopupMenu - i_kf;
                 if (i_frame_distance > 0)
                 {
                     if (i_frame_distance < i_smallest_frame_distance)
@@ -427,8 +427,8 @@ namespace WELTEZA
         }
         private void toolStripMenuItem3_Click(object sender, EventArgs e)
         {
-            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMwnu + 1];
-            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMwnu);
+            DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
+            FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
 
             int i_frame = -1;
             int i_frame_distance = -1;
@@ -439,7 +439,7 @@ namespace WELTEZA
             for (int j = 0; j < node.List_Key_Frame_Positions.Count(); j++)
             {
                 int i_kf = node.List_Key_Frame_Positions.ElementAt(j);
-                i_frame_distance = ixFrameUnderPopupMwnu - i_kf;
+                i_frame_distance = ixFrameUnderPopupMenu - i_kf;
                 if (i_frame_distance < 0)
                 {
                     if ((i_frame_distance * -1) < i_smallest_frame_distance)

@@ -34,10 +34,10 @@ namespace WELTEZA
             {
                 // Stores the clicked node and frame so the context-menu handlers can act on them
                 // after the menu closes.
-                this.iyFrameUnderPopupMwnu = irow - 1;
-                this.ixFrameUnderPopupMwnu = icolumn;
+                this.iyFrameUnderPopupMenu = irow - 1;
+                this.ixFrameUnderPopupMenu = icolumn;
                 
-                bool bkeyframe = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+                bool bkeyframe = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMenu);
                 // Copy, paste and their separators only make sense on an existing keyframe, so
                 // they are hidden on plain frames and the menu item switches between insert and
                 // remove.
@@ -73,17 +73,17 @@ namespace WELTEZA
             }
             else
             {
-                this.iyFrameUnderPopupMwnu = irow - 1;
-                this.ixFrameUnderPopupMwnu = icolumn;
+                this.iyFrameUnderPopupMenu = irow - 1;
+                this.ixFrameUnderPopupMenu = icolumn;
                 
-                bool bkeyframe = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+                bool bkeyframe = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMenu);
                 
                 if (bkeyframe)
                 {
                     // Drag and Drop keyframe in the Right Side DataGridView
                     this.bMovingKeyframe = true;
                     this.irowunderkeyframemoving = irow - 1;
-                    this.iframeunderkeyframemoving = this.ixFrameUnderPopupMwnu;
+                    this.iframeunderkeyframemoving = this.ixFrameUnderPopupMenu;
                     this.iframepreviousframemoving = -1;
                     // Records the nearest keyframes on either side of the grabbed one, measured by
                     // frame distance. These are probably the limits for the drag. Either value
@@ -95,9 +95,9 @@ namespace WELTEZA
                     for (int j = 0; j < fxsnodeaux.List_Key_Frame_Positions.Count; j++)
                     {
                         int iposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(j);
-                        if (iposition < this.ixFrameUnderPopupMwnu)
+                        if (iposition < this.ixFrameUnderPopupMenu)
                         {
-                            idistance = this.ixFrameUnderPopupMwnu - iposition;
+                            idistance = this.ixFrameUnderPopupMenu - iposition;
                             if (idistance < ismallestdistance)
                             {
                                 ismallestdistance = idistance;
@@ -111,9 +111,9 @@ namespace WELTEZA
                     for (int k = 0; k < fxsnodeaux.List_Key_Frame_Positions.Count; k++)
                     {
                         int iposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(k);
-                        if (this.ixFrameUnderPopupMwnu < iposition)
+                        if (this.ixFrameUnderPopupMenu < iposition)
                         {
-                            idistance = iposition - this.ixFrameUnderPopupMwnu;
+                            idistance = iposition - this.ixFrameUnderPopupMenu;
                             if (idistance < ismallestdistance)
                             {
                                 ismallestdistance = idistance;
@@ -274,9 +274,9 @@ namespace WELTEZA
         {
             // The grid row is one more than the node index, because grid row 0 is not a node. This
             // matches the i - 1 mapping used in gvRight_CellMouseDown.
-            DataGridViewRow datagridviewrow = this.gvRight.Rows[this.iyFrameUnderPopupMwnu + 1];
-            FXSNode fxsnodeaux = this.List_FXS_Nodes.ElementAt<FXSNode>(this.iyFrameUnderPopupMwnu);
-            bool bkeyframe = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+            DataGridViewRow datagridviewrow = this.gvRight.Rows[this.iyFrameUnderPopupMenu + 1];
+            FXSNode fxsnodeaux = this.List_FXS_Nodes.ElementAt<FXSNode>(this.iyFrameUnderPopupMenu);
+            bool bkeyframe = this.Is_FXS_Key_Frame(fxsnodeaux, this.ixFrameUnderPopupMenu);
             int idif = -1;
             int idifinicial = 100000;
             int iclosestprevious = -1;
@@ -287,7 +287,7 @@ namespace WELTEZA
             for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
             {
                 int iposition = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
-                idif = this.ixFrameUnderPopupMwnu - iposition;
+                idif = this.ixFrameUnderPopupMenu - iposition;
                 if (idif > 0 && idif < idifinicial)
                 {
                     idifinicial = idif;
@@ -308,8 +308,8 @@ namespace WELTEZA
                 // List_Transparency and List_Spacial are then each appended once, so index i in
                 // every list still refers to the same keyframe. Keep every branch below appending
                 // exactly one entry to each list.
-                fxsnodeaux.List_Key_Frame_Positions.AddLast(this.ixFrameUnderPopupMwnu);
-                datagridviewrow.Cells[this.ixFrameUnderPopupMwnu].Value = Resources.keyframeon;
+                fxsnodeaux.List_Key_Frame_Positions.AddLast(this.ixFrameUnderPopupMenu);
+                datagridviewrow.Cells[this.ixFrameUnderPopupMenu].Value = Resources.keyframeon;
                 switch (fxsnodeaux.m_type)
                 {
                     case EFFECTTYPES.EFFECT_IMAGE:
@@ -463,10 +463,10 @@ namespace WELTEZA
                     MessageBox.Show(this.smsgbox002);
                     return;
                 }
-                datagridviewrow.Cells[this.ixFrameUnderPopupMwnu].Value = Resources.keyframeoff;
+                datagridviewrow.Cells[this.ixFrameUnderPopupMenu].Value = Resources.keyframeoff;
                 // Deletion is done by frame position. Both grids are then redrawn from the model,
                 // so the cell image set just above is rebuilt anyway.
-                this.Delete_FXS_Keyframe_By_Position(fxsnodeaux, this.ixFrameUnderPopupMwnu);
+                this.Delete_FXS_Keyframe_By_Position(fxsnodeaux, this.ixFrameUnderPopupMenu);
                 this.RefreshTablegvLeft();
                 this.RefreshTablegvRight();
             }

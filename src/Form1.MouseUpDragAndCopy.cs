@@ -686,13 +686,13 @@ namespace WELTEZA
         }
 
         private void fXSToolStripMenuItem_Click(object sender, EventArgs e) {
-            DataGridViewRow r = gvRight.Rows[this.iyFrameUnderPopupMwnu + 1];
+            DataGridViewRow r = gvRight.Rows[this.iyFrameUnderPopupMenu + 1];
 
-            FXSNode fxs = List_FXS_Nodes.ElementAt(this.iyFrameUnderPopupMwnu);
+            FXSNode fxs = List_FXS_Nodes.ElementAt(this.iyFrameUnderPopupMenu);
 
             // The copy is allowed only when the right-clicked cell is a keyframe of that node. The
-            // values themselves are read at i_frame_to_draw, not at ixFrameUnderPopupMwnu.
-            bool bframeunderkeyframemenuok = Is_FXS_Key_Frame(fxs, this.ixFrameUnderPopupMwnu);
+            // values themselves are read at i_frame_to_draw, not at ixFrameUnderPopupMenu.
+            bool bframeunderkeyframemenuok = Is_FXS_Key_Frame(fxs, this.ixFrameUnderPopupMenu);
             if (bframeunderkeyframemenuok == false) return;
 
 
@@ -755,11 +755,11 @@ namespace WELTEZA
         }
 
         private void transparencyToolStripMenuItem_Click(object sender, EventArgs e) {
-            DataGridViewRow r = gvRight.Rows[this.iyFrameUnderPopupMwnu + 1];
+            DataGridViewRow r = gvRight.Rows[this.iyFrameUnderPopupMenu + 1];
 
-            FXSNode fxs = List_FXS_Nodes.ElementAt(this.iyFrameUnderPopupMwnu);
+            FXSNode fxs = List_FXS_Nodes.ElementAt(this.iyFrameUnderPopupMenu);
 
-            bool bframeunderkeyframemenuok = Is_FXS_Key_Frame(fxs, this.ixFrameUnderPopupMwnu);
+            bool bframeunderkeyframemenuok = Is_FXS_Key_Frame(fxs, this.ixFrameUnderPopupMenu);
             if (bframeunderkeyframemenuok == false) return;
             // A null result leaves the previous transparency copy in place.
             EFFECTPARAMTRANSPARENCY transparency = Return_FXS_Transparency_By_Frame(fxs, i_frame_to_draw);
@@ -771,12 +771,12 @@ namespace WELTEZA
         }
 
         private void spacialToolStripMenuItem_Click(object sender, EventArgs e) {
-            DataGridViewRow r = gvRight.Rows[this.iyFrameUnderPopupMwnu + 1];
+            DataGridViewRow r = gvRight.Rows[this.iyFrameUnderPopupMenu + 1];
 
-            FXSNode fxs = List_FXS_Nodes.ElementAt(this.iyFrameUnderPopupMwnu);
+            FXSNode fxs = List_FXS_Nodes.ElementAt(this.iyFrameUnderPopupMenu);
 
 
-            bool bframeunderkeyframemenuok = Is_FXS_Key_Frame(fxs, this.ixFrameUnderPopupMwnu);
+            bool bframeunderkeyframemenuok = Is_FXS_Key_Frame(fxs, this.ixFrameUnderPopupMenu);
             if (bframeunderkeyframemenuok == false) return;
             EFFECTPARAMPOSITION spacial = Return_FXS_Spacial_By_Frame(fxs, i_frame_to_draw);
             if (spacial == null) return;
@@ -794,11 +794,11 @@ namespace WELTEZA
         }
 
         private void transparencyToolStripMenuItem1_Click(object sender, EventArgs e) {
-            DataGridViewRow r = gvRight.Rows[this.iyFrameUnderPopupMwnu + 1];
+            DataGridViewRow r = gvRight.Rows[this.iyFrameUnderPopupMenu + 1];
 
-            FXSNode fxs = List_FXS_Nodes.ElementAt(this.iyFrameUnderPopupMwnu);
+            FXSNode fxs = List_FXS_Nodes.ElementAt(this.iyFrameUnderPopupMenu);
 
-            bool bframeunderkeyframemenuok = Is_FXS_Key_Frame(fxs, this.ixFrameUnderPopupMwnu);
+            bool bframeunderkeyframemenuok = Is_FXS_Key_Frame(fxs, this.ixFrameUnderPopupMenu);
             if (bframeunderkeyframemenuok == false) return;
             // The paste goes into the value at i_frame_to_draw, after checking that the
             // right-clicked cell is a keyframe.
