@@ -77,11 +77,11 @@ namespace WELTEZA
             }
             oDataTable.Columns.AddRange(listofcolumns.ToArray());
             DataRow dr = oDataTable.NewRow();
-            bool bdricountinnotick = false;
-            int idricount = -1;
-            int iselcount = -1;
+            bool bdrawingrulerdigits = false;
+            int irulerdigitcount = -1;
+            int irulerdigitindex = -1;
             // Holds the digits of one ruler number, so numbers can be at most 6 digits long.
-            string[] catcode = new string[6];
+            string[] srulerdigits = new string[6];
             for (int i = 0; i < inumberofframes; i++)
             {
                                 
@@ -95,52 +95,48 @@ namespace WELTEZA
                 // puts "1" at i=119, "2" at i=120 and "0" at i=121.
                 if((i+1) % 10 == 0)
                 {
-                    #region `IfCodeBlock`
                     string splusvalue = string.Format("{0}", i + 1);
-                    idricount = splusvalue.Length;
-                    iselcount = 0;
-                    while (iselcount < splusvalue.Length)
+                    irulerdigitcount = splusvalue.Length;
+                    irulerdigitindex = 0;
+                    while (irulerdigitindex < splusvalue.Length)
                     {
-                        catcode[iselcount] = splusvalue.Substring(iselcount, 1);
-                        iselcount++;
+                        srulerdigits[irulerdigitindex] = splusvalue.Substring(irulerdigitindex, 1);
+                        irulerdigitindex++;
                     }
-                    bdricountinnotick = true;
+                    bdrawingrulerdigits = true;
                     Font myfont = new Font("Verdana", 8);
                     SolidBrush myBrush = new SolidBrush(Color.Black);
                     Point myPoint = new Point(0, 0);
-                    gg.DrawString(catcode[0], myfont, myBrush, myPoint);
+                    gg.DrawString(srulerdigits[0], myfont, myBrush, myPoint);
                     // The first digit is drawn here, so the cells that follow continue from the
                     // second digit.
-                    iselcount = 1;
+                    irulerdigitindex = 1;
                     myBrush.Dispose();
                     myfont.Dispose();
                     dr[cname] = bmp;
-                    #endregion
 
                 }else
                 {
-                    if (bdricountinnotick)
+                    if (bdrawingrulerdigits)
                     {
-                        #region `IfCodeBlock`
                         Font myfont = new Font("Verdana", 8);
                         SolidBrush myBrush = new SolidBrush(Color.Black);
                         Point myPoint = new Point(0, 0);
-                        gg.DrawString(catcode[iselcount], myfont, myBrush, myPoint);
+                        gg.DrawString(srulerdigits[irulerdigitindex], myfont, myBrush, myPoint);
                         myBrush.Dispose();
                         myfont.Dispose();
-                        iselcount++;
+                        irulerdigitindex++;
                         // Once the last digit is drawn, the ruler falls back to plain keyframeoff
                         // cells until the next multiple of 10.
-                        if (!(iselcount < idricount))
+                        if (!(irulerdigitindex < irulerdigitcount))
                         {
-                            bdricountinnotick = false;
+                            bdrawingrulerdigits = false;
                         }
                         dr[cname] = bmp;
-                        #endregion
 
                     }
                     else{
-                        dr[cname] = (System.Drawing.Bitmap)WELTEZA.Properties.Resources.keyframeoff;
+                        dr[cname] = WELTEZA.Properties.Resources.keyframeoff;
                         bmp.Dispose();
                     }
                 }
@@ -158,13 +154,13 @@ namespace WELTEZA
                 for (int x = 0; x < inumberofframes; x++)
                 {
                     string cname = string.Format("col_{0}", x);
-                    drfxs[cname] = (System.Drawing.Bitmap)WELTEZA.Properties.Resources.keyframeoff;
+                    drfxs[cname] = WELTEZA.Properties.Resources.keyframeoff;
                 }
                 for (int x = 0; x < oFXSNode.List_Key_Frame_Positions.Count; x++)
                 {
                     int ikeyframeposit = oFXSNode.List_Key_Frame_Positions.ElementAt(x);
                     string cname = string.Format("col_{0}", ikeyframeposit);
-                    drfxs[cname] = (System.Drawing.Bitmap)WELTEZA.Properties.Resources.keyframeon;
+                    drfxs[cname] = WELTEZA.Properties.Resources.keyframeon;
                 }
                 oDataTable.Rows.Add(drfxs);
                 // Columns come from the DataTable, so grid column i is col_i. The widths below
