@@ -45,12 +45,12 @@ namespace WELTEZA
                     // The file is opened only to read its pixel size, and is disposed at once so
                     // the file is not kept locked.
                     Image image1 = Image.FromFile(elem_image.sPathToImage);
-                    fw1 = (float)image1.Width;
-                    fh1 = (float)image1.Height;
+                    fw1 = image1.Width;
+                    fh1 = image1.Height;
                     image1.Dispose();
                     // Width over height in pixels, kept in a field. For example, 1920 by 1080
                     // gives about 1.78.
-                    fratiow = (float)fw1 / (float)fh1;
+                    fratiow = fw1 / fh1;
 
 
                     EFFECTPARAMPOSITION spacial_image = Return_FXS_Spacial_By_Frame(FXS_node, i_frame_to_draw);
@@ -63,18 +63,18 @@ namespace WELTEZA
                     fhaux1 = 0;
                     // Sizes are stored as percentages of the biggest canvas side. For example, m_W
                     // 25 on an 800 pixel side gives 200 pixels.
-                    fwaux1 = (float)spacial_image.m_W * i_biggest_canvas_side / 100;
-                    fhaux1 = (float)spacial_image.m_H * i_biggest_canvas_side / 100;
+                    fwaux1 = spacial_image.m_W * i_biggest_canvas_side / 100;
+                    fhaux1 = spacial_image.m_H * i_biggest_canvas_side / 100;
                     iwaux1 = (int)fwaux1;
                     ihaux1 = (int)fhaux1;
 
-                    float fxsx = (float)spacial_image.m_X * i_biggest_canvas_side / 100;
+                    float fxsx = spacial_image.m_X * i_biggest_canvas_side / 100;
                     // m_X is the layer's centre, so half the width is subtracted to get the left
                     // edge. For example, m_X 50 on 800 gives 400, and with a width of 200 the left
                     // edge is 300.
                     fxsx = fxsx - fwaux1 / 2.0f;
 
-                    float fxsy = (float)spacial_image.m_Y * i_biggest_canvas_side / 100;
+                    float fxsy = spacial_image.m_Y * i_biggest_canvas_side / 100;
                     fxsy = fxsy - fhaux1 / 2.0f;
 
                     int iposxaux = (int)fxsx;
@@ -223,15 +223,15 @@ namespace WELTEZA
                     fhaux1 = 0;
                     // First pass on the stored size. It is used only to find the font size that
                     // fits, because the box is redone once m_W or m_H has been adjusted.
-                    fwaux1 = (float)spacial_text.m_W * i_biggest_canvas_side / 100;
-                    fhaux1 = (float)spacial_text.m_H * i_biggest_canvas_side / 100;
+                    fwaux1 = spacial_text.m_W * i_biggest_canvas_side / 100;
+                    fhaux1 = spacial_text.m_H * i_biggest_canvas_side / 100;
                     iwaux1 = (int)fwaux1;
                     ihaux1 = (int)fhaux1;
 
-                    float fxsxtext = (float)spacial_text.m_X * i_biggest_canvas_side / 100;
+                    float fxsxtext = spacial_text.m_X * i_biggest_canvas_side / 100;
                     fxsxtext = fxsxtext - fwaux1 / 2.0f;
 
-                    float fxsytext = (float)spacial_text.m_Y * i_biggest_canvas_side / 100;
+                    float fxsytext = spacial_text.m_Y * i_biggest_canvas_side / 100;
                     fxsytext = fxsytext - fhaux1 / 2.0f;
 
                     int iposxauxtext = (int)fxsxtext;
@@ -345,7 +345,6 @@ namespace WELTEZA
                         float fnewh = spacial_text.m_W;
                         float fnewheightcalculated = fnewh / ftextratio;
                         spacial_text.m_H = fnewheightcalculated;
-                        int i_noneed = (int)fnewheightcalculated;
                     }
                     else if (stringSize.Height > 0)
                     {
@@ -355,21 +354,20 @@ namespace WELTEZA
                         float fneww = spacial_text.m_H;
                         float fnewwidthcalculated = fneww * ftextratio;
                         spacial_text.m_W = fnewwidthcalculated;
-                        int i_noneed = (int)fnewwidthcalculated;
                     }
 
 
 
                     //Now the sizes are ok
-                    fwaux1 = (float)spacial_text.m_W * i_biggest_canvas_side / 100;
-                    fhaux1 = (float)spacial_text.m_H * i_biggest_canvas_side / 100;
+                    fwaux1 = spacial_text.m_W * i_biggest_canvas_side / 100;
+                    fhaux1 = spacial_text.m_H * i_biggest_canvas_side / 100;
                     iwaux1 = (int)fwaux1;
                     ihaux1 = (int)fhaux1;
 
-                    fxsxtext = (float)spacial_text.m_X * i_biggest_canvas_side / 100;
+                    fxsxtext = spacial_text.m_X * i_biggest_canvas_side / 100;
                     fxsxtext = fxsxtext - fwaux1 / 2.0f;
 
-                    fxsytext = (float)spacial_text.m_Y * i_biggest_canvas_side / 100;
+                    fxsytext = spacial_text.m_Y * i_biggest_canvas_side / 100;
                     fxsytext = fxsytext - fhaux1 / 2.0f;
 
                     iposxauxtext = (int)fxsxtext;
@@ -502,15 +500,15 @@ namespace WELTEZA
                     fhaux1 = 0;
                     // Same percentage-to-pixel conversion as the image case, with m_X and m_Y
                     // treated as the centre.
-                    fwaux1 = (float)spacial_rectangle.m_W * i_biggest_canvas_side / 100;
-                    fhaux1 = (float)spacial_rectangle.m_H * i_biggest_canvas_side / 100;
+                    fwaux1 = spacial_rectangle.m_W * i_biggest_canvas_side / 100;
+                    fhaux1 = spacial_rectangle.m_H * i_biggest_canvas_side / 100;
                     iwaux1 = (int)fwaux1;
                     ihaux1 = (int)fhaux1;
 
-                    float fxsxrectangle = (float)spacial_rectangle.m_X * i_biggest_canvas_side / 100;
+                    float fxsxrectangle = spacial_rectangle.m_X * i_biggest_canvas_side / 100;
                     fxsxrectangle = fxsxrectangle - fwaux1 / 2.0f;
 
-                    float fxsyrectangle = (float)spacial_rectangle.m_Y * i_biggest_canvas_side / 100;
+                    float fxsyrectangle = spacial_rectangle.m_Y * i_biggest_canvas_side / 100;
                     fxsyrectangle = fxsyrectangle - fhaux1 / 2.0f;
 
                     int iposxaux1 = (int)fxsxrectangle;
@@ -640,15 +638,15 @@ namespace WELTEZA
                     fwaux1 = 0;
                     fhaux1 = 0;
                     // Percent of the biggest canvas side, as for the other layer types.
-                    fwaux1 = (float)spacial_ellipse.m_W * i_biggest_canvas_side / 100;
-                    fhaux1 = (float)spacial_ellipse.m_H * i_biggest_canvas_side / 100;
+                    fwaux1 = spacial_ellipse.m_W * i_biggest_canvas_side / 100;
+                    fhaux1 = spacial_ellipse.m_H * i_biggest_canvas_side / 100;
                     iwaux1 = (int)fwaux1;
                     ihaux1 = (int)fhaux1;
 
-                    float fxsxellipse = (float)spacial_ellipse.m_X * i_biggest_canvas_side / 100;
+                    float fxsxellipse = spacial_ellipse.m_X * i_biggest_canvas_side / 100;
                     fxsxellipse = fxsxellipse - fwaux1 / 2.0f;
 
-                    float fxsyellipse = (float)spacial_ellipse.m_Y * i_biggest_canvas_side / 100;
+                    float fxsyellipse = spacial_ellipse.m_Y * i_biggest_canvas_side / 100;
                     fxsyellipse = fxsyellipse - fhaux1 / 2.0f;
 
                     int iposxaux2 = (int)fxsxellipse;
@@ -772,15 +770,15 @@ namespace WELTEZA
                     fwaux1 = 0;
                     fhaux1 = 0;
                     // The same conversion from percent of the biggest canvas side to pixels.
-                    fwaux1 = (float)spacial_triangle.m_W * i_biggest_canvas_side / 100;
-                    fhaux1 = (float)spacial_triangle.m_H * i_biggest_canvas_side / 100;
+                    fwaux1 = spacial_triangle.m_W * i_biggest_canvas_side / 100;
+                    fhaux1 = spacial_triangle.m_H * i_biggest_canvas_side / 100;
                     iwaux1 = (int)fwaux1;
                     ihaux1 = (int)fhaux1;
 
-                    float fxsxtriangle = (float)spacial_triangle.m_X * i_biggest_canvas_side / 100;
+                    float fxsxtriangle = spacial_triangle.m_X * i_biggest_canvas_side / 100;
                     fxsxtriangle = fxsxtriangle - fwaux1 / 2.0f;
 
-                    float fxsytriangle = (float)spacial_triangle.m_Y * i_biggest_canvas_side / 100;
+                    float fxsytriangle = spacial_triangle.m_Y * i_biggest_canvas_side / 100;
                     fxsytriangle = fxsytriangle - fhaux1 / 2.0f;
 
                     int iposxaux3 = (int)fxsxtriangle;

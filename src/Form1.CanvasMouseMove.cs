@@ -199,8 +199,8 @@ namespace WELTEZA
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
 
-                                float w_incrementpercentage = 100 * f_M_X_increment / (float)f_W___RATIO;
-                                float h_incrementpercentage = 100 * f_M_Y_increment / (float)f_H___RATIO;
+                                float w_incrementpercentage = 100 * f_M_X_increment / f_W___RATIO;
+                                float h_incrementpercentage = 100 * f_M_Y_increment / f_H___RATIO;
                                 float W_auxiliar = 0;
                                 float H_auxiliar = 0;
 
@@ -250,8 +250,8 @@ namespace WELTEZA
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
 
-                                w_incrementpercentage = 100 * f_M_X_increment / (float)f_W___RATIO;
-                                h_incrementpercentage = 100 * f_M_Y_increment / (float)f_H___RATIO;
+                                w_incrementpercentage = 100 * f_M_X_increment / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_M_Y_increment / f_H___RATIO;
                                 W_auxiliar = 0;
                                 H_auxiliar = 0;
 
@@ -292,8 +292,8 @@ namespace WELTEZA
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
 
-                                w_incrementpercentage = 100 * f_M_X_increment / (float)f_W___RATIO;
-                                h_incrementpercentage = 100 * f_M_Y_increment / (float)f_H___RATIO;
+                                w_incrementpercentage = 100 * f_M_X_increment / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_M_Y_increment / f_H___RATIO;
                                 W_auxiliar = 0;
                                 H_auxiliar = 0;
 
@@ -335,8 +335,8 @@ namespace WELTEZA
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
 
-                                w_incrementpercentage = 100 * f_M_X_increment / (float)f_W___RATIO;
-                                h_incrementpercentage = 100 * f_M_Y_increment / (float)f_H___RATIO;
+                                w_incrementpercentage = 100 * f_M_X_increment / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_M_Y_increment / f_H___RATIO;
                                 W_auxiliar = 0;
                                 H_auxiliar = 0;
 
@@ -379,8 +379,8 @@ namespace WELTEZA
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
 
-                                w_incrementpercentage = 100 * f_M_X_increment / (float)f_W___RATIO;
-                                h_incrementpercentage = 100 * f_M_Y_increment / (float)f_H___RATIO;
+                                w_incrementpercentage = 100 * f_M_X_increment / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_M_Y_increment / f_H___RATIO;
                                 W_auxiliar = 0;
                                 H_auxiliar = 0;
 
@@ -422,8 +422,8 @@ namespace WELTEZA
                                 if (f_deltay < 0) { f_DeltaASBSy = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                float w_incrementpercentage = 100 * f_DeltaASBSx / (float)f_W___RATIO;
-                                float h_incrementpercentage = 100 * f_DeltaASBSy / (float)f_H___RATIO;
+                                float w_incrementpercentage = 100 * f_DeltaASBSx / f_W___RATIO;
+                                float h_incrementpercentage = 100 * f_DeltaASBSy / f_H___RATIO;
                                 float W_auxiliar = 0;
                                 float H_auxiliar = 0;
                                 // In this mode, moving right grows the width and moving left
@@ -459,8 +459,8 @@ namespace WELTEZA
                                 if (f_deltay < 0) { f_DeltaASBSy = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_DeltaASBSx / (float)f_W___RATIO;
-                                h_incrementpercentage = 100 * f_DeltaASBSy / (float)f_H___RATIO;
+                                w_incrementpercentage = 100 * f_DeltaASBSx / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_DeltaASBSy / f_H___RATIO;
                                 W_auxiliar = 0;
                                 H_auxiliar = 0;
                                 // For text in this mode, moving right grows the width.
@@ -495,8 +495,8 @@ namespace WELTEZA
                                 if (f_deltay < 0) { f_DeltaASBSy = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_DeltaASBSx / (float)f_W___RATIO;
-                                h_incrementpercentage = 100 * f_DeltaASBSy / (float)f_H___RATIO;
+                                w_incrementpercentage = 100 * f_DeltaASBSx / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_DeltaASBSy / f_H___RATIO;
                                 W_auxiliar = 0;
                                 H_auxiliar = 0;
                                 // The Rectangle case follows the same rules as the Image case in
@@ -532,8 +532,8 @@ namespace WELTEZA
                                 if (f_deltay < 0) { f_DeltaASBSy = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_DeltaASBSx / (float)f_W___RATIO;
-                                h_incrementpercentage = 100 * f_DeltaASBSy / (float)f_H___RATIO;
+                                w_incrementpercentage = 100 * f_DeltaASBSx / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_DeltaASBSy / f_H___RATIO;
                                 W_auxiliar = 0;
                                 H_auxiliar = 0;
                                 // The Ellipse case follows the same rules as the Image case in
@@ -569,8 +569,8 @@ namespace WELTEZA
                                 if (f_deltay < 0) { f_DeltaASBSy = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_DeltaASBSx / (float)f_W___RATIO;
-                                h_incrementpercentage = 100 * f_DeltaASBSy / (float)f_H___RATIO;
+                                w_incrementpercentage = 100 * f_DeltaASBSx / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_DeltaASBSy / f_H___RATIO;
                                 W_auxiliar = 0;
                                 // The Triangle case follows the same rules as the Image case in
                                 // this mode.

@@ -96,7 +96,7 @@ namespace WELTEZA
                                         fw1 = image.Width;
                                         fh1 = image.Height;
 
-                                        fratiow = (float)fw1 / (float)fh1;
+                                        fratiow = fw1 / fh1;
 
                                         EFFECTPARAMPOSITION fxs_spacial = Return_FXS_Spacial_By_Frame(node, i_export_frame_index);
                                         EFFECTPARAMTRANSPARENCY fxs_transparency = Return_FXS_Transparency_By_Frame(node, i_export_frame_index);
@@ -259,7 +259,7 @@ namespace WELTEZA
 
                                         // The width/height ratio is taken at the 12 pt starting
                                         // size and reused below to derive the box's other side.
-                                        float ratio = (float)sizef.Width / (float)sizef.Height;
+                                        float ratio = sizef.Width / sizef.Height;
 
                                         #region SCALE_TO_FIT_BOUNDING_RECTANGLE
                                         // we adjust size of Font to fit in rectangle
@@ -427,13 +427,13 @@ namespace WELTEZA
                                                     // With centre alignment the string is anchored at
                                                     // its midpoint, so the draw point moves right by
                                                     // half the measured text width.
-                                                    graphicsaux.DrawString(sdrawtext, font, B_face, x + rectangle_Square_Canvas_Export.Left + (float)sizef.Width / 2, y + rectangle_Square_Canvas_Export.Top, sf);
+                                                    graphicsaux.DrawString(sdrawtext, font, B_face, x + rectangle_Square_Canvas_Export.Left + sizef.Width / 2, y + rectangle_Square_Canvas_Export.Top, sf);
                                                     break;
                                                 case (2):
                                                     // With far alignment the anchor is the text's right
                                                     // edge, so the draw point moves right by the full
                                                     // measured width.
-                                                    graphicsaux.DrawString(sdrawtext, font, B_face, x + rectangle_Square_Canvas_Export.Left + (float)sizef.Width, y + rectangle_Square_Canvas_Export.Top, sf);
+                                                    graphicsaux.DrawString(sdrawtext, font, B_face, x + rectangle_Square_Canvas_Export.Left + sizef.Width, y + rectangle_Square_Canvas_Export.Top, sf);
                                                     break;
                                                 default: break;
                                             }
@@ -888,7 +888,7 @@ namespace WELTEZA
                                     fw1 = image.Width;
                                     fh1 = image.Height;
 
-                                    fratiow = (float)fw1 / (float)fh1;
+                                    fratiow = fw1 / fh1;
 
                                     EFFECTPARAMPOSITION fxs_spacial = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
                                     EFFECTPARAMTRANSPARENCY fxs_transparency = Return_FXS_Transparency_By_Frame(node, i_frame_to_draw);
@@ -1055,7 +1055,7 @@ namespace WELTEZA
                                     SizeF sizef = e.Graphics.MeasureString(sdrawtext, font);
                                     font.Dispose();
 
-                                    float ratio = (float)sizef.Width / (float)sizef.Height;
+                                    float ratio = sizef.Width / sizef.Height;
 
                                     #region SCALE_TO_FIT_BOUNDING_RECTANGLE
                                     // we adjust size of Font to fit in rectangle
@@ -1200,12 +1200,12 @@ namespace WELTEZA
                                                 break;
                                             case (1):
                                                 e.Graphics.DrawString(sdrawtext, font, B_face,
-                                                    x + rectangle_Square_Canvas.Left + (float)sizef.Width / 2,
+                                                    x + rectangle_Square_Canvas.Left + sizef.Width / 2,
                                                     y + rectangle_Square_Canvas.Top, sf);
                                                 break;
                                             case (2):
                                                 e.Graphics.DrawString(sdrawtext, font, B_face,
-                                                    x + rectangle_Square_Canvas.Left + (float)sizef.Width,
+                                                    x + rectangle_Square_Canvas.Left + sizef.Width,
                                                     y + rectangle_Square_Canvas.Top, sf);
                                                 break;
                                             default: break;
@@ -1684,7 +1684,7 @@ namespace WELTEZA
                                     fw1 = image.Width;
                                     fh1 = image.Height;
 
-                                    fratiow = (float)fw1 / (float)fh1;
+                                    fratiow = fw1 / fh1;
 
                                     EFFECTPARAMPOSITION fxs_spacial = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
                                     EFFECTPARAMTRANSPARENCY fxs_transparency = Return_FXS_Transparency_By_Frame(node, i_frame_to_draw);
@@ -1845,7 +1845,7 @@ namespace WELTEZA
                                         SizeF sizef = e.Graphics.MeasureString(sdrawtext, font);
                                         font.Dispose();
 
-                                        float ratio = (float)sizef.Width / (float)sizef.Height;
+                                        float ratio = sizef.Width / sizef.Height;
 
                                         #region SCALE_TO_FIT_BOUNDING_RECTANGLE
                                         // we adjust size of Font to fit in rectangle
@@ -1985,12 +1985,12 @@ namespace WELTEZA
                                                         break;
                                                     case (1):
                                                         e.Graphics.DrawString(sdrawtext, font, B_face,
-                                                            x + rectangle_Square_Canvas.Left + (float)sizef.Width / 2,
+                                                            x + rectangle_Square_Canvas.Left + sizef.Width / 2,
                                                             y + rectangle_Square_Canvas.Top, sf);
                                                         break;
                                                     case (2):
                                                         e.Graphics.DrawString(sdrawtext, font, B_face,
-                                                            x + rectangle_Square_Canvas.Left + (float)sizef.Width,
+                                                            x + rectangle_Square_Canvas.Left + sizef.Width,
                                                             y + rectangle_Square_Canvas.Top, sf);
                                                         break;
                                                     default: break;
@@ -2505,7 +2505,7 @@ namespace WELTEZA
                                     fw1 = image.Width;
                                     fh1 = image.Height;
 
-                                    fratiow = (float)fw1 / (float)fh1;
+                                    fratiow = fw1 / fh1;
 
                                     EFFECTPARAMPOSITION fxs_spacial = Return_FXS_Spacial_By_Frame(node, i_frame_to_draw);
                                     EFFECTPARAMTRANSPARENCY fxs_transparency = Return_FXS_Transparency_By_Frame(node, i_frame_to_draw);
@@ -2636,7 +2636,7 @@ namespace WELTEZA
                                     SizeF sizef = graphicsaux.MeasureString(sdrawtext, font);
                                     font.Dispose();
 
-                                    float ratio = (float)sizef.Width / (float)sizef.Height;
+                                    float ratio = sizef.Width / sizef.Height;
 
                                     #region SCALE_TO_FIT_BOUNDING_RECTANGLE
                                     // we adjust size of Font to fit in rectangle
@@ -2782,10 +2782,10 @@ namespace WELTEZA
                                                 graphicsaux.DrawString(sdrawtext, font, B_face, x + rectangle_Square_Canvas_Export.Left, y + rectangle_Square_Canvas_Export.Top, sf);
                                                 break;
                                             case (1):
-                                                graphicsaux.DrawString(sdrawtext, font, B_face, x + rectangle_Square_Canvas_Export.Left + (float)sizef.Width / 2, y + rectangle_Square_Canvas_Export.Top, sf);
+                                                graphicsaux.DrawString(sdrawtext, font, B_face, x + rectangle_Square_Canvas_Export.Left + sizef.Width / 2, y + rectangle_Square_Canvas_Export.Top, sf);
                                                 break;
                                             case (2):
-                                                graphicsaux.DrawString(sdrawtext, font, B_face, x + rectangle_Square_Canvas_Export.Left + (float)sizef.Width, y + rectangle_Square_Canvas_Export.Top, sf);
+                                                graphicsaux.DrawString(sdrawtext, font, B_face, x + rectangle_Square_Canvas_Export.Left + sizef.Width, y + rectangle_Square_Canvas_Export.Top, sf);
                                                 break;
                                             default: break;
                                         }

@@ -139,7 +139,7 @@ namespace WELTEZA
                 // Example: previous keyframe 10, next 20, frame 13 gives 3 * 100 / 10 = 30.
                 int ibetween = inearestnext - inearestprevious;
                 int idifferencetoprevious = iframenumber - inearestprevious;
-                float fpercent = (float)((float)(idifferencetoprevious * 100) / (float)ibetween);
+                float fpercent = (float)(idifferencetoprevious * 100) / ibetween;
                 int ipercentage = (int)fpercent;
 
                 // Border Color
@@ -329,7 +329,7 @@ namespace WELTEZA
                 // 3 gives 300 / 8 = 37.5, which becomes 37.
                 int ibetween = inearestnext - inearestprevious;
                 int idifferencetoprevious = iframenumber - inearestprevious;
-                float fpercent = (float)((float)(idifferencetoprevious * 100) / (float)ibetween);
+                float fpercent = (float)(idifferencetoprevious * 100) / ibetween;
                 int ipercentage = (int)fpercent;
 
                 // Border Color
@@ -511,7 +511,7 @@ namespace WELTEZA
                 // Example: keyframes 20 and 24, frame 21 gives 25 percent.
                 int ibetween = inearestnext - inearestprevious;
                 int idifferencetoprevious = iframenumber - inearestprevious;
-                float fpercent = (float)((float)(idifferencetoprevious * 100) / (float)ibetween);
+                float fpercent = (float)(idifferencetoprevious * 100) / ibetween;
                 int ipercentage = (int)fpercent;
 
                 // Border Color
@@ -696,7 +696,7 @@ namespace WELTEZA
                 // The percentage computed here does not affect the result.
                 int ibetween = inearestnext - inearestprevious;
                 int idifferencetoprevious = iframenumber - inearestprevious;
-                float fpercent = (float)((float)(idifferencetoprevious * 100) / (float)ibetween);
+                float fpercent = (float)(idifferencetoprevious * 100) / ibetween;
                 int ipercentage = (int)fpercent;
 
                 // This returns the previous keyframe object itself, so every in-between frame
@@ -806,7 +806,7 @@ namespace WELTEZA
                 // steps.
                 int ibetween = inearestnext - inearestprevious;
                 int idifferencetoprevious = iframenumber - inearestprevious;
-                float fpercent = (float)((float)(idifferencetoprevious * 100) / (float)ibetween);
+                float fpercent = (float)(idifferencetoprevious * 100) / ibetween;
                 int ipercentage = (int)fpercent;
 
                 rectanglecurrent = new EFFECTPARAMTRANSPARENCY();

@@ -146,7 +146,7 @@ namespace WELTEZA
                     // keyframes at 10 and 30 with frame 15 give 5 * 100 / 20 = 25.0. idifframes
                     // cannot be zero here, because the low keyframe is strictly before the frame
                     // and the high one strictly after it.
-                    float fgetavaluefromstart2end = ((float)(idiffromlow * 100) / (float)idifframes);
+                    float fgetavaluefromstart2end = (float)(idiffromlow * 100) / idifframes;
 
 
 
@@ -172,7 +172,7 @@ namespace WELTEZA
                         }
                         else
                         {
-                            epcalc.m_X = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                            epcalc.m_X = (int)((float)imyvaltoapply * iwaux1 / 100.0f);
                             epcalc.m_X = lowepposition.m_X + epcalc.m_X;
                         }
 
@@ -182,7 +182,7 @@ namespace WELTEZA
                         iwaux1 = (int)(lowepposition.m_X - highepposition.m_X);
                         if (iwaux1 < 0) iwaux1 = iwaux1 * -1;
 
-                        epcalc.m_X = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                        epcalc.m_X = (int)((float)imyvaltoapply * iwaux1 / 100.0f);
                         epcalc.m_X = lowepposition.m_X - epcalc.m_X;
                     }
 
@@ -196,7 +196,7 @@ namespace WELTEZA
                         }
                         else
                         {
-                            epcalc.m_Y = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                            epcalc.m_Y = (int)((float)imyvaltoapply * iwaux1 / 100.0f);
                             epcalc.m_Y = lowepposition.m_Y + epcalc.m_Y;
                         }
 
@@ -206,7 +206,7 @@ namespace WELTEZA
                         iwaux1 = (int)(lowepposition.m_Y - highepposition.m_Y);
                         if (iwaux1 < 0) iwaux1 = iwaux1 * -1;
 
-                        epcalc.m_Y = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                        epcalc.m_Y = (int)((float)imyvaltoapply * iwaux1 / 100.0f);
                         epcalc.m_Y = lowepposition.m_Y - epcalc.m_Y;
                     }
 
@@ -220,7 +220,7 @@ namespace WELTEZA
                         }
                         else
                         {
-                            epcalc.m_W = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                            epcalc.m_W = (int)((float)imyvaltoapply * iwaux1 / 100.0f);
                             epcalc.m_W = lowepposition.m_W + epcalc.m_W;
                         }
 
@@ -230,7 +230,7 @@ namespace WELTEZA
                         iwaux1 = (int)(lowepposition.m_W - highepposition.m_W);
                         if (iwaux1 < 0) iwaux1 = iwaux1 * -1;
 
-                        epcalc.m_W = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                        epcalc.m_W = (int)((float)imyvaltoapply * iwaux1 / 100.0f);
                         epcalc.m_W = lowepposition.m_W - epcalc.m_W;
                     }
 
@@ -244,7 +244,7 @@ namespace WELTEZA
                         }
                         else
                         {
-                            epcalc.m_H = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                            epcalc.m_H = (int)((float)imyvaltoapply * iwaux1 / 100.0f);
                             epcalc.m_H = lowepposition.m_H + epcalc.m_H;
                         }
 
@@ -254,7 +254,7 @@ namespace WELTEZA
                         iwaux1 = (int)(lowepposition.m_H - highepposition.m_H);
                         if (iwaux1 < 0) iwaux1 = iwaux1 * -1;
 
-                        epcalc.m_H = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                        epcalc.m_H = (int)((float)imyvaltoapply * iwaux1 / 100.0f);
                         epcalc.m_H = lowepposition.m_H - epcalc.m_H;
                     }
 
@@ -271,7 +271,7 @@ namespace WELTEZA
                         }
                         else
                         {
-                            epcalc.m_Rotation_Angle_In_Degrees = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                            epcalc.m_Rotation_Angle_In_Degrees = (int)((float)imyvaltoapply * iwaux1 / 100.0f);
                             epcalc.m_Rotation_Angle_In_Degrees = lowepposition.m_Rotation_Angle_In_Degrees + epcalc.m_Rotation_Angle_In_Degrees;
                         }
 
@@ -281,7 +281,7 @@ namespace WELTEZA
                         iwaux1 = (int)(lowepposition.m_Rotation_Angle_In_Degrees - highepposition.m_Rotation_Angle_In_Degrees);
                         if (iwaux1 < 0) iwaux1 = iwaux1 * -1;
 
-                        epcalc.m_Rotation_Angle_In_Degrees = (int)(((float)((float)imyvaltoapply * (float)iwaux1)) / 100.0f);
+                        epcalc.m_Rotation_Angle_In_Degrees = (int)((float)imyvaltoapply * iwaux1 / 100.0f);
                         epcalc.m_Rotation_Angle_In_Degrees = lowepposition.m_Rotation_Angle_In_Degrees - epcalc.m_Rotation_Angle_In_Degrees;
                     }
 
