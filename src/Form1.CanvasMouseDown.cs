@@ -89,28 +89,28 @@ namespace WELTEZA
                     if (e.Location.X >= rectFXS.Left && e.Location.X <= rectFXS.Left + rectFXS.Width &&
                         e.Location.Y >= rectFXS.Top && e.Location.Y <= rectFXS.Top + rectFXS.Height)
                     {
-                        //Raio that define the clickable region of the center of the rect
-                        int Raio;
+                        //CenterHandleSide defines the clickable region of the center of the rect
+                        int CenterHandleSide;
                         // The centre handle's side is one eighth of the longer side. The cast
                         // applies to the width before the division, so both steps truncate. For
                         // example, 200 by 100 gives 25.
                         if (rectFXS.Width > rectFXS.Height)
                         {
-                            Raio = (int)rectFXS.Width / 8;
+                            CenterHandleSide = (int)rectFXS.Width / 8;
                         }
                         else
-                            Raio = (int)rectFXS.Height / 8;
+                            CenterHandleSide = (int)rectFXS.Height / 8;
 
-                        // This centres the handle square inside the box. Raio / 2 is integer
-                        // division. For example, left 300, width 200 and Raio 25 give 300 + (100 -
-                        // 12) = 388.
-                        int XCenterhit = (int)(rectFXS.Left + (rectFXS.Width / 2 - Raio / 2));
-                        int YCenterhit = (int)(rectFXS.Top + ((rectFXS.Height / 2) - Raio / 2));
-                        Rectangle RectCentroHit = new Rectangle(XCenterhit, YCenterhit, Raio, Raio);
+                        // This centres the handle square inside the box. CenterHandleSide / 2 is
+                        // integer division. For example, left 300, width 200 and CenterHandleSide
+                        // 25 give 300 + (100 - 12) = 388.
+                        int XCenterhit = (int)(rectFXS.Left + (rectFXS.Width / 2 - CenterHandleSide / 2));
+                        int YCenterhit = (int)(rectFXS.Top + ((rectFXS.Height / 2) - CenterHandleSide / 2));
+                        Rectangle RectCenterHit = new Rectangle(XCenterhit, YCenterhit, CenterHandleSide, CenterHandleSide);
 
                         //Check if the mouse is clicked on the center rect (draging it)
-                        if (e.Location.X >= RectCentroHit.Left && e.Location.X <= RectCentroHit.Left + RectCentroHit.Width &&
-                            e.Location.Y >= RectCentroHit.Top && e.Location.Y <= RectCentroHit.Top + RectCentroHit.Height)
+                        if (e.Location.X >= RectCenterHit.Left && e.Location.X <= RectCenterHit.Left + RectCenterHit.Width &&
+                            e.Location.Y >= RectCenterHit.Top && e.Location.Y <= RectCenterHit.Top + RectCenterHit.Height)
                         {
                             // The centre is tested before the corners, so it wins wherever the two
                             // overlap, as they can on a small box.
@@ -380,23 +380,23 @@ namespace WELTEZA
                     if (e.Location.X >= rectFXS.Left && e.Location.X <= rectFXS.Left + rectFXS.Width &&
                         e.Location.Y >= rectFXS.Top && e.Location.Y <= rectFXS.Top + rectFXS.Height)
                     {
-                        //Raio that define the clickable region of the center of the rect
-                        int Raio;
+                        //CenterHandleSide defines the clickable region of the center of the rect
+                        int CenterHandleSide;
                         // Same centre handle rule as for images: one eighth of the longer side.
                         if (rectFXS.Width > rectFXS.Height)
                         {
-                            Raio = (int)rectFXS.Width / 8;
+                            CenterHandleSide = (int)rectFXS.Width / 8;
                         }
                         else
-                            Raio = (int)rectFXS.Height / 8;
+                            CenterHandleSide = (int)rectFXS.Height / 8;
 
-                        int XCenterhit = (int)(rectFXS.Left + (rectFXS.Width / 2 - Raio / 2));
-                        int YCenterhit = (int)(rectFXS.Top + ((rectFXS.Height / 2) - Raio / 2));
-                        Rectangle RectCentroHit = new Rectangle(XCenterhit, YCenterhit, Raio, Raio);
+                        int XCenterhit = (int)(rectFXS.Left + (rectFXS.Width / 2 - CenterHandleSide / 2));
+                        int YCenterhit = (int)(rectFXS.Top + ((rectFXS.Height / 2) - CenterHandleSide / 2));
+                        Rectangle RectCenterHit = new Rectangle(XCenterhit, YCenterhit, CenterHandleSide, CenterHandleSide);
 
                         //Check if the mouse is clicked on the center rect (draging it)
-                        if (e.Location.X >= RectCentroHit.Left && e.Location.X <= RectCentroHit.Left + RectCentroHit.Width &&
-                            e.Location.Y >= RectCentroHit.Top && e.Location.Y <= RectCentroHit.Top + RectCentroHit.Height)
+                        if (e.Location.X >= RectCenterHit.Left && e.Location.X <= RectCenterHit.Left + RectCenterHit.Width &&
+                            e.Location.Y >= RectCenterHit.Top && e.Location.Y <= RectCenterHit.Top + RectCenterHit.Height)
                         {
                             // Centre first, then the corners in the order 1 top-left, 2 top-right,
                             // 3 bottom-left, 4 bottom-right, and 0 for the body.
@@ -523,23 +523,23 @@ namespace WELTEZA
                     if (e.Location.X >= rectFXS.Left && e.Location.X <= rectFXS.Left + rectFXS.Width &&
                         e.Location.Y >= rectFXS.Top && e.Location.Y <= rectFXS.Top + rectFXS.Height)
                     {
-                        //Raio that define the clickable region of the center of the rect
-                        int Raio;
+                        //CenterHandleSide defines the clickable region of the center of the rect
+                        int CenterHandleSide;
                         // The centre handle is one eighth of the longer side.
                         if (rectFXS.Width > rectFXS.Height)
                         {
-                            Raio = (int)rectFXS.Width / 8;
+                            CenterHandleSide = (int)rectFXS.Width / 8;
                         }
                         else
-                            Raio = (int)rectFXS.Height / 8;
+                            CenterHandleSide = (int)rectFXS.Height / 8;
 
-                        int XCenterhit = (int)(rectFXS.Left + (rectFXS.Width / 2 - Raio / 2));
-                        int YCenterhit = (int)(rectFXS.Top + ((rectFXS.Height / 2) - Raio / 2));
-                        Rectangle RectCentroHit = new Rectangle(XCenterhit, YCenterhit, Raio, Raio);
+                        int XCenterhit = (int)(rectFXS.Left + (rectFXS.Width / 2 - CenterHandleSide / 2));
+                        int YCenterhit = (int)(rectFXS.Top + ((rectFXS.Height / 2) - CenterHandleSide / 2));
+                        Rectangle RectCenterHit = new Rectangle(XCenterhit, YCenterhit, CenterHandleSide, CenterHandleSide);
 
                         //Check if the mouse is clicked on the center rect (draging it)
-                        if (e.Location.X >= RectCentroHit.Left && e.Location.X <= RectCentroHit.Left + RectCentroHit.Width &&
-                            e.Location.Y >= RectCentroHit.Top && e.Location.Y <= RectCentroHit.Top + RectCentroHit.Height)
+                        if (e.Location.X >= RectCenterHit.Left && e.Location.X <= RectCenterHit.Left + RectCenterHit.Width &&
+                            e.Location.Y >= RectCenterHit.Top && e.Location.Y <= RectCenterHit.Top + RectCenterHit.Height)
                         {
                             // The centre takes priority over the corner handles.
                             itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_ROTATE; //manipulate center
@@ -659,23 +659,23 @@ namespace WELTEZA
                     if (e.Location.X >= rectFXS.Left && e.Location.X <= rectFXS.Left + rectFXS.Width &&
                         e.Location.Y >= rectFXS.Top && e.Location.Y <= rectFXS.Top + rectFXS.Height)
                     {
-                        //Raio that define the clickable region of the center of the rect
-                        int Raio;
+                        //CenterHandleSide defines the clickable region of the center of the rect
+                        int CenterHandleSide;
                         // The centre handle is one eighth of the longer side of the bounding box.
                         if (rectFXS.Width > rectFXS.Height)
                         {
-                            Raio = (int)rectFXS.Width / 8;
+                            CenterHandleSide = (int)rectFXS.Width / 8;
                         }
                         else
-                            Raio = (int)rectFXS.Height / 8;
+                            CenterHandleSide = (int)rectFXS.Height / 8;
 
-                        int XCenterhit = (int)(rectFXS.Left + (rectFXS.Width / 2 - Raio / 2));
-                        int YCenterhit = (int)(rectFXS.Top + ((rectFXS.Height / 2) - Raio / 2));
-                        Rectangle RectCentroHit = new Rectangle(XCenterhit, YCenterhit, Raio, Raio);
+                        int XCenterhit = (int)(rectFXS.Left + (rectFXS.Width / 2 - CenterHandleSide / 2));
+                        int YCenterhit = (int)(rectFXS.Top + ((rectFXS.Height / 2) - CenterHandleSide / 2));
+                        Rectangle RectCenterHit = new Rectangle(XCenterhit, YCenterhit, CenterHandleSide, CenterHandleSide);
 
                         //Check if the mouse is clicked on the center rect (draging it)
-                        if (e.Location.X >= RectCentroHit.Left && e.Location.X <= RectCentroHit.Left + RectCentroHit.Width &&
-                            e.Location.Y >= RectCentroHit.Top && e.Location.Y <= RectCentroHit.Top + RectCentroHit.Height)
+                        if (e.Location.X >= RectCenterHit.Left && e.Location.X <= RectCenterHit.Left + RectCenterHit.Width &&
+                            e.Location.Y >= RectCenterHit.Top && e.Location.Y <= RectCenterHit.Top + RectCenterHit.Height)
                         {
                             // The centre is checked before the corners.
                             itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_ROTATE; //manipulate center
@@ -792,23 +792,23 @@ namespace WELTEZA
                     if (e.Location.X >= rectFXS.Left && e.Location.X <= rectFXS.Left + rectFXS.Width &&
                         e.Location.Y >= rectFXS.Top && e.Location.Y <= rectFXS.Top + rectFXS.Height)
                     {
-                        //Raio that define the clickable region of the center of the rect
-                        int Raio;
+                        //CenterHandleSide defines the clickable region of the center of the rect
+                        int CenterHandleSide;
                         // The centre handle is one eighth of the longer side.
                         if (rectFXS.Width > rectFXS.Height)
                         {
-                            Raio = (int)rectFXS.Width / 8;
+                            CenterHandleSide = (int)rectFXS.Width / 8;
                         }
                         else
-                            Raio = (int)rectFXS.Height / 8;
+                            CenterHandleSide = (int)rectFXS.Height / 8;
 
-                        int XCenterhit = (int)(rectFXS.Left + (rectFXS.Width / 2 - Raio / 2));
-                        int YCenterhit = (int)(rectFXS.Top + ((rectFXS.Height / 2) - Raio / 2));
-                        Rectangle RectCentroHit = new Rectangle(XCenterhit, YCenterhit, Raio, Raio);
+                        int XCenterhit = (int)(rectFXS.Left + (rectFXS.Width / 2 - CenterHandleSide / 2));
+                        int YCenterhit = (int)(rectFXS.Top + ((rectFXS.Height / 2) - CenterHandleSide / 2));
+                        Rectangle RectCenterHit = new Rectangle(XCenterhit, YCenterhit, CenterHandleSide, CenterHandleSide);
 
                         //Check if the mouse is clicked on the center rect (draging it)
-                        if (e.Location.X >= RectCentroHit.Left && e.Location.X <= RectCentroHit.Left + RectCentroHit.Width &&
-                            e.Location.Y >= RectCentroHit.Top && e.Location.Y <= RectCentroHit.Top + RectCentroHit.Height)
+                        if (e.Location.X >= RectCenterHit.Left && e.Location.X <= RectCenterHit.Left + RectCenterHit.Width &&
+                            e.Location.Y >= RectCenterHit.Top && e.Location.Y <= RectCenterHit.Top + RectCenterHit.Height)
                         {
                             // The centre wins over the corners.
                             itypeofFXSmousemanipulation = FXSMOUSEMANIPULATION.MANIPULATION_ROTATE; //manipulate center

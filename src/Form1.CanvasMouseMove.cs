@@ -1172,15 +1172,15 @@ namespace WELTEZA
                         // edge still counts as inside.
                         if (e.Location.X >= h.Left && e.Location.X <= (h.Left + h.Width) && e.Location.Y >= h.Top && e.Location.Y <= (h.Top + h.Height))
                         {
-                            int iquanto;
+                            int imiddlehandleside;
                             // The middle handle is a square whose side is one eighth of the longer
                             // side. For example, a 200 by 100 box gives 25 pixels, so the square
                             // spans 88 to 113 across and 38 to 63 down from the box corner.
-                            if (h.Width > h.Height) { iquanto = h.Width / 8; } else { iquanto = h.Height / 8; }
+                            if (h.Width > h.Height) { imiddlehandleside = h.Width / 8; } else { imiddlehandleside = h.Height / 8; }
 
-                            int iLEFT = h.Left + ((h.Width / 2) - (iquanto / 2));
-                            int iTOP = h.Top + ((h.Height / 2) - (iquanto / 2));
-                            Rectangle rmiddle = new Rectangle(iLEFT, iTOP, iquanto, iquanto);
+                            int iLEFT = h.Left + ((h.Width / 2) - (imiddlehandleside / 2));
+                            int iTOP = h.Top + ((h.Height / 2) - (imiddlehandleside / 2));
+                            Rectangle rmiddle = new Rectangle(iLEFT, iTOP, imiddlehandleside, imiddlehandleside);
                             // The middle square is tested first, so on small boxes where it
                             // overlaps a corner square it wins and shows SizeWE. Each corner
                             // handle is a square of ibordersizeforFXSmanipulation pixels inside
@@ -1367,13 +1367,13 @@ namespace WELTEZA
 
                         if (e.Location.X >= h.Left && e.Location.X <= (h.Left + h.Width) && e.Location.Y >= h.Top && e.Location.Y <= (h.Top + h.Height))
                         {
-                            int iquanto;
-                            if (h.Width > h.Height) { iquanto = h.Width / 8; }
-                            else { iquanto = h.Height / 8; }
+                            int imiddlehandleside;
+                            if (h.Width > h.Height) { imiddlehandleside = h.Width / 8; }
+                            else { imiddlehandleside = h.Height / 8; }
 
-                            int iLEFT = h.Left + ((h.Width / 2) - (iquanto / 2));
-                            int iTOP = h.Top + ((h.Height / 2) - (iquanto / 2));
-                            Rectangle rmiddle = new Rectangle(iLEFT, iTOP, iquanto, iquanto);
+                            int iLEFT = h.Left + ((h.Width / 2) - (imiddlehandleside / 2));
+                            int iTOP = h.Top + ((h.Height / 2) - (imiddlehandleside / 2));
+                            Rectangle rmiddle = new Rectangle(iLEFT, iTOP, imiddlehandleside, imiddlehandleside);
                             if (e.Location.X >= rmiddle.Left && e.Location.X <= (rmiddle.Left + rmiddle.Width) && e.Location.Y >= rmiddle.Top && e.Location.Y <= (rmiddle.Top + rmiddle.Height))
                             { this.Cursor = Cursors.SizeWE; }
                             else if (e.Location.X >= h.Left && e.Location.X <= (h.Left + ibordersizeforFXSmanipulation) && e.Location.Y >= h.Top && e.Location.Y <= (h.Top + ibordersizeforFXSmanipulation))
@@ -1426,12 +1426,12 @@ namespace WELTEZA
                         // The handle regions and cursors here are the same as in the Image case.
                         if (e.Location.X >= h.Left && e.Location.X <= (h.Left + h.Width) && e.Location.Y >= h.Top && e.Location.Y <= (h.Top + h.Height))
                         {
-                            int iquanto;
-                            if (h.Width > h.Height) { iquanto = h.Width / 8; }
-                            else { iquanto = h.Height / 8; }
-                            int iLEFT = h.Left + ((h.Width / 2) - (iquanto / 2));
-                            int iTOP = h.Top + ((h.Height / 2) - (iquanto / 2));
-                            Rectangle rmiddle = new Rectangle(iLEFT, iTOP, iquanto, iquanto);
+                            int imiddlehandleside;
+                            if (h.Width > h.Height) { imiddlehandleside = h.Width / 8; }
+                            else { imiddlehandleside = h.Height / 8; }
+                            int iLEFT = h.Left + ((h.Width / 2) - (imiddlehandleside / 2));
+                            int iTOP = h.Top + ((h.Height / 2) - (imiddlehandleside / 2));
+                            Rectangle rmiddle = new Rectangle(iLEFT, iTOP, imiddlehandleside, imiddlehandleside);
                             if (e.Location.X >= rmiddle.Left && e.Location.X <= (rmiddle.Left + rmiddle.Width) && e.Location.Y >= rmiddle.Top && e.Location.Y <= (rmiddle.Top + rmiddle.Height))
 
                             { this.Cursor = Cursors.SizeWE; }
@@ -1480,11 +1480,11 @@ namespace WELTEZA
                         // The handle regions and cursors here are the same as in the Image case.
                         if (e.Location.X >= h.Left && e.Location.X <= (h.Left + h.Width) && e.Location.Y >= h.Top && e.Location.Y <= (h.Top + h.Height))
                         {
-                            int iquanto;
-                            if (h.Width > h.Height) { iquanto = h.Width / 8; } else { iquanto = h.Height / 8; }
-                            int iLEFT = h.Left + ((h.Width / 2) - (iquanto / 2));
-                            int iTOP = h.Top + ((h.Height / 2) - (iquanto / 2));
-                            Rectangle rmiddle = new Rectangle(iLEFT, iTOP, iquanto, iquanto);
+                            int imiddlehandleside;
+                            if (h.Width > h.Height) { imiddlehandleside = h.Width / 8; } else { imiddlehandleside = h.Height / 8; }
+                            int iLEFT = h.Left + ((h.Width / 2) - (imiddlehandleside / 2));
+                            int iTOP = h.Top + ((h.Height / 2) - (imiddlehandleside / 2));
+                            Rectangle rmiddle = new Rectangle(iLEFT, iTOP, imiddlehandleside, imiddlehandleside);
                             if (e.Location.X >= rmiddle.Left && e.Location.X <= (rmiddle.Left + rmiddle.Width) && e.Location.Y >= rmiddle.Top && e.Location.Y <= (rmiddle.Top + rmiddle.Height))
                             { this.Cursor = Cursors.SizeWE; }
                             else if (e.Location.X >= h.Left && e.Location.X <= (h.Left + ibordersizeforFXSmanipulation) && e.Location.Y >= h.Top && e.Location.Y <= (h.Top + ibordersizeforFXSmanipulation))
@@ -1533,11 +1533,11 @@ namespace WELTEZA
                         // The handle regions and cursors here are the same as in the Image case.
                         if (e.Location.X >= h.Left && e.Location.X <= (h.Left + h.Width) && e.Location.Y >= h.Top && e.Location.Y <= (h.Top + h.Height))
                         {
-                            int iquanto;
-                            if (h.Width > h.Height) { iquanto = h.Width / 8; } else { iquanto = h.Height / 8; }
-                            int iLEFT = h.Left + ((h.Width / 2) - (iquanto / 2));
-                            int iTOP = h.Top + ((h.Height / 2) - (iquanto / 2));
-                            Rectangle rmiddle = new Rectangle(iLEFT, iTOP, iquanto, iquanto);
+                            int imiddlehandleside;
+                            if (h.Width > h.Height) { imiddlehandleside = h.Width / 8; } else { imiddlehandleside = h.Height / 8; }
+                            int iLEFT = h.Left + ((h.Width / 2) - (imiddlehandleside / 2));
+                            int iTOP = h.Top + ((h.Height / 2) - (imiddlehandleside / 2));
+                            Rectangle rmiddle = new Rectangle(iLEFT, iTOP, imiddlehandleside, imiddlehandleside);
                             if (e.Location.X >= rmiddle.Left && e.Location.X <= (rmiddle.Left + rmiddle.Width) && e.Location.Y >= rmiddle.Top && e.Location.Y <= (rmiddle.Top + rmiddle.Height))
                             { this.Cursor = Cursors.SizeWE; }
                             else if (e.Location.X >= h.Left && e.Location.X <= (h.Left + ibordersizeforFXSmanipulation) && e.Location.Y >= h.Top && e.Location.Y <= (h.Top + ibordersizeforFXSmanipulation))
