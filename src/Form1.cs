@@ -532,24 +532,24 @@ namespace WELTEZA
             this.smsgbox004 = READ_VALUE(_LANG_, "IDD_TMP_000084", langfile, "-1");
             this.smsgbox005 = READ_VALUE(_LANG_, "IDD_TMP_000085", langfile, "-1");
             sword = READ_VALUE(_LANG_, "IDR_STR_LEFT", langfile, "-1");
-            string xmnu1000 = sword;
-            xToolStripMenuItem.Text= xmnu1000;
+            string sxcaption = sword;
+            xToolStripMenuItem.Text= sxcaption;
             sword = READ_VALUE(_LANG_, "IDR_STR_TOP", langfile, "-1");
-            string xmnu1001 = sword;
+            string sycaption = sword;
             yToolStripMenuItem.Text = sword;
             sword = READ_VALUE(_LANG_, "IDD_STR_WIDTH", langfile, "-1");
-            string xmnu1002 = sword;
+            string swcaption = sword;
             wToolStripMenuItem.Text = sword;
             sword = READ_VALUE(_LANG_, "IDD_STR_HEIGTH", langfile, "-1");
-            string xmnu1003 = sword;
+            string shcaption = sword;
             hToolStripMenuItem.Text = sword;
             // The combined entries reuse the single-axis words joined by commas, so they always
             // match the separate X, Y, W and H entries.
-            sword = xmnu1000 + ", " + xmnu1001;
+            sword = sxcaption + ", " + sycaption;
             this.xAndYToolStripMenuItem.Text = sword;
-            sword = xmnu1002 + ", " + xmnu1003;
+            sword = swcaption + ", " + shcaption;
             this.wAndHToolStripMenuItem.Text = sword;
-            sword = xmnu1000 + ", " + xmnu1001 + ", " + xmnu1002 + ", " + xmnu1003;
+            sword = sxcaption + ", " + sycaption + ", " + swcaption + ", " + shcaption;
             this.xYWHToolStripMenuItem.Text = sword;
             // scustom has to be set here, before Form1_Load and
             // popupmenuCanvasResolution_ItemClicked build the custom item text from it.
@@ -559,12 +559,12 @@ namespace WELTEZA
         private void Form1_Load(object sender, EventArgs e)
         {
             SetLang();
-            string swhat = WELTEZA.Properties.Settings.Default.AppTitleBar;
-            this.Text = swhat;
+            string ssetting = WELTEZA.Properties.Settings.Default.AppTitleBar;
+            this.Text = ssetting;
             string sver = "Animated Banner Maker v.:";
             this.Text = "Animated Banner Maker";
-            swhat = WELTEZA.Properties.Settings.Default.AppVersion;
-            sver = sver + swhat;
+            ssetting = WELTEZA.Properties.Settings.Default.AppVersion;
+            sver = sver + ssetting;
             sver = sver + " DralaNex Software";
             sver = sver + " - ";
             // Only the full version shows AppTitleBar here, and only the trial version keeps the
@@ -598,8 +598,8 @@ namespace WELTEZA
             // The flag is cleared before setting the Value, so the change handler can tell whether
             // a change came from this code or from the user.
             this.trackBarViewportZoom.Value = WELTEZA.Properties.Settings.Default.i_viewpoert_zoom;
-            string sdelphiwisdom = string.Format("{0} -> {1}x{2}", this.scustom, WELTEZA.Properties.Settings.Default.iwCustomCanvasSize, WELTEZA.Properties.Settings.Default.ihCustomCanvasSize);
-            this.customToolStripMenuItem.Text = sdelphiwisdom;
+            string scustomcaption = string.Format("{0} -> {1}x{2}", this.scustom, WELTEZA.Properties.Settings.Default.iwCustomCanvasSize, WELTEZA.Properties.Settings.Default.ihCustomCanvasSize);
+            this.customToolStripMenuItem.Text = scustomcaption;
             // The duration is the frame count divided by FPS + 1, so a stored FPS of 0 does not
             // divide by zero. For example, 300 frames at iFPS 29 gives 10 seconds, using integer
             // division.
@@ -626,24 +626,19 @@ namespace WELTEZA
         /// </summary>
         Color ColorFromString(string scolor)
         {
-            int i = 0;
-            Color colorresult = Color.Black;
             int indx = scolor.IndexOf("R=");
             int indx2 = scolor.IndexOf(",", indx);
-            string scolorname = scolor.Substring(indx + 2, indx2 - (indx + 2));
+            string sred = scolor.Substring(indx + 2, indx2 - (indx + 2));
             indx = scolor.IndexOf("G=");
             indx2 = scolor.IndexOf(",", indx);
-            string scolorname2 = scolor.Substring(indx + 2, indx2 - (indx + 2));
+            string sgreen = scolor.Substring(indx + 2, indx2 - (indx + 2));
             indx = scolor.IndexOf("B=");
             indx2 = scolor.IndexOf("]", indx);
-            string scolorname3 = scolor.Substring(indx + 2, indx2 - (indx + 2));
-            string scolorfinal = scolorname + " " + scolorname2 + " " + scolorname3; // only for debugging purposes
-            int ired = Int32.Parse(scolorname.Trim());
-            int igreen = Int32.Parse(scolorname2.Trim());
-            int iblue = Int32.Parse(scolorname3.Trim());
-            Color color = Color.FromArgb(ired, igreen, iblue);
-            colorresult = color;
-            return (colorresult);
+            string sblue = scolor.Substring(indx + 2, indx2 - (indx + 2));
+            int ired = Int32.Parse(sred.Trim());
+            int igreen = Int32.Parse(sgreen.Trim());
+            int iblue = Int32.Parse(sblue.Trim());
+            return Color.FromArgb(ired, igreen, iblue);
         }
         private void btnResolution_Click(object sender, EventArgs e)
         {
