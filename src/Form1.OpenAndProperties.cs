@@ -33,13 +33,13 @@ namespace WELTEZA
             // Each header key is read with "-1" as the default, so "-1" means the key is absent
             // and the load stops. Stopping here leaves the earlier settings already saved, and
             // the emptied layer list is shown as New shows it.
-            section = string.Format("Canvas", cont + 0);
+            section = "Canvas";
             data = READ_VALUE(section, "iindex", sPathTofxs, "-1");
             if (data == "-1") { btnNew_Click(sender, e); return; }
             WELTEZA.Properties.Settings.Default.i_Canvas_Resolution_Index = int.Parse(data);
             WELTEZA.Properties.Settings.Default.Save();
 
-            section = string.Format("ColorBG", cont + 0);
+            section = "ColorBG";
             data = READ_VALUE(section, "color", sPathTofxs, "-1");
             if (data == "-1") { btnNew_Click(sender, e); return; }
             color_Canvas_BG = ColorFromString(data);
@@ -53,13 +53,13 @@ namespace WELTEZA
             WELTEZA.Properties.Settings.Default.color_Canvas_BG = color.ToString();
             WELTEZA.Properties.Settings.Default.Save();
 
-            section = string.Format("FPS", cont + 0);
+            section = "FPS";
             data = READ_VALUE(section, "fpsvalue", sPathTofxs, "-1");
             if (data == "-1") { btnNew_Click(sender, e); return; }
             WELTEZA.Properties.Settings.Default.iFPS = int.Parse(data);
             WELTEZA.Properties.Settings.Default.Save();
 
-            section = string.Format("Duration", cont + 0);
+            section = "Duration";
             data = READ_VALUE(section, "durationinseconds", sPathTofxs, "-1");
             if (data == "-1") { btnNew_Click(sender, e); return; }
             WELTEZA.Properties.Settings.Default.iDurationInSeconds = int.Parse(data);
@@ -80,7 +80,7 @@ namespace WELTEZA
             {
                 FXSNode fXSNode = new FXSNode();
                 fXSNode.bVisible = true;
-                section = string.Format("FXS_{0}", cont + 0);
+                section = string.Format("FXS_{0}", cont);
                 data = READ_VALUE(section, "sName", sPathTofxs, "-1");
                 // A stored name that is literally "-1" is read the same as a missing key and ends
                 // the layer loop.
@@ -104,7 +104,7 @@ namespace WELTEZA
                 // They are appended in file order, which the per-frame lookups then rely on.
                 while (true)
                 {
-                    section = string.Format("FXS_{0}_List_Key_Frame_Positions_{1}", cont + 0, icontx + 0);
+                    section = string.Format("FXS_{0}_List_Key_Frame_Positions_{1}", cont, icontx);
                     data = READ_VALUE(section, "index", sPathTofxs, "-1");
                     if (data == "-1")
                     {
@@ -120,15 +120,15 @@ namespace WELTEZA
                 while (true)
                 {
                     EFFECTPARAMTRANSPARENCY ep = new EFFECTPARAMTRANSPARENCY();
-                    section = string.Format("FXS_{0}_List_Transparency_{1}", cont + 0, icontxx + 0);
+                    section = string.Format("FXS_{0}_List_Transparency_{1}", cont, icontxx);
                     data = READ_VALUE(section, "m_transparency", sPathTofxs, "-1");
                     if (data == "-1")
                     {
                         break;
                     }
 
-                    int miT = int.Parse(data);
-                    ep.m_transparency = miT;
+                    int ivalue = int.Parse(data);
+                    ep.m_transparency = ivalue;
 
                     fXSNode.List_Transparency.AddLast(ep);
                     icontxx++;
@@ -138,32 +138,32 @@ namespace WELTEZA
                 while (true)
                 {
                     EFFECTPARAMPOSITION ep = new EFFECTPARAMPOSITION();
-                    section = string.Format("FXS_{0}_List_Spacial_{1}", cont + 0, icontxx + 0);
+                    section = string.Format("FXS_{0}_List_Spacial_{1}", cont, icontxx);
                     data = READ_VALUE(section, "m_X", sPathTofxs, "-1");
                     if (data == "-1")
                     {
                         break;
                     }
 
-                    int mi = int.Parse(data);
-                    ep.m_X = mi;
+                    int ivalue = int.Parse(data);
+                    ep.m_X = ivalue;
                     // Only m_X decides whether this entry exists. If the other keys are missing
                     // they come back as "-1" and parse to -1. Malformed numbers throw from
                     // int.Parse and abort the whole open.
                     data = READ_VALUE(section, "m_Y", sPathTofxs, "-1");
-                    mi = int.Parse(data);
-                    ep.m_Y = mi;
+                    ivalue = int.Parse(data);
+                    ep.m_Y = ivalue;
                     data = READ_VALUE(section, "m_W", sPathTofxs, "-1");
-                    mi = int.Parse(data);
-                    ep.m_W = mi;
+                    ivalue = int.Parse(data);
+                    ep.m_W = ivalue;
                     data = READ_VALUE(section, "m_H", sPathTofxs, "-1");
-                    mi = int.Parse(data);
-                    ep.m_H = mi;
+                    ivalue = int.Parse(data);
+                    ep.m_H = ivalue;
                     // The value is parsed as an integer, so only whole numbers load. The text box
                     // handlers store degrees in the range -180 to 180 in this field.
                     data = READ_VALUE(section, "m_Rotation_Angle_In_Radians", sPathTofxs, "-1");
-                    mi = int.Parse(data);
-                    ep.m_Rotation_Angle_In_Degrees = mi;
+                    ivalue = int.Parse(data);
+                    ep.m_Rotation_Angle_In_Degrees = ivalue;
 
                     fXSNode.List_Spacial.AddLast(ep);
                     icontxx++;
@@ -179,7 +179,7 @@ namespace WELTEZA
                         while (true)
                         {
                             EFFECTTYPEIMAGE ep = new EFFECTTYPEIMAGE();
-                            section = string.Format("FXS_{0}_List_Image_{1}", cont + 0, iImage + 0);
+                            section = string.Format("FXS_{0}_List_Image_{1}", cont, iImage);
                             data = READ_VALUE(section, "sPathToImage", sPathTofxs, "-1");
                             if (data == "-1")
                             {
@@ -220,7 +220,7 @@ namespace WELTEZA
                         while (true)
                         {
                             EFFECTTYPETEXT ep = new EFFECTTYPETEXT();
-                            section = string.Format("FXS_{0}_List_Text_{1}", cont + 0, iText + 0);
+                            section = string.Format("FXS_{0}_List_Text_{1}", cont, iText);
                             data = READ_VALUE(section, "sText", sPathTofxs, "-1");
                             if (data == "-1")
                             {
@@ -279,8 +279,8 @@ namespace WELTEZA
                             // A missing alignment parses to -1 instead of ending the loop, because
                             // only sText is checked for absence.
                             data = READ_VALUE(section, "m_alignment", sPathTofxs, "-1");
-                            int mi = int.Parse(data);
-                            ep.m_alignment = mi;
+                            int ivalue = int.Parse(data);
+                            ep.m_alignment = ivalue;
 
                             data = READ_VALUE(section, "m_rgbFace", sPathTofxs, "-1");
                             ep.m_rgbFace = ColorFromString(data);
@@ -294,7 +294,7 @@ namespace WELTEZA
                         while (true)
                         {
                             EFFECTTYPERECTANGLE ep = new EFFECTTYPERECTANGLE();
-                            section = string.Format("FXS_{0}_List_Rectangle_{1}", cont + 0, iRectangle + 0);
+                            section = string.Format("FXS_{0}_List_Rectangle_{1}", cont, iRectangle);
                             data = READ_VALUE(section, "m_rgbBorder", sPathTofxs, "-1");
                             if (data == "-1")
                             {
@@ -317,8 +317,8 @@ namespace WELTEZA
                             ep.m_bShowBackground = baux;
 
                             data = READ_VALUE(section, "m_iBorderSize", sPathTofxs, "-1");
-                            int mi = int.Parse(data);
-                            ep.m_iBorderSize = mi;
+                            int ivalue = int.Parse(data);
+                            ep.m_iBorderSize = ivalue;
                             fXSNode.List_Rectangle.AddLast(ep);
                             iRectangle++;
                         }
@@ -328,7 +328,7 @@ namespace WELTEZA
                         while (true)
                         {
                             EFFECTTYPEELLIPSE ep = new EFFECTTYPEELLIPSE();
-                            section = string.Format("FXS_{0}_List_Ellipse_{1}", cont + 0, iEllipse + 0);
+                            section = string.Format("FXS_{0}_List_Ellipse_{1}", cont, iEllipse);
                             data = READ_VALUE(section, "m_rgbBorder", sPathTofxs, "-1");
                             if (data == "-1")
                             {
@@ -349,8 +349,8 @@ namespace WELTEZA
                             ep.m_bShowBackground = baux;
 
                             data = READ_VALUE(section, "m_iBorderSize", sPathTofxs, "-1");
-                            int mi = int.Parse(data);
-                            ep.m_iBorderSize = mi;
+                            int ivalue = int.Parse(data);
+                            ep.m_iBorderSize = ivalue;
                             fXSNode.List_Ellipse.AddLast(ep);
                             iEllipse++;
                         }
@@ -360,7 +360,7 @@ namespace WELTEZA
                         while (true)
                         {
                             EFFECTTYPETRIANGLE ep = new EFFECTTYPETRIANGLE();
-                            section = string.Format("FXS_{0}_List_Triangles_{1}", cont + 0, iTriangle + 0);
+                            section = string.Format("FXS_{0}_List_Triangles_{1}", cont, iTriangle);
                             data = READ_VALUE(section, "m_rgbBorder", sPathTofxs, "-1");
                             if (data == "-1")
                             {
@@ -381,12 +381,12 @@ namespace WELTEZA
                             ep.m_bShowBackground = baux;
 
                             data = READ_VALUE(section, "m_index_of_vertex_position", sPathTofxs, "-1");
-                            int mi = int.Parse(data);
-                            ep.m_index_of_vertex_position = mi;
+                            int ivalue = int.Parse(data);
+                            ep.m_index_of_vertex_position = ivalue;
 
                             data = READ_VALUE(section, "m_iBorderSize", sPathTofxs, "-1");
-                            mi = int.Parse(data);
-                            ep.m_iBorderSize = mi;
+                            ivalue = int.Parse(data);
+                            ep.m_iBorderSize = ivalue;
                             fXSNode.List_Triangles.AddLast(ep);
                             iTriangle++;
                         }
