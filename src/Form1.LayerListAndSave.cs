@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WELTEZA.Properties;
-using System.Drawing.Imaging;
 
 
 namespace WELTEZA

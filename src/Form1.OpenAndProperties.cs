@@ -16,7 +16,6 @@ namespace WELTEZA
     {
         private void btnOpen_Click(object sender, EventArgs e)
         {
-            string file_name;
             var openFileDialog = new OpenFileDialog();
             openFileDialog.FileName = "";
             openFileDialog.Filter = "Fxs files (*.fxs)|*.fxs";
