@@ -416,14 +416,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Image.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Image.i_mouse_y_on_start_of_moving;
-                                float f_DeltaASBSx = f_deltax;
-                                if (f_deltax < 0) { f_DeltaASBSx = -1 * f_deltax; }
-                                float f_DeltaASBSy = f_deltay;
-                                if (f_deltay < 0) { f_DeltaASBSy = -1 * f_deltay; }
+                                float f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                float f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                float w_incrementpercentage = 100 * f_DeltaASBSx / f_W___RATIO;
-                                float h_incrementpercentage = 100 * f_DeltaASBSy / f_H___RATIO;
+                                float w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                float h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
                                 float W_auxiliar = 0;
                                 float H_auxiliar = 0;
                                 // In this mode, moving right grows the width and moving left
@@ -453,14 +453,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Text.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Text.i_mouse_y_on_start_of_moving;
-                                f_DeltaASBSx = f_deltax;
-                                if (f_deltax < 0) { f_DeltaASBSx = -1 * f_deltax; }
-                                f_DeltaASBSy = f_deltay;
-                                if (f_deltay < 0) { f_DeltaASBSy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_DeltaASBSx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_DeltaASBSy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
                                 W_auxiliar = 0;
                                 H_auxiliar = 0;
                                 // For text in this mode, moving right grows the width.
@@ -489,14 +489,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Rectangle.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Rectangle.i_mouse_y_on_start_of_moving;
-                                f_DeltaASBSx = f_deltax;
-                                if (f_deltax < 0) { f_DeltaASBSx = -1 * f_deltax; }
-                                f_DeltaASBSy = f_deltay;
-                                if (f_deltay < 0) { f_DeltaASBSy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_DeltaASBSx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_DeltaASBSy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
                                 W_auxiliar = 0;
                                 H_auxiliar = 0;
                                 // The Rectangle case follows the same rules as the Image case in
@@ -526,14 +526,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Ellipse.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Ellipse.i_mouse_y_on_start_of_moving;
-                                f_DeltaASBSx = f_deltax;
-                                if (f_deltax < 0) { f_DeltaASBSx = -1 * f_deltax; }
-                                f_DeltaASBSy = f_deltay;
-                                if (f_deltay < 0) { f_DeltaASBSy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_DeltaASBSx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_DeltaASBSy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
                                 W_auxiliar = 0;
                                 H_auxiliar = 0;
                                 // The Ellipse case follows the same rules as the Image case in
@@ -563,14 +563,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Triangle.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Triangle.i_mouse_y_on_start_of_moving;
-                                f_DeltaASBSx = f_deltax;
-                                if (f_deltax < 0) { f_DeltaASBSx = -1 * f_deltax; }
-                                f_DeltaASBSy = f_deltay;
-                                if (f_deltay < 0) { f_DeltaASBSy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_DeltaASBSx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_DeltaASBSy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
                                 W_auxiliar = 0;
                                 // The Triangle case follows the same rules as the Image case in
                                 // this mode.
@@ -602,14 +602,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Image.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Image.i_mouse_y_on_start_of_moving;
-                                float f_deltaasbsx = f_deltax;
-                                if (f_deltax < 0) { f_deltaasbsx = -1 * f_deltax; }
-                                float f_deltaasbsy = f_deltay;
-                                if (f_deltay < 0) { f_deltaasbsy = -1 * f_deltay; }
+                                float f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                float f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                float w_incrementpercentage = 100 * f_deltaasbsx / f_W___RATIO;
-                                float h_incrementpercentage = 100 * f_deltaasbsy / f_H___RATIO;
+                                float w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                float h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
 
                                 float f_deltaw = 0;
                                 float f_deltah = 0;
@@ -641,14 +641,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Text.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Text.i_mouse_y_on_start_of_moving;
-                                f_deltaasbsx = f_deltax;
-                                if (f_deltax < 0) { f_deltaasbsx = -1 * f_deltax; }
-                                f_deltaasbsy = f_deltay;
-                                if (f_deltay < 0) { f_deltaasbsy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_deltaasbsx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_deltaasbsy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
 
                                 f_deltaw = 0;
                                 f_deltah = 0;
@@ -676,14 +676,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Rectangle.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Rectangle.i_mouse_y_on_start_of_moving;
-                                f_deltaasbsx = f_deltax;
-                                if (f_deltax < 0) { f_deltaasbsx = -1 * f_deltax; }
-                                f_deltaasbsy = f_deltay;
-                                if (f_deltay < 0) { f_deltaasbsy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_deltaasbsx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_deltaasbsy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
 
                                 f_deltaw = 0;
                                 f_deltah = 0;
@@ -711,14 +711,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Ellipse.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Ellipse.i_mouse_y_on_start_of_moving;
-                                f_deltaasbsx = f_deltax;
-                                if (f_deltax < 0) { f_deltaasbsx = -1 * f_deltax; }
-                                f_deltaasbsy = f_deltay;
-                                if (f_deltay < 0) { f_deltaasbsy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_deltaasbsx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_deltaasbsy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
 
                                 f_deltaw = 0;
                                 // The Ellipse case follows the same rules as the Image case in
@@ -746,14 +746,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Triangle.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Triangle.i_mouse_y_on_start_of_moving;
-                                f_deltaasbsx = f_deltax;
-                                if (f_deltax < 0) { f_deltaasbsx = -1 * f_deltax; }
-                                f_deltaasbsy = f_deltay;
-                                if (f_deltay < 0) { f_deltaasbsy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_deltaasbsx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_deltaasbsy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
 
                                 f_deltaw = 0;
                                 // The Triangle case follows the same rules as the Image case in
@@ -784,14 +784,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Image.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Image.i_mouse_y_on_start_of_moving;
-                                float f_deltaasbsx = f_deltax;
-                                if (f_deltax < 0) { f_deltaasbsx = -1 * f_deltax; }
-                                float f_deltaasbsy = f_deltay;
-                                if (f_deltay < 0) { f_deltaasbsy = -1 * f_deltay; }
+                                float f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                float f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                float w_incrementpercentage = 100 * f_deltaasbsx / f_W___RATIO;
-                                float h_incrementpercentage = 100 * f_deltaasbsy / f_H___RATIO;
+                                float w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                float h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
 
                                 float f_deltaw = 0;
                                 float f_deltah = 0;
@@ -821,14 +821,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Text.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Text.i_mouse_y_on_start_of_moving;
-                                f_deltaasbsx = f_deltax;
-                                if (f_deltax < 0) { f_deltaasbsx = -1 * f_deltax; }
-                                f_deltaasbsy = f_deltay;
-                                if (f_deltay < 0) { f_deltaasbsy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_deltaasbsx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_deltaasbsy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
 
                                 f_deltaw = 0;
                                 f_deltah = 0;
@@ -857,14 +857,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Rectangle.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Rectangle.i_mouse_y_on_start_of_moving;
-                                f_deltaasbsx = f_deltax;
-                                if (f_deltax < 0) { f_deltaasbsx = -1 * f_deltax; }
-                                f_deltaasbsy = f_deltay;
-                                if (f_deltay < 0) { f_deltaasbsy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_deltaasbsx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_deltaasbsy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
 
                                 f_deltaw = 0;
                                 f_deltah = 0;
@@ -892,14 +892,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Ellipse.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Ellipse.i_mouse_y_on_start_of_moving;
-                                f_deltaasbsx = f_deltax;
-                                if (f_deltax < 0) { f_deltaasbsx = -1 * f_deltax; }
-                                f_deltaasbsy = f_deltay;
-                                if (f_deltay < 0) { f_deltaasbsy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_deltaasbsx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_deltaasbsy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
 
                                 f_deltaw = 0;
                                 // The Ellipse case follows the same rules as the Image case in
@@ -927,14 +927,14 @@ namespace WELTEZA
 
                                 f_deltax = e.Location.X - eFxSC_Triangle.i_mouse_x_on_start_of_moving;
                                 f_deltay = e.Location.Y - eFxSC_Triangle.i_mouse_y_on_start_of_moving;
-                                f_deltaasbsx = f_deltax;
-                                if (f_deltax < 0) { f_deltaasbsx = -1 * f_deltax; }
-                                f_deltaasbsy = f_deltay;
-                                if (f_deltay < 0) { f_deltaasbsy = -1 * f_deltay; }
+                                f_absdeltax = f_deltax;
+                                if (f_deltax < 0) { f_absdeltax = -1 * f_deltax; }
+                                f_absdeltay = f_deltay;
+                                if (f_deltay < 0) { f_absdeltay = -1 * f_deltay; }
                                 f_W___RATIO = rectangle_Square_Canvas.Width / 2.2f;
                                 f_H___RATIO = rectangle_Square_Canvas.Height / 2.2f;
-                                w_incrementpercentage = 100 * f_deltaasbsx / f_W___RATIO;
-                                h_incrementpercentage = 100 * f_deltaasbsy / f_H___RATIO;
+                                w_incrementpercentage = 100 * f_absdeltax / f_W___RATIO;
+                                h_incrementpercentage = 100 * f_absdeltay / f_H___RATIO;
 
                                 f_deltaw = 0;
                                 // The Triangle case follows the same rules as the Image case in
