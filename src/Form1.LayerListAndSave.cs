@@ -731,20 +731,20 @@ namespace WELTEZA
         /// </summary>
         public string READ_VALUE(string SECTION, string KEY, string PATH, string DEFAULT_VALUE = "")
         {
-            string[] arExecutables = File.ReadAllLines(PATH);
-            String sTarget = "";
+            string[] arLines = File.ReadAllLines(PATH);
+            String sCurrentSection = "";
 
-            foreach (String line in arExecutables)
+            foreach (String line in arLines)
             {
                 // A line that starts with "[" and ends with "]" becomes the current section. Keys
                 // are matched only within that section.
                 if (line.StartsWith("[") && line.EndsWith("]"))
                 {
-                    sTarget = line;
+                    sCurrentSection = line;
                     continue;
                 }
 
-                if (sTarget.Equals(String.Format("[{0}]", SECTION)))
+                if (sCurrentSection.Equals(String.Format("[{0}]", SECTION)))
                 {
                     // Splitting into at most two parts keeps any "=" that appears inside the
                     // value. For example, "color=Color [A=255, R=1...]" returns everything after
@@ -760,8 +760,7 @@ namespace WELTEZA
                         if (key == KEY)
                         {
                             // A line that holds the key but no "=" returns DEFAULT_VALUE.
-                            String DEFAULT_VALUE2 = tokens.Length >= 2 ? tokens[1] : DEFAULT_VALUE;
-                            return DEFAULT_VALUE2;
+                            return tokens.Length >= 2 ? tokens[1] : DEFAULT_VALUE;
                         }
                     }
                 }
