@@ -528,7 +528,7 @@ namespace WELTEZA
         /// <summary>
         /// Starts the command line that timerExportGIF_Step_2_Tick builds (wrapped in quotes, '#'
         /// for the quotes around paths) without waiting; the program's progress output goes to
-        /// s_Settings_File.
+        /// s_FFmpeg_Log_File.
         /// </summary>
         void ExecuteFFmpegToLogFileAndDontWait(string scommand)
         {
@@ -542,7 +542,7 @@ namespace WELTEZA
             Process_FFmpeg.StartInfo.FileName = scommand.Substring(0, ispace);
             Process_FFmpeg.StartInfo.Arguments = scommand.Substring(ispace + 1);
 
-            FileStream fslog = new FileStream(s_Settings_File, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+            FileStream fslog = new FileStream(s_FFmpeg_Log_File, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
             Process_FFmpeg.Start();
 
             System.Threading.Thread threadlog = new System.Threading.Thread(() =>
@@ -666,7 +666,7 @@ namespace WELTEZA
             // The log is read from the start on every tick, and only the last line holding "time="
             // counts. A result of -1 means no such line yet, or one that did not parse, and the
             // bar is then left as it is.
-            idurationcurrentTime = GetConversionStatusCurrentTime(s_Settings_File);
+            idurationcurrentTime = GetConversionStatusCurrentTime(s_FFmpeg_Log_File);
             if (idurationcurrentTime != -1 && itotaldurationsFXSanimationinSeconds > 0)
             {
                

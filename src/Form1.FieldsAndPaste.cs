@@ -33,7 +33,7 @@ namespace WELTEZA
         private int i_gv_selected_row = -1;
         private int i_index_frame_to_draw = -1;
         private string s_Path_Temp;
-        private string s_Settings_File;
+        private string s_FFmpeg_Log_File;
         private string s_img2webp_File;
         private string s_export_folder;
         private string stempoutputgiffilename;
@@ -484,35 +484,35 @@ namespace WELTEZA
         private void contentsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Help files are looked up in the process's current working directory.
-            string sTrainingHelpPath = Directory.GetCurrentDirectory();
+            string sHelpPath = Directory.GetCurrentDirectory();
 
             switch (Properties.Settings.Default.sLanguage)
             {
                 case "english":
-                    sTrainingHelpPath += "\\Help.CHM";
+                    sHelpPath += "\\Help.CHM";
                     break;
                 case "portuguese":
-                    sTrainingHelpPath += "\\Help-pt.CHM";
+                    sHelpPath += "\\Help-pt.CHM";
                     break;
                 case "italian":
-                    sTrainingHelpPath += "\\Help-it.CHM";
+                    sHelpPath += "\\Help-it.CHM";
                     break;
                 case "french":
-                    sTrainingHelpPath += "\\Help-fr.CHM";
+                    sHelpPath += "\\Help-fr.CHM";
                     break;
                 case "spanish":
-                    sTrainingHelpPath += "\\Help-sp.CHM";
+                    sHelpPath += "\\Help-sp.CHM";
                     break;
                 case "german":
-                    sTrainingHelpPath += "\\Help-de.CHM";
+                    sHelpPath += "\\Help-de.CHM";
                     break;
                 // Any unrecognised language setting falls back to the English help file.
                 default:
-                    sTrainingHelpPath += "\\Help.CHM";
+                    sHelpPath += "\\Help.CHM";
                     break;
 
             }
-            Help.ShowHelp(this, sTrainingHelpPath);
+            Help.ShowHelp(this, sHelpPath);
         }
     }
 }

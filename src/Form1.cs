@@ -20,7 +20,7 @@ namespace WELTEZA
                 new Size(1280, 720), new Size(1920, 1080) };
             inumberofframes = 100;
             s_Path_Temp = Path.GetTempPath();
-            s_Settings_File = string.Format("{0}{1}.log", s_Path_Temp, Guid.NewGuid());
+            s_FFmpeg_Log_File = string.Format("{0}{1}.log", s_Path_Temp, Guid.NewGuid());
             s_img2webp_File = "img2webp";
             InitializeComponent();
             for (int i = 0; i < sizeCanvasResolutions.Length; i++)
