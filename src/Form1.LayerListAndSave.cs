@@ -279,7 +279,7 @@ namespace WELTEZA
             tabControlFXSControls.TabPages[7].Enabled = true;
             // The page index is the enum value plus one, because page 0 is not tied to a layer.
             // For example, enum value 2 opens page 3.
-            tabControlFXSControls.SelectedIndex = (int)fXS.m_type + 1;
+            tabControlFXSControls.SelectedIndex = fXS.m_type + 1;
         }
         private void gvLeft_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {

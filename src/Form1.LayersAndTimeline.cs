@@ -211,9 +211,9 @@ namespace WELTEZA
                 tabControlFXSControls.TabPages[6].Enabled = true;
                 tabControlFXSControls.TabPages[7].Enabled = true;
 
-                // This relies on the myFXStype values running in the same order as tab pages 1 to
-                // 5. Reordering either the enum or the tabs breaks the mapping.
-                tabControlFXSControls.SelectedIndex = ((int)fxsauxnode.m_type) + 1;
+                // This relies on the EFFECTTYPES values running in the same order as tab pages 1 to
+                // 5. Reordering either the constants or the tabs breaks the mapping.
+                tabControlFXSControls.SelectedIndex = fxsauxnode.m_type + 1;
             }
             else
             {
@@ -486,7 +486,7 @@ namespace WELTEZA
                 tabControlFXSControls.TabPages[6].Enabled = true;
                 tabControlFXSControls.TabPages[7].Enabled = true;
 
-                tabControlFXSControls.SelectedIndex = ((int)fxsauxnode.m_type) + 1;
+                tabControlFXSControls.SelectedIndex = fxsauxnode.m_type + 1;
             }
             else
             {

@@ -41,7 +41,7 @@ namespace WELTEZA
                                 // value lies outside the bar's Minimum..Maximum.
                                 trackBarTransparencyValue.Value = transparency.m_transparency;
                                 bForcedtextBoxTransparencyValue_TextChanged = true;
-                                ivalue = (int)transparency.m_transparency;
+                                ivalue = transparency.m_transparency;
                                 textBoxTransparencyValue.Text = ivalue.ToString();
 
                                 bForcedTrackbarSpacialPositionLeft = true;
@@ -91,7 +91,7 @@ namespace WELTEZA
                                 bForcedTrackbarTransparencyValue = true;
                                 trackBarTransparencyValue.Value = transparency.m_transparency;
                                 bForcedtextBoxTransparencyValue_TextChanged = true;
-                                ivalue = (int)transparency.m_transparency;
+                                ivalue = transparency.m_transparency;
                                 textBoxTransparencyValue.Text = ivalue.ToString();
 
                                 bForcedTrackbarSpacialPositionLeft = true;
@@ -139,7 +139,7 @@ namespace WELTEZA
                                 bForcedTrackbarTransparencyValue = true;
                                 trackBarTransparencyValue.Value = transparency.m_transparency;
                                 bForcedtextBoxTransparencyValue_TextChanged = true;
-                                ivalue = (int)transparency.m_transparency;
+                                ivalue = transparency.m_transparency;
                                 textBoxTransparencyValue.Text = ivalue.ToString();
 
                                 bForcedTrackbarSpacialPositionLeft = true;
@@ -187,7 +187,7 @@ namespace WELTEZA
                                 bForcedTrackbarTransparencyValue = true;
                                 trackBarTransparencyValue.Value = transparency.m_transparency;
                                 bForcedtextBoxTransparencyValue_TextChanged = true;
-                                ivalue = (int)transparency.m_transparency;
+                                ivalue = transparency.m_transparency;
                                 textBoxTransparencyValue.Text = ivalue.ToString();
 
                                 bForcedTrackbarSpacialPositionLeft = true;
@@ -235,7 +235,7 @@ namespace WELTEZA
                                 bForcedTrackbarTransparencyValue = true;
                                 trackBarTransparencyValue.Value = transparency.m_transparency;
                                 bForcedtextBoxTransparencyValue_TextChanged = true;
-                                ivalue = (int)transparency.m_transparency;
+                                ivalue = transparency.m_transparency;
                                 textBoxTransparencyValue.Text = ivalue.ToString();
 
                                 bForcedTrackbarSpacialPositionLeft = true;
