@@ -61,12 +61,12 @@ namespace WELTEZA
                 int ikeyframelow = -1;
                 int ikeyframehigh = -1;
                 int idif = -1;
-                int idifquase = 100000;
+                int idifinicial = 100000;
                 int irowefectlow = -1;
 
 
 
-                // Nearest keyframe strictly before the frame. idifquase starts at 100000, so a
+                // Nearest keyframe strictly before the frame. idifinicial starts at 100000, so a
                 // keyframe 100000 or more frames back is never picked.
                 for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count(); i++)
                 {
@@ -74,9 +74,9 @@ namespace WELTEZA
                     idif = iframenumber - ikeyframefound2;
                     if (idif > 0)
                     {
-                        if (idif < idifquase)
+                        if (idif < idifinicial)
                         {
-                            idifquase = idif;
+                            idifinicial = idif;
                             irowefectlow = i;
                             ikeyframelow = ikeyframefound2;
 
@@ -91,7 +91,7 @@ namespace WELTEZA
 
 
                 idif = -1;
-                idifquase = 100000;
+                idifinicial = 100000;
 
                 int irowefectupp = -1;
 
@@ -105,9 +105,9 @@ namespace WELTEZA
                     idif = iframenumber - ikeyframefound2;
                     if (idif < 0)
                     {
-                        if ((idif * -1) < idifquase)
+                        if ((idif * -1) < idifinicial)
                         {
-                            idifquase = idif * -1;
+                            idifinicial = idif * -1;
                             irowefectupp = i;
                             ikeyframehigh = ikeyframefound2;
 
