@@ -239,9 +239,9 @@ namespace WELTEZA
         /// </summary>
         private EFFECTTYPEELLIPSE Return_FXS_Ellipse_By_Frame(FXSNode fxsnodeaux, int iframenumber)
         {
-            EFFECTTYPEELLIPSE rectangleprevious = null;
-            EFFECTTYPEELLIPSE rectanglenext = null;
-            EFFECTTYPEELLIPSE rectanglecurrent = null;
+            EFFECTTYPEELLIPSE ellipseprevious = null;
+            EFFECTTYPEELLIPSE ellipsenext = null;
+            EFFECTTYPEELLIPSE ellipsecurrent = null;
             bool bisfullkeyframe = false;
             int ifullkeyframe = -1;
             int ikeyframeindex = -1;
@@ -266,8 +266,8 @@ namespace WELTEZA
             if (bisfullkeyframe == true)
             {
                 // This returns the stored keyframe object itself, not a copy.
-                rectanglecurrent = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(ikeyframeindex);
-                return rectanglecurrent;
+                ellipsecurrent = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(ikeyframeindex);
+                return ellipsecurrent;
             }
 
             int inearestprevious = -1;
@@ -294,7 +294,7 @@ namespace WELTEZA
             }
 
             // get previous key frame position
-            if (iclosestprevious >= 0) rectangleprevious = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(iclosestprevious);
+            if (iclosestprevious >= 0) ellipseprevious = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(iclosestprevious);
 
             // get next key frame position
             idif = -1;
@@ -315,15 +315,15 @@ namespace WELTEZA
                 }
             }
             // get next key frame position
-            if (iclosestnext >= 0) rectanglenext = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(iclosestnext);
+            if (iclosestnext >= 0) ellipsenext = fxsnodeaux.List_Ellipse.ElementAt<EFFECTTYPEELLIPSE>(iclosestnext);
 
 
-            // if there is no next rectangle, maintain previous
-            if (rectanglenext == null) return rectangleprevious;
+            // if there is no next ellipse, maintain previous
+            if (ellipsenext == null) return ellipseprevious;
 
-            if (rectanglecurrent == null)
+            if (ellipsecurrent == null)
             {
-                rectanglecurrent = new EFFECTTYPEELLIPSE();
+                ellipsecurrent = new EFFECTTYPEELLIPSE();
 
                 // The percentage is truncated to a whole number. Example: keyframes 0 and 8, frame
                 // 3 gives 300 / 8 = 37.5, which becomes 37.
@@ -333,12 +333,12 @@ namespace WELTEZA
                 int ipercentage = (int)fpercent;
 
                 // Border Color
-                irprevious = rectangleprevious.m_rgbBorder.R;
-                igprevious = rectangleprevious.m_rgbBorder.G;
-                ibprevious = rectangleprevious.m_rgbBorder.B;
-                irnext = rectanglenext.m_rgbBorder.R;
-                ignext = rectanglenext.m_rgbBorder.G;
-                ibnext = rectanglenext.m_rgbBorder.B;
+                irprevious = ellipseprevious.m_rgbBorder.R;
+                igprevious = ellipseprevious.m_rgbBorder.G;
+                ibprevious = ellipseprevious.m_rgbBorder.B;
+                irnext = ellipsenext.m_rgbBorder.R;
+                ignext = ellipsenext.m_rgbBorder.G;
+                ibnext = ellipsenext.m_rgbBorder.B;
 
                 idifR = 0;
                 idifG = 0;
@@ -357,11 +357,11 @@ namespace WELTEZA
 
                 // Alpha is fixed at 255 for blended border colours.
                 colorfinal = Color.FromArgb(255, irfinal, igfinal, ibfinal);
-                rectanglecurrent.m_rgbBorder = colorfinal;
+                ellipsecurrent.m_rgbBorder = colorfinal;
 
                 // Border Width
-                int ibordersizeprevious = rectangleprevious.m_iBorderSize;
-                int ibordersizenext = rectanglenext.m_iBorderSize;
+                int ibordersizeprevious = ellipseprevious.m_iBorderSize;
+                int ibordersizenext = ellipsenext.m_iBorderSize;
 
                 int idiffbordersize = 0;
                 if (ibordersizeprevious <= ibordersizenext) idiffbordersize = ibordersizenext - ibordersizeprevious;
@@ -373,16 +373,16 @@ namespace WELTEZA
                 if (ibordersizeprevious <= ibordersizenext) ibordersizecurrent = ibordersizeprevious + ioffsetbordersize;
                 else ibordersizecurrent = ibordersizeprevious - ioffsetbordersize;
 
-                rectanglecurrent.m_iBorderSize = ibordersizecurrent;
+                ellipsecurrent.m_iBorderSize = ibordersizecurrent;
 
 
 
-                irprevious = rectangleprevious.m_rgbBackground.R;
-                igprevious = rectangleprevious.m_rgbBackground.G;
-                ibprevious = rectangleprevious.m_rgbBackground.B;
-                irnext = rectanglenext.m_rgbBackground.R;
-                ignext = rectanglenext.m_rgbBackground.G;
-                ibnext = rectanglenext.m_rgbBackground.B;
+                irprevious = ellipseprevious.m_rgbBackground.R;
+                igprevious = ellipseprevious.m_rgbBackground.G;
+                ibprevious = ellipseprevious.m_rgbBackground.B;
+                irnext = ellipsenext.m_rgbBackground.R;
+                ignext = ellipsenext.m_rgbBackground.G;
+                ibnext = ellipsenext.m_rgbBackground.B;
 
                 // Background color
                 idifR = 0;
@@ -401,12 +401,12 @@ namespace WELTEZA
                 if (ibprevious <= ibnext) { ibfinal = ibprevious + ioffsetBbypercentage; } else { ibfinal = ibprevious - ioffsetBbypercentage; }
 
                 colorfinal = Color.FromArgb(255, irfinal, igfinal, ibfinal);
-                rectanglecurrent.m_rgbBackground = colorfinal;
+                ellipsecurrent.m_rgbBackground = colorfinal;
 
                 // Visibility is copied from the previous keyframe, not blended.
-                rectanglecurrent.m_bShowBackground = rectangleprevious.m_bShowBackground;
+                ellipsecurrent.m_bShowBackground = ellipseprevious.m_bShowBackground;
             }
-            return rectanglecurrent;
+            return ellipsecurrent;
         }
 
         #endregion
@@ -419,9 +419,9 @@ namespace WELTEZA
         /// </summary>
         private EFFECTTYPETRIANGLE Return_FXS_Triangle_By_Frame(FXSNode fxsnodeaux, int iframenumber)
         {
-            EFFECTTYPETRIANGLE rectangleprevious = null;
-            EFFECTTYPETRIANGLE rectanglenext = null;
-            EFFECTTYPETRIANGLE rectanglecurrent = null;
+            EFFECTTYPETRIANGLE triangleprevious = null;
+            EFFECTTYPETRIANGLE trianglenext = null;
+            EFFECTTYPETRIANGLE trianglecurrent = null;
             bool bisfullkeyframe = false;
             int ifullkeyframe = -1;
             int ikeyframeindex = -1;
@@ -449,8 +449,8 @@ namespace WELTEZA
             if (bisfullkeyframe == true)
             {
                 // This returns the stored keyframe object itself.
-                rectanglecurrent = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(ikeyframeindex);
-                return rectanglecurrent;
+                trianglecurrent = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(ikeyframeindex);
+                return trianglecurrent;
             }
 
             int inearestprevious = -1;
@@ -476,7 +476,7 @@ namespace WELTEZA
             }
 
             // get previous key frame position
-            if (iclosestprevious >= 0) rectangleprevious = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(iclosestprevious);
+            if (iclosestprevious >= 0) triangleprevious = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(iclosestprevious);
 
             // get next key frame position
             idif = -1;
@@ -497,16 +497,16 @@ namespace WELTEZA
                 }
             }
             // get next key frame position
-            if (iclosestnext >= 0) rectanglenext = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(iclosestnext);
+            if (iclosestnext >= 0) trianglenext = fxsnodeaux.List_Triangles.ElementAt<EFFECTTYPETRIANGLE>(iclosestnext);
 
 
 
-            // if there is no next rectangle, maintain previous
-            if (rectanglenext == null) return rectangleprevious;
+            // if there is no next triangle, maintain previous
+            if (trianglenext == null) return triangleprevious;
 
-            if (rectanglecurrent == null)
+            if (trianglecurrent == null)
             {
-                rectanglecurrent = new EFFECTTYPETRIANGLE();
+                trianglecurrent = new EFFECTTYPETRIANGLE();
 
                 // Example: keyframes 20 and 24, frame 21 gives 25 percent.
                 int ibetween = inearestnext - inearestprevious;
@@ -515,12 +515,12 @@ namespace WELTEZA
                 int ipercentage = (int)fpercent;
 
                 // Border Color
-                irprevious = rectangleprevious.m_rgbBorder.R;
-                igprevious = rectangleprevious.m_rgbBorder.G;
-                ibprevious = rectangleprevious.m_rgbBorder.B;
-                irnext = rectanglenext.m_rgbBorder.R;
-                ignext = rectanglenext.m_rgbBorder.G;
-                ibnext = rectanglenext.m_rgbBorder.B;
+                irprevious = triangleprevious.m_rgbBorder.R;
+                igprevious = triangleprevious.m_rgbBorder.G;
+                ibprevious = triangleprevious.m_rgbBorder.B;
+                irnext = trianglenext.m_rgbBorder.R;
+                ignext = trianglenext.m_rgbBorder.G;
+                ibnext = trianglenext.m_rgbBorder.B;
 
                 idifR = 0;
                 idifG = 0;
@@ -539,11 +539,11 @@ namespace WELTEZA
 
                 // Alpha is fixed at 255 for blended border colours.
                 colorfinal = Color.FromArgb(255, irfinal, igfinal, ibfinal);
-                rectanglecurrent.m_rgbBorder = colorfinal;
+                trianglecurrent.m_rgbBorder = colorfinal;
 
                 // Border Width
-                int ibordersizeprevious = rectangleprevious.m_iBorderSize;
-                int ibordersizenext = rectanglenext.m_iBorderSize;
+                int ibordersizeprevious = triangleprevious.m_iBorderSize;
+                int ibordersizenext = trianglenext.m_iBorderSize;
 
                 int idiffbordersize = 0;
                 if (ibordersizeprevious <= ibordersizenext) idiffbordersize = ibordersizenext - ibordersizeprevious;
@@ -556,16 +556,16 @@ namespace WELTEZA
                 if (ibordersizeprevious <= ibordersizenext) ibordersizecurrent = ibordersizeprevious + ioffsetbordersize;
                 else ibordersizecurrent = ibordersizeprevious - ioffsetbordersize;
 
-                rectanglecurrent.m_iBorderSize = ibordersizecurrent;
+                trianglecurrent.m_iBorderSize = ibordersizecurrent;
 
 
 
-                irprevious = rectangleprevious.m_rgbBackground.R;
-                igprevious = rectangleprevious.m_rgbBackground.G;
-                ibprevious = rectangleprevious.m_rgbBackground.B;
-                irnext = rectanglenext.m_rgbBackground.R;
-                ignext = rectanglenext.m_rgbBackground.G;
-                ibnext = rectanglenext.m_rgbBackground.B;
+                irprevious = triangleprevious.m_rgbBackground.R;
+                igprevious = triangleprevious.m_rgbBackground.G;
+                ibprevious = triangleprevious.m_rgbBackground.B;
+                irnext = trianglenext.m_rgbBackground.R;
+                ignext = trianglenext.m_rgbBackground.G;
+                ibnext = trianglenext.m_rgbBackground.B;
 
                 // Background color
                 idifR = 0;
@@ -584,15 +584,15 @@ namespace WELTEZA
                 if (ibprevious <= ibnext) { ibfinal = ibprevious + ioffsetBbypercentage; } else { ibfinal = ibprevious - ioffsetBbypercentage; }
 
                 colorfinal = Color.FromArgb(255, irfinal, igfinal, ibfinal);
-                rectanglecurrent.m_rgbBackground = colorfinal;
+                trianglecurrent.m_rgbBackground = colorfinal;
 
 
 
-                rectanglecurrent.m_bShowBackground = rectangleprevious.m_bShowBackground;
+                trianglecurrent.m_bShowBackground = triangleprevious.m_bShowBackground;
                 // The vertex position index is taken from the previous keyframe, not blended.
-                rectanglecurrent.m_index_of_vertex_position = rectangleprevious.m_index_of_vertex_position;
+                trianglecurrent.m_index_of_vertex_position = triangleprevious.m_index_of_vertex_position;
             }
-            return rectanglecurrent;
+            return trianglecurrent;
         }
 
         #endregion
@@ -716,9 +716,9 @@ namespace WELTEZA
         /// </summary>
         private EFFECTPARAMTRANSPARENCY Return_FXS_Transparency_By_Frame(FXSNode fxsnodeaux, int iframenumber)
         {
-            EFFECTPARAMTRANSPARENCY rectangleprevious = null;
-            EFFECTPARAMTRANSPARENCY rectanglenext = null;
-            EFFECTPARAMTRANSPARENCY rectanglecurrent = null;
+            EFFECTPARAMTRANSPARENCY transparencyprevious = null;
+            EFFECTPARAMTRANSPARENCY transparencynext = null;
+            EFFECTPARAMTRANSPARENCY transparencycurrent = null;
             bool bisfullkeyframe = false;
             int ifullkeyframe = -1;
             int ikeyframeindex = -1;
@@ -746,8 +746,8 @@ namespace WELTEZA
             if (bisfullkeyframe == true)
             {
                 // This returns the stored keyframe object itself.
-                rectanglecurrent = fxsnodeaux.List_Transparency.ElementAt<EFFECTPARAMTRANSPARENCY>(ikeyframeindex);
-                return rectanglecurrent;
+                transparencycurrent = fxsnodeaux.List_Transparency.ElementAt<EFFECTPARAMTRANSPARENCY>(ikeyframeindex);
+                return transparencycurrent;
             }
 
             int inearestprevious = -1;
@@ -773,7 +773,7 @@ namespace WELTEZA
             }
 
             // get previous key frame position
-            if (iclosestprevious >= 0) rectangleprevious = fxsnodeaux.List_Transparency.ElementAt<EFFECTPARAMTRANSPARENCY>(iclosestprevious);
+            if (iclosestprevious >= 0) transparencyprevious = fxsnodeaux.List_Transparency.ElementAt<EFFECTPARAMTRANSPARENCY>(iclosestprevious);
 
             // get next key frame position
             idif = -1;
@@ -794,13 +794,13 @@ namespace WELTEZA
                 }
             }
             // get next key frame position
-            if (iclosestnext >= 0) rectanglenext = fxsnodeaux.List_Transparency.ElementAt<EFFECTPARAMTRANSPARENCY>(iclosestnext);
+            if (iclosestnext >= 0) transparencynext = fxsnodeaux.List_Transparency.ElementAt<EFFECTPARAMTRANSPARENCY>(iclosestnext);
 
 
-            // if there is no next rectangle, maintain previous
-            if (rectanglenext == null) return rectangleprevious;
+            // if there is no next transparency, maintain previous
+            if (transparencynext == null) return transparencyprevious;
 
-            if (rectanglecurrent == null)
+            if (transparencycurrent == null)
             {
                 // The percentage is truncated before use, so the blend moves in whole-percent
                 // steps.
@@ -809,25 +809,25 @@ namespace WELTEZA
                 float fpercent = (float)(idifferencetoprevious * 100) / ibetween;
                 int ipercentage = (int)fpercent;
 
-                rectanglecurrent = new EFFECTPARAMTRANSPARENCY();
+                transparencycurrent = new EFFECTPARAMTRANSPARENCY();
                 // Rising and falling values are handled separately so the difference stays
                 // non-negative. The float product is truncated toward the previous value.
-                if (rectangleprevious.m_transparency <= rectanglenext.m_transparency)
+                if (transparencyprevious.m_transparency <= transparencynext.m_transparency)
                 {
                     // Example: 40 to 90 at 30 percent gives 30 * 50 / 100 = 15, so the value is
                     // 55.
-                    iwaux1 = rectanglenext.m_transparency - rectangleprevious.m_transparency;
-                    if (iwaux1 == 0) rectanglecurrent.m_transparency = rectangleprevious.m_transparency;
-                    else rectanglecurrent.m_transparency = rectangleprevious.m_transparency + (int)((float)ipercentage * iwaux1 / 100f);
+                    iwaux1 = transparencynext.m_transparency - transparencyprevious.m_transparency;
+                    if (iwaux1 == 0) transparencycurrent.m_transparency = transparencyprevious.m_transparency;
+                    else transparencycurrent.m_transparency = transparencyprevious.m_transparency + (int)((float)ipercentage * iwaux1 / 100f);
                 }
                 else
                 {
                     // Example: 90 to 40 at 30 percent gives 90 - 15 = 75.
-                    iwaux1 = rectangleprevious.m_transparency - rectanglenext.m_transparency;
-                    rectanglecurrent.m_transparency = rectangleprevious.m_transparency - (int)((float)ipercentage * iwaux1 / 100f);
+                    iwaux1 = transparencyprevious.m_transparency - transparencynext.m_transparency;
+                    transparencycurrent.m_transparency = transparencyprevious.m_transparency - (int)((float)ipercentage * iwaux1 / 100f);
                 }
             }
-            return rectanglecurrent;
+            return transparencycurrent;
         }
 
         #endregion
