@@ -51,7 +51,7 @@ namespace WELTEZA
                     // we create a new image with the size of the export canvas
                     // make it the graphics we draw into
 
-                    Size sizeaux = new Size((int)rectangle_Square_Canvas_Export.Size.Width, (int)rectangle_Square_Canvas_Export.Size.Height);
+                    Size sizeaux = new Size(rectangle_Square_Canvas_Export.Size.Width, rectangle_Square_Canvas_Export.Size.Height);
 
                     // Each export paint renders exactly one frame, numbered i_export_frame_index,
                     // into an off-screen bitmap the size of the export square. It does not draw on
@@ -2458,7 +2458,7 @@ namespace WELTEZA
                     // dialog is shown.
                     if (List_FXS_Nodes.Count == 0) return;
 
-                    Size sizeaux = new Size((int)rectangle_Square_Canvas_Export.Size.Width, (int)rectangle_Square_Canvas_Export.Size.Height);
+                    Size sizeaux = new Size(rectangle_Square_Canvas_Export.Size.Width, rectangle_Square_Canvas_Export.Size.Height);
                     Image bitmapaux = new Bitmap(sizeaux.Width, sizeaux.Height);
                     Graphics graphicsaux = Graphics.FromImage(bitmapaux);
 

@@ -155,7 +155,7 @@ namespace WELTEZA
             timerUpdateViewportAfterSizeChange.Enabled = true;
         }
         #endregion
-        #region gvLeft related Methos
+        #region gvLeft related Methods
         /// <summary>
         /// Column layout of gvLeft: 1 holds the name, 2 toggles visibility, 3 deletes, 4 moves up
         /// and 5 moves down. Any other column selects the layer and opens its property tab.
