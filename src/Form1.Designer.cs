@@ -46,7 +46,7 @@ namespace WELTEZA
             this.panelExportProgress = new System.Windows.Forms.Panel();
             this.label3 = new System.Windows.Forms.Label();
             this.progressBarExport = new System.Windows.Forms.ProgressBar();
-            this.button11 = new System.Windows.Forms.Button();
+            this.btnExportCancel = new System.Windows.Forms.Button();
             this.tabPage0 = new System.Windows.Forms.TabPage();
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.tabPage2 = new System.Windows.Forms.TabPage();
@@ -57,7 +57,7 @@ namespace WELTEZA
             this.tabPage7 = new System.Windows.Forms.TabPage();
             this.pbImageImage = new System.Windows.Forms.PictureBox();
             this.btnImageOpen = new System.Windows.Forms.Button();
-            this.button9 = new System.Windows.Forms.Button();
+            this.btnImageLibrary = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.textBoxTextText = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
@@ -136,7 +136,7 @@ namespace WELTEZA
             this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
             this.btnDuration = new System.Windows.Forms.ToolStripButton();
             this.btnFPS = new System.Windows.Forms.ToolStripButton();
-            this.button1 = new System.Windows.Forms.ToolStripButton();
+            this.btnAddLayer = new System.Windows.Forms.ToolStripButton();
             this.btnPlayBackwards = new System.Windows.Forms.ToolStripButton();
             this.btnPlay = new System.Windows.Forms.ToolStripButton();
             this.btnPause = new System.Windows.Forms.ToolStripButton();
@@ -180,9 +180,9 @@ namespace WELTEZA
             this.xYWHToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.rotationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator11 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuitemPreviousKeyFrame = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator12 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuitemNextKeyFrame = new System.Windows.Forms.ToolStripMenuItem();
             this.gvLeftColumnKind = new System.Windows.Forms.DataGridViewImageColumn();
             this.gvLeftColumnName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.gvLeftColumnVisible = new System.Windows.Forms.DataGridViewImageColumn();
@@ -263,7 +263,7 @@ namespace WELTEZA
                         this.toolStripButton3,
                         this.btnDuration,
                         this.btnFPS,
-                        this.button1});
+                        this.btnAddLayer});
             this.toolStrip1.Dock = System.Windows.Forms.DockStyle.None;
             this.toolStrip1.Location = new System.Drawing.Point(3, 0);
             this.toolStrip1.Name = "toolStrip1";
@@ -427,7 +427,7 @@ namespace WELTEZA
             // 
             this.panelExportProgress.Controls.Add(this.label3);
             this.panelExportProgress.Controls.Add(this.progressBarExport);
-            this.panelExportProgress.Controls.Add(this.button11);
+            this.panelExportProgress.Controls.Add(this.btnExportCancel);
             this.panelExportProgress.Location = new System.Drawing.Point(250, 200);
             this.panelExportProgress.Size = new System.Drawing.Size(380, 110);
             this.panelExportProgress.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -446,13 +446,13 @@ namespace WELTEZA
             this.progressBarExport.Size = new System.Drawing.Size(358, 23);
             this.progressBarExport.Name = "progressBarExport";
             // 
-            // button11
+            // btnExportCancel
             // 
-            this.button11.Location = new System.Drawing.Point(10, 70);
-            this.button11.Size = new System.Drawing.Size(110, 28);
-            this.button11.Name = "button11";
-            this.button11.TabIndex = 17;
-            this.button11.Click += new System.EventHandler(this.button11_Click);
+            this.btnExportCancel.Location = new System.Drawing.Point(10, 70);
+            this.btnExportCancel.Size = new System.Drawing.Size(110, 28);
+            this.btnExportCancel.Name = "btnExportCancel";
+            this.btnExportCancel.TabIndex = 17;
+            this.btnExportCancel.Click += new System.EventHandler(this.btnExportCancel_Click);
             // 
             // tabPage0
             // 
@@ -466,7 +466,7 @@ namespace WELTEZA
             // 
             this.tabPage1.Controls.Add(this.pbImageImage);
             this.tabPage1.Controls.Add(this.btnImageOpen);
-            this.tabPage1.Controls.Add(this.button9);
+            this.tabPage1.Controls.Add(this.btnImageLibrary);
             this.tabPage1.Location = new System.Drawing.Point(4, 22);
             this.tabPage1.Size = new System.Drawing.Size(388, 329);
             this.tabPage1.Text = "Image";
@@ -601,13 +601,13 @@ namespace WELTEZA
             this.btnImageOpen.TabIndex = 27;
             this.btnImageOpen.Click += new System.EventHandler(this.btnImageOpen_Click);
             // 
-            // button9
+            // btnImageLibrary
             // 
-            this.button9.Location = new System.Drawing.Point(220, 45);
-            this.button9.Size = new System.Drawing.Size(155, 28);
-            this.button9.Name = "button9";
-            this.button9.TabIndex = 28;
-            this.button9.Click += new System.EventHandler(this.button9_Click);
+            this.btnImageLibrary.Location = new System.Drawing.Point(220, 45);
+            this.btnImageLibrary.Size = new System.Drawing.Size(155, 28);
+            this.btnImageLibrary.Name = "btnImageLibrary";
+            this.btnImageLibrary.TabIndex = 28;
+            this.btnImageLibrary.Click += new System.EventHandler(this.btnImageLibrary_Click);
             // 
             // label1
             // 
@@ -1248,11 +1248,11 @@ namespace WELTEZA
             this.btnFPS.Name = "btnFPS";
             this.btnFPS.Click += new System.EventHandler(this.btnFPS_Click);
             // 
-            // button1
+            // btnAddLayer
             // 
-            this.button1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.button1.Name = "button1";
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.btnAddLayer.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.btnAddLayer.Name = "btnAddLayer";
+            this.btnAddLayer.Click += new System.EventHandler(this.btnAddLayer_Click);
             // 
             // btnPlayBackwards
             // 
@@ -1314,9 +1314,9 @@ namespace WELTEZA
                         this.toolStripSeparator10,
                         this.pasteToolStripMenuItem,
                         this.toolStripSeparator11,
-                        this.toolStripMenuItem2,
+                        this.menuitemPreviousKeyFrame,
                         this.toolStripSeparator12,
-                        this.toolStripMenuItem3});
+                        this.menuitemNextKeyFrame});
             this.popupmenuRightClickOnFrame.Name = "popupmenuRightClickOnFrame";
             // 
             // fileToolStripMenuItem
@@ -1510,19 +1510,19 @@ namespace WELTEZA
             // 
             this.toolStripSeparator11.Name = "toolStripSeparator11";
             // 
-            // toolStripMenuItem2
+            // menuitemPreviousKeyFrame
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.menuitemPreviousKeyFrame.Name = "menuitemPreviousKeyFrame";
+            this.menuitemPreviousKeyFrame.Click += new System.EventHandler(this.menuitemPreviousKeyFrame_Click);
             // 
             // toolStripSeparator12
             // 
             this.toolStripSeparator12.Name = "toolStripSeparator12";
             // 
-            // toolStripMenuItem3
+            // menuitemNextKeyFrame
             // 
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+            this.menuitemNextKeyFrame.Name = "menuitemNextKeyFrame";
+            this.menuitemNextKeyFrame.Click += new System.EventHandler(this.menuitemNextKeyFrame_Click);
             // 
             // timerUpdateViewportAfterSizeChange
             // 
@@ -1664,7 +1664,7 @@ namespace WELTEZA
         private System.Windows.Forms.Panel panelExportProgress;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.ProgressBar progressBarExport;
-        private System.Windows.Forms.Button button11;
+        private System.Windows.Forms.Button btnExportCancel;
         private System.Windows.Forms.TabPage tabPage0;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage tabPage2;
@@ -1675,7 +1675,7 @@ namespace WELTEZA
         private System.Windows.Forms.TabPage tabPage7;
         private System.Windows.Forms.PictureBox pbImageImage;
         private System.Windows.Forms.Button btnImageOpen;
-        private System.Windows.Forms.Button button9;
+        private System.Windows.Forms.Button btnImageLibrary;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox textBoxTextText;
         private System.Windows.Forms.Label label2;
@@ -1754,7 +1754,7 @@ namespace WELTEZA
         private System.Windows.Forms.ToolStripButton toolStripButton3;
         private System.Windows.Forms.ToolStripButton btnDuration;
         private System.Windows.Forms.ToolStripButton btnFPS;
-        private System.Windows.Forms.ToolStripButton button1;
+        private System.Windows.Forms.ToolStripButton btnAddLayer;
         private System.Windows.Forms.ToolStripButton btnPlayBackwards;
         private System.Windows.Forms.ToolStripButton btnPlay;
         private System.Windows.Forms.ToolStripButton btnPause;
@@ -1798,9 +1798,9 @@ namespace WELTEZA
         private System.Windows.Forms.ToolStripMenuItem xYWHToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem rotationToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator11;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem menuitemPreviousKeyFrame;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator12;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem menuitemNextKeyFrame;
         private System.Windows.Forms.DataGridViewImageColumn gvLeftColumnKind;
         private System.Windows.Forms.DataGridViewTextBoxColumn gvLeftColumnName;
         private System.Windows.Forms.DataGridViewImageColumn gvLeftColumnVisible;

@@ -388,7 +388,7 @@ namespace WELTEZA
             }
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void menuitemPreviousKeyFrame_Click(object sender, EventArgs e)
         {
             DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
             FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);
@@ -425,7 +425,7 @@ namespace WELTEZA
                 gvRight.HorizontalScrollingOffset = 12 * i_frame;
             }
         }
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        private void menuitemNextKeyFrame_Click(object sender, EventArgs e)
         {
             DataGridViewRow row = gvRight.Rows[iyFrameUnderPopupMenu + 1];
             FXSNode node = List_FXS_Nodes.ElementAt(iyFrameUnderPopupMenu);

@@ -47,8 +47,8 @@ namespace WELTEZA
                     this.menuitemInsertOrRemoveKeyFrame.Image = Resources.keyframeon;
                     this.copyToolStripMenuItem.Visible = false;
                     this.pasteToolStripMenuItem.Visible = false;
-                    this.toolStripMenuItem2.Visible = false;
-                    this.toolStripMenuItem3.Visible = false;
+                    this.menuitemPreviousKeyFrame.Visible = false;
+                    this.menuitemNextKeyFrame.Visible = false;
                     this.toolStripSeparator9.Visible = false;
                     this.toolStripSeparator10.Visible = false;
                     this.toolStripSeparator11.Visible = false;
@@ -58,8 +58,8 @@ namespace WELTEZA
                 {
                     this.menuitemInsertOrRemoveKeyFrame.Text = this.sremovekeyframe;
                     this.menuitemInsertOrRemoveKeyFrame.Image = Resources.delete24;
-                    this.toolStripMenuItem2.Visible = true;
-                    this.toolStripMenuItem3.Visible = true;
+                    this.menuitemPreviousKeyFrame.Visible = true;
+                    this.menuitemNextKeyFrame.Visible = true;
                     this.copyToolStripMenuItem.Visible = true;
                     this.pasteToolStripMenuItem.Visible = true;
                     this.toolStripSeparator9.Visible = true;

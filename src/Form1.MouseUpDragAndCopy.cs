@@ -477,7 +477,7 @@ namespace WELTEZA
         }
 
         // called when pressing The cancel button while encoding a video
-        private void button11_Click(object sender, EventArgs e) {
+        private void btnExportCancel_Click(object sender, EventArgs e) {
             // Only the flag is set here. The export loop must check bcancelexport to stop.
             bcancelexport = true;
         }

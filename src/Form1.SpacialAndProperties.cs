@@ -859,7 +859,7 @@ namespace WELTEZA
         /// The chosen image path is applied to every image keyframe of the layer. A cancelled
         /// dialog (bok false) changes nothing.
         /// </summary>
-        private void button9_Click(object sender, EventArgs e)
+        private void btnImageLibrary_Click(object sender, EventArgs e)
         {
 
             FormImageLibrary frm = new FormImageLibrary();
@@ -889,7 +889,7 @@ namespace WELTEZA
             timerUpdateViewportAfterSizeChange.Enabled = true;
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void btnAddLayer_Click(object sender, EventArgs e)
         {
 
             popupAddNewSymbol.Show((Control)this, this.PointToClient(Cursor.Position));

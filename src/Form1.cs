@@ -421,7 +421,7 @@ namespace WELTEZA
             sword = READ_VALUE(_LANG_, "IDD_CHROMACAM_DIALOG_IDC_STATIC001", langfile, "-1");
             this.btnFPS.Text = sword;
             sword = READ_VALUE(_LANG_, "IDD_WELTEZA_00003", langfile, "-1");
-            this.button1.Text = sword;
+            this.btnAddLayer.Text = sword;
             sword = READ_VALUE(_LANG_, "IDD_WELTEZA_00011", langfile, "-1");
             this.btnPlayBackwards.Text = sword;
             sword = READ_VALUE(_LANG_, "IDD_STR_PLAY", langfile, "-1");
@@ -435,7 +435,7 @@ namespace WELTEZA
             sword = READ_VALUE(_LANG_, "IDD_CHROMACAM_DIALOG_IDC_BUTTON1", langfile, "-1");
             this.btnImageOpen.Text = sword;
             sword = READ_VALUE(_LANG_, "IDD_WELTEZA_00007", langfile, "-1");
-            this.button9.Text = sword;
+            this.btnImageLibrary.Text = sword;
             sword = READ_VALUE(_LANG_, "IDR_STR_FOLDER_TEXT", langfile, "-1");
             this.label1.Text = sword;
             sword = READ_VALUE(_LANG_, "IDR_STR_TEXT_FONT", langfile, "-1");
@@ -475,7 +475,7 @@ namespace WELTEZA
             sword = READ_VALUE(_LANG_, "IDD_WELTEZA_00005", langfile, "-1");
             this.label3.Text = sword;
             sword = READ_VALUE(_LANG_, "IDD_GENERAL_MBCANCEL", langfile, "-1");
-            this.button11.Text = sword;
+            this.btnExportCancel.Text = sword;
             #endregion
             #region MakeLangMainMainMenu
             sword = READ_VALUE(_LANG_,"IDR_STR_FOLDER_IMAGE", langfile, "-1");
@@ -498,9 +498,9 @@ namespace WELTEZA
             this.copyToolStripMenuItem.Text = scopy;
             this.pasteToolStripMenuItem.Text = spaste;
             sword = READ_VALUE(_LANG_, "IDD_WELTEZA_00015", langfile, "-1");
-            toolStripMenuItem2.Text = sword;
+            menuitemPreviousKeyFrame.Text = sword;
             sword = READ_VALUE(_LANG_, "IDD_WELTEZA_00016", langfile, "-1");
-            toolStripMenuItem3.Text = sword;
+            menuitemNextKeyFrame.Text = sword;
             fXSToolStripMenuItem.Text= ssymbol;
             fXSToolStripMenuItem1.Text = ssymbol;
             transparencyToolStripMenuItem.Text = stransparency;

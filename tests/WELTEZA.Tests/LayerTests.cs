@@ -208,7 +208,7 @@ namespace WELTEZA.Tests
                         .Invoke(f, new object[] { protection, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) });
                     f.Close();
                 });
-                ed.Click("button9_Click");
+                ed.Click("btnImageLibrary_Click");
                 Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ImageLibrary", "Protection", "placeholder.png"),
                     image.List_Image.First.Value.sPathToImage.Replace("//", "/"));
             }

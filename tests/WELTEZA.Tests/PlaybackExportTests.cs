@@ -150,7 +150,7 @@ namespace WELTEZA.Tests
                 Modal.Answer(f => Modal.Press(f, "OK"));
                 ed.Click("btnExport_Click");
                 Assert.True(ed.Get<bool>("b_exporting"));
-                ed.Click("button11_Click");
+                ed.Click("btnExportCancel_Click");
                 Assert.False(ed.Get<bool>("b_exporting"));
                 Assert.False(ed.Get<Panel>("panelExportProgress").Visible);
                 Assert.True(ed.Get<ToolStripButton>("btnExport").Enabled);

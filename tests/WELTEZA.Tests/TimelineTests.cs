@@ -145,10 +145,10 @@ namespace WELTEZA.Tests
                 ed.InsertOrRemove(90);
                 DataGridView gvRight = ed.Get<DataGridView>("gvRight");
                 ed.RightClick(60);
-                ed.Click("toolStripMenuItem3_Click");
+                ed.Click("menuitemNextKeyFrame_Click");
                 Assert.Equal(12 * 90, gvRight.HorizontalScrollingOffset);
                 ed.RightClick(90);
-                ed.Click("toolStripMenuItem2_Click");
+                ed.Click("menuitemPreviousKeyFrame_Click");
                 Assert.Equal(12 * 60, gvRight.HorizontalScrollingOffset);
             }
         }
