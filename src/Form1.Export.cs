@@ -218,10 +218,6 @@ namespace WELTEZA
             // The offset grows by 100 and the bar is set to it, as in the later steps.
             progressBarExport.Value = iprogressoffset;
 
-            String s = "";
-
-            s = string.Format("{0}\\frame0.png", s_export_folder);
-
             // Integer division in whole seconds: 45 frames at 10 fps gives 4, and fewer frames
             // than the rate gives 0, which turns off the percentage update in the progress tick.
             itotaldurationsFXSanimationinSeconds = inumberofframes / i_export_fpstoexport;
@@ -236,10 +232,6 @@ namespace WELTEZA
             iprogressoffset = iprogressoffset + 100;
             progressBarExport.Value = iprogressoffset;
 
-            String s = "";
-
-            s = string.Format("{0}\\frame0.png", s_export_folder);
-
             itotaldurationsFXSanimationinSeconds = inumberofframes / i_export_fpstoexport;
 
             // progress update bar
@@ -250,31 +242,31 @@ namespace WELTEZA
 
             // Arguments come out as " -loop N -d D \"frame1\" -d D \"frame2\" ... -o \"out\"".
             // Each path is quoted so the folder may hold spaces.
-            String stringBuilder = string.Format(" -loop {0} ", iLoop);
+            String sArguments = string.Format(" -loop {0} ", iLoop);
 
             int j = 0;
 
             // Per-frame delay in whole milliseconds, truncated: 30 fps gives 33.
             int i_duration_of_each_frame = 1000 / i_export_fpstoexport;
 
-            String stringBuilder2 = string.Format("-d {0}", i_duration_of_each_frame);
+            String sFrameDelay = string.Format("-d {0}", i_duration_of_each_frame);
 
             // Adds frame0.png, frame1.png and so on, stopping at the first gap, so the animated
             // WebP holds every rendered frame, as the GIF does.
             while (true)
             {
-                string s1 = string.Format("{0}\\frame{1}.png", s_export_folder, j);
-                if (!File.Exists(s1))
+                string sFramePath = string.Format("{0}\\frame{1}.png", s_export_folder, j);
+                if (!File.Exists(sFramePath))
                 {
                     break;
                 }
 
-                stringBuilder += " ";
-                stringBuilder += stringBuilder2;
-                stringBuilder += " ";
-                stringBuilder += "\"";
-                stringBuilder += s1;
-                stringBuilder += "\" ";
+                sArguments += " ";
+                sArguments += sFrameDelay;
+                sArguments += " ";
+                sArguments += "\"";
+                sArguments += sFramePath;
+                sArguments += "\" ";
 
                 j++;
             }
@@ -310,10 +302,10 @@ namespace WELTEZA
                 }
                 catch { }
 
-            stringBuilder += " -o ";
-            stringBuilder += "\"";
-            stringBuilder += FileName;
-            stringBuilder += "\" ";
+            sArguments += " -o ";
+            sArguments += "\"";
+            sArguments += FileName;
+            sArguments += "\" ";
 
             // -loop 1 -d 1000 frame1.png -d 1000 frame2.png -d 1000 frame3.png -d 1000 frame4.png -o out.webp
 
@@ -327,7 +319,7 @@ namespace WELTEZA
                 Process_Export_webp.StartInfo.CreateNoWindow = true;
 
                 Process_Export_webp.StartInfo.FileName = s_img2webp_File;
-                Process_Export_webp.StartInfo.Arguments = stringBuilder;
+                Process_Export_webp.StartInfo.Arguments = sArguments;
                 Process_Export_webp.Start();
 
                 // Blocks the UI thread until img2webp exits, so the folder is opened only after
