@@ -463,7 +463,7 @@ namespace WELTEZA
         {
             timerExportGIF_Step_2.Enabled = false;
 
-            string sframerate;
+            string scommand;
 
             // %d lets ffmpeg read the numbered frame files in order, from frame0.png on.
             string sfilenames = string.Format("{0}\\frame%d.png", s_export_folder);
@@ -471,45 +471,45 @@ namespace WELTEZA
             // hh is the 12-hour clock, so the same time in the morning and in the evening gives
             // the same name. The milliseconds and the per-export folder keep names apart within
             // one export.
-            string sguid2 = System.DateTime.Now.ToString("yyyy-MM-dd-hh-mm-ss-fff").ToString();
+            string stimestamp = System.DateTime.Now.ToString("yyyy-MM-dd-hh-mm-ss-fff");
 
-            stempoutputgiffilename = string.Format("{0}\\{1}.gif", s_export_folder, sguid2);
+            stempoutputgiffilename = string.Format("{0}\\{1}.gif", s_export_folder, stimestamp);
 
             string soutputfilename = stempoutputgiffilename;
             
             // The command is built with '#' around paths instead of quote marks, and the whole
             // string is then wrapped in quotes. How the '#' are turned back into quotes is left to
             // ExecuteFFmpegToLogFileAndDontWait.
-            sframerate = "\"";
-            sframerate += "ffmpeg.exe";
-            sframerate += " -framerate ";
+            scommand = "\"";
+            scommand += "ffmpeg.exe";
+            scommand += " -framerate ";
 
             string sfpstoexport = "";
             sfpstoexport = string.Format("{0}", i_export_fpstoexport);
 
-            sframerate += sfpstoexport;
+            scommand += sfpstoexport;
 
-            sframerate += " ";
-            sframerate += " -i ";
-            sframerate += "#";
-            sframerate += sfilenames;
-            sframerate += "#";
-            sframerate += " ";
+            scommand += " ";
+            scommand += " -i ";
+            scommand += "#";
+            scommand += sfilenames;
+            scommand += "#";
+            scommand += " ";
 
-            sframerate += " -filter_complex scale=";
+            scommand += " -filter_complex scale=";
 
-            sframerate += i_export_canvas_side_w.ToString();
-            sframerate += "x";
-            sframerate += i_export_canvas_side_h.ToString();
+            scommand += i_export_canvas_side_w.ToString();
+            scommand += "x";
+            scommand += i_export_canvas_side_h.ToString();
 
-            sframerate += " ";
+            scommand += " ";
 
-            sframerate += "#";
-            sframerate += soutputfilename;
-            sframerate += "#";
-            sframerate += "\"";
+            scommand += "#";
+            scommand += soutputfilename;
+            scommand += "#";
+            scommand += "\"";
 
-            ExecuteFFmpegToLogFileAndDontWait(sframerate);
+            ExecuteFFmpegToLogFileAndDontWait(scommand);
 
             itimerExportGIFCheckFFmpegProgressCount = 0;
 
