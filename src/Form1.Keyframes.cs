@@ -592,12 +592,12 @@ namespace WELTEZA
             EFFECTTYPETEXT result = null;
             bool bisfullkeyframe = false;
 
-            int idif = -1;
+            int ifullkeyframe = -1;
             int ikeyframeindex = -1;
             for (int i = 0; i < fxsnodeaux.List_Key_Frame_Positions.Count<int>(); i++)
             {
-                idif = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
-                if (idif == iframenumber)
+                ifullkeyframe = fxsnodeaux.List_Key_Frame_Positions.ElementAt<int>(i);
+                if (ifullkeyframe == iframenumber)
                 {
                     bisfullkeyframe = true;
                     ikeyframeindex = i;
@@ -619,7 +619,7 @@ namespace WELTEZA
             }
             int inearestprevious = -1;
             int inearestnext = -1;
-            idif = -1;
+            int idif = -1;
             int idifinicial = 100000;
             int iclosest = -1;
             // Searches for the nearest keyframe strictly before the frame. The distance must be
