@@ -436,9 +436,9 @@ namespace WELTEZA
             // because Delete_FXS_Keyframe_By_Position changes the list being walked. The outer
             // loop ends only after a full pass over every node deletes nothing.
             if (i_play_last_frame_index > inumberofframes - 1) {
-                while (true == true) {
+                while (true) {
 
-                    bool bforbidenrkeyframe = false;
+                    bool bremovedkeyframe = false;
                     for (int index = 0; index < List_FXS_Nodes.Count; index++) {
                         FXSNode fxsindex = List_FXS_Nodes.ElementAt(index);
 
@@ -449,7 +449,7 @@ namespace WELTEZA
                             // - 1. For example, with 260 frames a keyframe at 259 stays and one at
                             // 260 is removed.
                             if (iposition > inumberofframes - 1) {
-                                bforbidenrkeyframe = true;
+                                bremovedkeyframe = true;
                                 Delete_FXS_Keyframe_By_Position(fxsindex, iposition);
                                 // Leave this node's list right after a deletion, since the list is
                                 // no longer the one the loop indices refer to. Remaining late
@@ -459,7 +459,7 @@ namespace WELTEZA
                         }
                     }
 
-                    if (bforbidenrkeyframe == false)
+                    if (bremovedkeyframe == false)
                         break;
                 }
             }
