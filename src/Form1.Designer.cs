@@ -851,45 +851,45 @@ namespace WELTEZA
             // 
             // button10
             // 
-            this.button10.Location = new System.Drawing.Point(320, 76);
+            this.button10.Location = new System.Drawing.Point(220, 76);
             this.button10.Size = new System.Drawing.Size(45, 45);
-            this.button10.Text = "R";
+            this.button10.Text = "L";
             this.button10.Name = "button10";
             this.button10.TabIndex = 60;
             this.button10.Click += new System.EventHandler(this.button10_Click);
             // 
             // button8
             // 
-            this.button8.Location = new System.Drawing.Point(320, 126);
+            this.button8.Location = new System.Drawing.Point(320, 76);
             this.button8.Size = new System.Drawing.Size(45, 45);
-            this.button8.Text = "RB";
+            this.button8.Text = "R";
             this.button8.Name = "button8";
             this.button8.TabIndex = 61;
             this.button8.Click += new System.EventHandler(this.button8_Click);
             // 
             // button4
             // 
-            this.button4.Location = new System.Drawing.Point(270, 126);
+            this.button4.Location = new System.Drawing.Point(220, 126);
             this.button4.Size = new System.Drawing.Size(45, 45);
-            this.button4.Text = "B";
+            this.button4.Text = "LB";
             this.button4.Name = "button4";
             this.button4.TabIndex = 62;
             this.button4.Click += new System.EventHandler(this.button4_Click);
             // 
             // button3
             // 
-            this.button3.Location = new System.Drawing.Point(220, 126);
+            this.button3.Location = new System.Drawing.Point(270, 126);
             this.button3.Size = new System.Drawing.Size(45, 45);
-            this.button3.Text = "LB";
+            this.button3.Text = "B";
             this.button3.Name = "button3";
             this.button3.TabIndex = 63;
             this.button3.Click += new System.EventHandler(this.button3_Click);
             // 
             // button2
             // 
-            this.button2.Location = new System.Drawing.Point(220, 76);
+            this.button2.Location = new System.Drawing.Point(320, 126);
             this.button2.Size = new System.Drawing.Size(45, 45);
-            this.button2.Text = "L";
+            this.button2.Text = "RB";
             this.button2.Name = "button2";
             this.button2.TabIndex = 64;
             this.button2.Click += new System.EventHandler(this.button2_Click);

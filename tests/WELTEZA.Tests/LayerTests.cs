@@ -231,10 +231,13 @@ namespace WELTEZA.Tests
 
                 ed.ClickLayer(0, 1);
                 FXSNode triangle = ed.Nodes.Last.Value;
-                string[] buttons = { "button7", "button6", "button5", "button10", "button8", "button4", "button3", "button2" };
+                // the buttons are pressed by their captions, which must name the apex that is stored
+                string[] captions = { "LT", "T", "RT", "L", "R", "LB", "B", "RB" };
+                TabPage tab = ed.Get<TabPage>("tabPage5");
                 for (int vertex = 7; vertex >= 0; vertex--)
                 {
-                    ed.Click(buttons[vertex] + "_Click");
+                    tab.Controls.OfType<Button>().Single(b => b.Text == captions[vertex]).PerformClick();
+                    Editor.Pump();
                     Assert.Equal(vertex, triangle.List_Triangles.First.Value.m_index_of_vertex_position);
                 }
 
